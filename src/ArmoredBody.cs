@@ -1,0 +1,3 @@
+public class ArmoredBody : ArmoredBodyBase
+{
+}

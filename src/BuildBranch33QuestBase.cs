@@ -1,0 +1,57 @@
+using System.Collections;
+
+public class BuildBranch33QuestBase : QuestBase
+{
+	private static global::System.Collections.Hashtable _data;
+
+	public static QuestBaseclass _base_class;
+
+	public override QuestBaseclass base_class
+	{
+		get
+		{
+			return BuildBranch33QuestBase._base_class;
+		}
+	}
+
+	public BuildBranch33QuestBase()
+	{
+	}
+
+	static BuildBranch33QuestBase()
+	{
+		Hashtable data = new Hashtable();
+		data.Add("_id", 232);
+		data.Add("_name", "quest_name_build_branch_33");
+		data.Add("_super_class", "QuestBase");
+		data.Add("_icon", "images/quests/{0}/turret8.png");
+		data.Add("_description", "quest_description_build_branch_33");
+		data.Add("_type", 1);
+		data.Add("_goals", new QuestGoal[]
+		{
+			new QuestGoal("upgrade", "turret8", 2, 1)
+		});
+		Hashtable rewardsTarget = data;
+		string rewardsKey = "_rewards";
+		Hashtable hashtable = new Hashtable();
+		hashtable.Add("complete", new RewardAction(new RewardRoll[]
+		{
+			new RewardRoll(0, new RewardItem[]
+			{
+				new RewardItem("gold", 3, 0, 0),
+				new RewardItem("exp", 300, 0, 0)
+			})
+		}));
+		rewardsTarget.Add(rewardsKey, new RewardData(hashtable));
+		data.Add("_group", "build_branch");
+		data.Add("_text", "quest_text_build_branch_33");
+		data.Add("_require", new string[]
+		{
+			"BuildBranch32Quest",
+			"UpgradeBranch59Quest"
+		});
+		data.Add("_item_name", "BuildBranch33Quest");
+		BuildBranch33QuestBase._data = data;
+		BuildBranch33QuestBase._base_class = new QuestBaseclass(typeof(BuildBranch33QuestBase), BuildBranch33QuestBase._data);
+	}
+}

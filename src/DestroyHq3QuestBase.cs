@@ -1,0 +1,34 @@
+using System.Collections;
+
+public class DestroyHq3QuestBase : EventQuestBase
+{
+	private static Hashtable _data = new Hashtable
+	{
+        { "_id", 18 },
+        { "_name", "quest_name_hq_destroy3" },
+        { "_super_class", "EventQuestBase" },
+        { "_icon", "HumanExtractor" },
+        { "_description", "quest_description_hq_destroy3" },
+        { "_type", 0 },
+        { "_goals", new QuestGoal[]
+		{
+			new QuestGoal("destroy", "hq", 2000, 0)
+		} },
+        { "_rewards", new RewardData(new Hashtable
+		{
+			{
+				"complete", new RewardAction(new RewardRoll[]
+				{
+					new RewardRoll(0,new RewardItem[]{new RewardItem("gold",30 ),new RewardItem("exp",1700 )})
+				})
+			}
+		})},
+        { "_group", "hq_destroy" },
+        { "_android_id", "ANDROID_ACHIEVEMENT_ID_HQ_DESTROY_3" },
+        { "_ios_id", "IOS_ACHIEVEMENT_ID_HQ_DESTROY_3" },
+        { "_item_name", "DestroyHq3Quest" }
+    };
+
+	public static QuestBaseclass _base_class = new QuestBaseclass(typeof(DestroyHq3QuestBase),_data);
+	public override QuestBaseclass base_class {get{ return _base_class;}} 
+}

@@ -1,0 +1,34 @@
+using System.Collections;
+
+public class DestroyWalls1QuestBase : EventQuestBase
+{
+	private static Hashtable _data = new Hashtable
+	{
+        { "_id", 13 },
+        { "_name", "quest_name_wall_destroy1" },
+        { "_super_class", "EventQuestBase" },
+        { "_icon", "HumanExtractor" },
+        { "_description", "quest_description_wall_destroy1" },
+        { "_type", 0 },
+        { "_goals", new QuestGoal[]
+		{
+			new QuestGoal("destroy", "wall", 10, 0)
+		} },
+        { "_rewards", new RewardData(new Hashtable
+		{
+			{
+				"complete", new RewardAction(new RewardRoll[]
+				{
+					new RewardRoll(0,new RewardItem[]{new RewardItem("gold",3 ),new RewardItem("exp",20 )})
+				})
+			}
+		})},
+        { "_group", "wall_destroy" },
+        { "_android_id", "ANDROID_ACHIEVEMENT_ID_WALL_DESTROY_1" },
+        { "_ios_id", "IOS_ACHIEVEMENT_ID_WALL_DESTROY_1" },
+        { "_item_name", "DestroyWalls1Quest" }
+    };
+
+	public static QuestBaseclass _base_class = new QuestBaseclass(typeof(DestroyWalls1QuestBase),_data);
+	public override QuestBaseclass base_class {get{ return _base_class;}} 
+}

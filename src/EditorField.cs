@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EditorField : Field {
+	protected override void Start () {
+		enabled = false;
+	}
+	
+}

@@ -1,0 +1,39 @@
+using System.Collections;
+using UnityEngine;
+
+public class EnergyBarrierScrollBase : SkillScrollBase
+{
+	private static Hashtable _data = new Hashtable () {
+		{"_id",10017},
+		{"_damage",0f},
+		{"_attack_rate",0f},
+		{"_hitpoints",0f},
+		{"_range",0f},
+		{"_speed",0f},
+		{"_armor",0f},
+		{"_editor_category","scrolls"},
+		{"_item_category","inventory"},
+		{"_super_class","SkillScrollBase"},
+		{"_shop_department","scrolls"},
+		{"_stack",1},
+		{"_tag","scroll"},
+		{"_race","common"},
+		{"_sort_id",10000},
+		{"_type","attacking"},
+		{"_target","aoe"},
+		{"_name","energy_barrier_scroll"},
+		{"_shop_icon","{0}/images/icons/relic_energy_barrier.png"},
+		{"_description","energy_barrier_scroll_desc"},
+		{"_skill",2027},
+		{"_duration",15},
+		{"_shoppable",false},
+		{"_crosshair","spell_cursor_2"},
+		{"_costs", new RewardData(new Hashtable () {
+			{"create",new RewardAction(new RewardRoll[] { new RewardRoll(0, new RewardItem[] { new RewardItem("gold", -79, 0, 0), new RewardItem("EnergyBarrierScroll", 1, 0, 0)})})}})},
+		{"_item_name","EnergyBarrierScroll"},
+	};
+
+	public static Baseclass _base_class = new Baseclass (typeof (EnergyBarrierScroll), _data);
+
+	public override Baseclass base_class { get { return _base_class; } }
+}

@@ -1,0 +1,205 @@
+using System.Collections;
+using JsonFx.Json;
+
+public class GallarArtileryTurretLevel6Base : GallarArtilleryTurretControlerBase
+{
+    private static Hashtable _data = new Hashtable {
+        {
+            "_id",
+            203
+        },
+        {
+            "_name",
+            "n_gallar_artilery"
+        },
+        {
+            "_description",
+            "d_gallar_artilery"
+        },
+        {
+            "_editor_category",
+            "buildings"
+        },
+        {
+            "_super_class",
+            "GallarArtilleryTurretControlerBase"
+        },
+        {
+            "_is_road",
+            false
+        },
+        {
+            "_prefab_path",
+            "Prefubs/Buildings/Gallar/gallar_artillery_turret"
+        },
+        {
+            "_shop_department",
+            "buildings"
+        },
+        {
+            "_shop_icon",
+            "GallarArtileryTurret"
+        },
+        {
+            "_shoppable",
+            false
+        },
+        {
+            "_move",
+            true
+        },
+        {
+            "_fake",
+            false
+        },
+        {
+            "_object_height",
+            6f
+        },
+        {
+            "_armor",
+            1f
+        },
+        {
+            "_damage",
+            180f
+        },
+        {
+            "_range",
+            45f
+        },
+        {
+            "_speed",
+            0f
+        },
+        {
+            "_attack_rate",
+            0.3f
+        },
+        {
+            "_attack_aoe",
+            4f
+        },
+        {
+            "_agr_radius",
+            0f
+        },
+        {
+            "_rotation_speed",
+            0f
+        },
+        {
+            "_priority_tag",
+            1
+        },
+        {
+            "_hitpoints",
+            1100f
+        },
+        {
+            "_scale",
+            1f
+        },
+        {
+            "_sort_id",
+            10000
+        },
+        {
+            "_projectile_speed",
+            30f
+        },
+        {
+            "_costs",
+            new RewardData(new Hashtable {
+                {
+                    "create",
+                    new RewardAction(
+                        new RewardRoll[]
+                        {
+                            new RewardRoll(
+                                0,
+                                new RewardItem("money", -4000000, 0, 0)
+                            )
+                        }
+                    )
+                },
+                {
+                    "cancel",
+                    new RewardAction(
+                        new RewardRoll[]
+                        {
+                            new RewardRoll(
+                                0,
+                                new RewardItem("money", 2000000, 0, 0)
+                            )
+                        }
+                    )
+                }
+            })
+        },
+        {
+            "_item_category",
+            "buildings"
+        },
+        {
+            "_primary_damage_multiplier",
+            1f
+        },
+        {
+            "_tag",
+            "turret2"
+        },
+        {
+            "_race",
+            "human"
+        },
+        {
+            "_width",
+            2
+        },
+        {
+            "_height",
+            2
+        },
+        {
+            "_preview_scale",
+            1f
+        },
+        {
+            "_produce",
+            "GallarArtileryTurretLevel7"
+        },
+        {
+            "_stage_length",
+            518400
+        },
+        {
+            "_priorities",
+            new int[1] { -1 }
+        },
+        {
+            "_require_hg_level",
+            10
+        },
+        {
+            "_level",
+            6
+        },
+        {
+            "_item_name",
+            "GallarArtileryTurretLevel6"
+        }
+    };
+
+    public static Baseclass _base_class = new Baseclass(
+        typeof(GallarArtileryTurretLevel6),
+        _data
+    );
+
+    public override Baseclass base_class
+    {
+        get {
+            return _base_class;
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System.Collections;
+
+
+public class GallarBerserkerBase : MeleeUnitBase
+{
+	private static Hashtable _data = new Hashtable()
+	{
+		{ "_id"      , 9       }
+		, 
+		{ "_name"      , "gallar_berserker"       }
+		, 
+		{ "_description"      , "item_default_desc"       }
+		, 
+		{ "_editor_category"      , "units"       }
+		, 
+		{ "_super_class"      , "MeleeUnitBase"       }
+		, 
+		{ "_is_road"      , false       }
+		, 
+		{ "_prefab_path"      , "Prefubs/Units/Gallar/gallar_warrior"       }
+		, 
+		{ "_shop_department"      , "units"       }
+		, 
+		{ "_shop_icon"      , "HumanWarrior"       }
+		, 
+		{ "_shoppable"      , true       }
+		, 
+		{ "_move"      , true       }
+		, 
+		{ "_fake"      , false       }
+		, 
+		{ "_object_height"      , 5f       }
+		, 
+		{ "_armor"      , new float[] {  4f,4f,4f,4f,4f,4f }       }
+		, 
+		{ "_damage"      , new float[] { 14f,19f,25f,32f,41f,47f }       }
+		, 
+		{ "_range"      , 5f       }
+		, 
+		{ "_speed"      , 10f       }
+		, 
+		{ "_attack_rate"      , 1f       }
+		, 
+		{ "_attack_aoe"      , 0f       }
+		, 
+		{ "_agr_radius"      , 35f       }
+		, 
+		{ "_rotation_speed"      , 7f       }
+		, 
+		{ "_priority_tag"      , 3       }
+		, 
+		{ "_hitpoints"      , new float[] {  72f,86f,104f,124f,152f,176f }       }
+		, 
+		{ "_scale"      , 1f       }
+		, 
+		{ "_sort_id"      , 1       }
+		, 
+		{ "_projectile_speed"      , 25f       }
+		, 
+		{ "_costs"      , new RewardData( new Hashtable() {
+			{ "create_0"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -25,0,0 )
+		} )
+	}) }
+		, 
+		{ "create_1"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -40,0,0 )
+		} )
+	}) }
+		, 
+		{ "create_2"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -60,0,0 )
+		} )
+	}) }
+		, 
+		{ "create_3"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -80,0,0 )
+		} )
+	}) }
+		, 
+		{ "create_4"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -100,0,0 )
+		} )
+	}) }
+		, 
+		{ "create_5"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", -150,0,0 )
+		} )
+	}) }
+		, 
+			{ "cancel_0"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 25,0,0 )
+		} )
+	}) }
+		, 
+		{ "cancel_1"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 40,0,0 )
+		} )
+	}) }
+		, 
+		{ "cancel_2"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 60,0,0 )
+		} )
+	}) }
+		, 
+		{ "cancel_3"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 80,0,0 )
+		} )
+	}) }
+		, 
+		{ "cancel_4"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 100,0,0 )
+		} )
+	}) }
+		, 
+		{ "cancel_5"      , new RewardAction( new RewardRoll[]
+	{
+		new RewardRoll( 0,new RewardItem[] {
+				new RewardItem( "money", 150,0,0 )
+		} )
+	}) }
+		, 
+ } ) }
+		, 
+		{ "_item_category"      , "units"       }
+		, 
+		{ "_race"      , "gallar"       }
+		, 
+		{ "_primary_damage_multiplier"      , 1f       }
+		, 
+		{ "_physics_size"      , 2f       }
+		, 
+		{ "_selection_size"      , 0f       }
+		, 
+		{ "_size"      , 2       }
+		, 
+		{ "_upgrade"      , 10100       }
+		, 
+		{ "_can_to_be_defender"      , true       }
+		, 
+		{ "_preview_scale"      , 4.5f       }
+		, 
+		{ "_damage_bonus"      , 0f       }
+		, 
+		{ "_damage_grow"      , 1.04f       }
+		, 
+		{ "_armor_grow"      , 1.04f       }
+		, 
+		{ "_hitpoints_grow"      , 1.04f       }
+		, 
+		{ "_shadow_size"      , 3f       }
+		, 
+		{ "_ai_attack_reaction"      , true       }
+		, 
+		{ "_support"      , false       }
+		, 
+		{ "_priorities"      , new int[] {  -1 }       }
+		, 
+		{ "_tag"      , "unit1"       }
+		, 
+		{ "_stage_length"      , 20       }
+		, 
+		{ "_item_name"      , "GallarBerserker"       }
+		
+	}
+;
+	
+	public static Baseclass _base_class = new Baseclass( typeof(GallarBerserker), _data );
+	public override Baseclass base_class  { get { return _base_class; } }
+}

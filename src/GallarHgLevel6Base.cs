@@ -1,0 +1,67 @@
+using UnityEngine;
+using System.Collections;
+
+using JsonFx.Json;
+
+public class GallarHgLevel6Base : GallarHqControlerBase
+{
+
+
+    private static Hashtable _data = new Hashtable{{"_id",137},
+				{"_name","n_gallar_hq"},
+				{"_description","d_gallar_hq"},
+				{"_editor_category","buildings"},
+				{"_super_class","GallarHqControlerBase"},
+				{"_is_road",false},
+				{"_prefab_path","Prefubs/Buildings/Gallar/hq_gallar"},
+				{"_shop_department","resource"},
+				{"_shop_icon","GallarBase"},
+				{"_shoppable",false},
+				{"_move",true},
+				{"_fake",false},
+				{"_object_height",12.0f},
+				{"_armor",0.0f},
+				{"_damage",0.0f},
+				{"_range",1.0f},
+				{"_speed",0.0f},
+				{"_attack_rate",0.0f},
+				{"_attack_aoe",0.0f},
+				{"_agr_radius",0.0f},
+				{"_rotation_speed",0.0f},
+				{"_priority_tag",4},
+				{"_hitpoints",2900.0f},
+				{"_scale",1.0f},
+				{"_sort_id",10000},
+				{"_projectile_speed",25.0f},
+				{"_costs",new RewardData(new Hashtable {				{"create",new RewardAction(new RewardRoll((short)0, new RewardItem("money",-740000, 0, 0)))},
+					{"cancel",new RewardAction(new RewardRoll((short)0, new RewardItem("money",370000, 0, 0)))}})},
+				{"_item_category","buildings"},
+				{"_primary_damage_multiplier",1.0f},
+				{"_tag","hg"},
+				{"_race","gallar"},
+				{"_width",4},
+				{"_height",4},
+				{"_item_name","GallarHgLevel6"},
+				{"_level",6},
+				{"_produce","GallarHgLevel7"},
+				{"_capacity",2000},
+				{"_quest_tags",new string[] {"hq"}},
+				{"_preview_scale",0.8f},
+				{"_limitations",new Hashtable {				{"extractor",7},
+										{"storage",4},
+										{"stash",1},
+										{"wall",110},
+										{"turret1",4},
+										{"turret2",2},
+										{"turret3",2},
+										{"clan_hall",1},
+										{"camp",2},
+										{"barraks",3},
+										{"factory",1},
+										{"lab",1}}},
+				{"_stage_length",345600}};
+    public static Baseclass _base_class = new Baseclass(typeof(GallarHgLevel6), _data);
+    public override Baseclass base_class { get { return _base_class; } }
+
+
+}

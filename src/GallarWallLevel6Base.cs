@@ -1,0 +1,61 @@
+using System.Collections;
+using UnityEngine;
+
+public class GallarWallLevel6Base : WallBase
+{
+    private static Hashtable _data = new Hashtable() {
+            {"_id", 181},
+            {"_name", "n_gallar_wall"},
+            {"_description", "d_gallar_wall"},
+            {"_editor_category", "buildings"},
+            {"_super_class", "WallBase"},
+            {"_is_road", false},
+            {"_prefab_path", "Prefubs/Buildings/Gallar/gallar_wall"},
+            {"_shop_department", "defence"},
+            {"_shop_icon", "GallarWall"},
+            {"_shoppable", false},
+            {"_move", true},
+            {"_fake", false},
+            {"_object_height", (float)5.5},
+            {"_armor", (float)1},
+            {"_damage", (float)0},
+            {"_range", (float)1},
+            {"_speed", (float)0},
+            {"_attack_rate", (float)0},
+            {"_attack_aoe", (float)0},
+            {"_agr_radius", (float)0},
+            {"_rotation_speed", (float)0},
+            {"_priority_tag", 2},
+            {"_hitpoints", (float)1800},
+            {"_scale", (float)1},
+            {"_sort_id", 10000},
+            {"_projectile_speed", (float)25},
+            {"_costs", new RewardData(new Hashtable() {
+                    {"create", new RewardAction(new RewardRoll[] {
+                        new RewardRoll(0,
+                            new RewardItem("money", -180000, 0, 0)
+                        )
+                    })},
+                })
+            },
+            {"_item_category", "buildings"},
+            {"_primary_damage_multiplier", (float)1},
+            {"_tag", "wall"},
+            {"_race", "gallar"},
+            {"_width", 1},
+            {"_height", 1},
+            {"_preview_prefab_path", "Prefubs/Buildings/Human/wall_preview"},
+            {"_preview_scale", (float)1},
+            {"_produce", "GallarWallLevel7"},
+            {"_stage_length", 0},
+            {"_require_hg_level", 7},
+            {"_level", 6},
+            {"_item_name", "GallarWallLevel6"}
+        };
+
+    public static Baseclass _base_class = new Baseclass(typeof(GallarWallLevel6), _data);
+    public override Baseclass base_class
+    {
+        get { return _base_class; }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HazardousTranquilizers : HazardousTranquilizersBase
+{
+  public HazardousTranquilizers()
+  {
+  }
+}

@@ -1,0 +1,36 @@
+using System.Collections;
+
+public class Hero1QuestBase : QuestBase
+{
+
+    private static Hashtable _data = new Hashtable {
+	{"_id",190},
+	{"_name","quest_name_hero1"},
+	{"_super_class","QuestBase"},
+	{"_icon","HumanExtractor"},
+	{"_description","quest_description_hero1"},
+	{"_type",0},
+	{"_goals",new []{
+	new QuestGoal("upgrade_hero",string.Empty,1,10),
+	}},
+	{"_rewards",new RewardData(new Hashtable {
+	{"complete",new RewardAction(new []{
+	new RewardRoll(0,new RewardItem[]{
+	new RewardItem("gold",5,0,0),
+	new RewardItem("exp",30,0,0),
+	}),
+	}
+	)},
+	}
+	)},
+	{"_group","hero"},
+	{"_android_id","ANDROID_ACHIEVEMENT_ID_049"},
+	{"_ios_id","IOS_ACHIEVEMENT_ID_049"},
+	{"_item_name","Hero1Quest"},
+	};
+    public static QuestBaseclass _base_class = new QuestBaseclass(typeof(Hero1QuestBase), _data);
+
+    public override QuestBaseclass base_class {
+        get { return _base_class; }
+    }
+}

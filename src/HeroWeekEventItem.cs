@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HeroWeekEventItem : EventDialogBaseUI {
+	
+	public HeroWeekEventItem():base(){
+	}
+
+}

@@ -1,0 +1,71 @@
+using System.Collections;
+
+public class HumanBarraksLevel2Base : HumanBarrakControllerBase {
+	
+	
+	private static Hashtable _data = new Hashtable {
+	  {"_id", 110},
+	  {"_name", "n_human_barraks"},
+	  {"_description", "d_human_barraks"},
+	  {"_editor_category", "buildings"},
+	  {"_super_class", "HumanBarrakControllerBase"},
+	  {"_is_road", false},
+	  {"_prefab_path", "Prefubs/Buildings/Human/human_barrak"},
+	  {"_shop_department", "buildings"},
+	  {"_shop_icon", "{0}/images/icons/HumanBarraks.png"},
+	  {"_shoppable", false},
+	  {"_move", true},
+	  {"_fake", false},
+	  {"_object_height", 7f},
+	  {"_armor", 1f},
+	  {"_damage", 0f},
+	  {"_range", 0f},
+	  {"_speed", 0f},
+	  {"_attack_rate", 0f},
+	  {"_attack_aoe", 0f},
+	  {"_agr_radius", 0f},
+	  {"_rotation_speed", 0f},
+	  {"_priority_tag", 4},
+	  {"_hitpoints", 270f},
+	  {"_scale", 1f},
+	  {"_sort_id", 10000},
+	  {"_projectile_speed", 25f},
+	  {"_costs", new RewardData(new Hashtable {
+	    {"create", new RewardAction(new RewardRoll[] {
+	      new RewardRoll(0, new RewardItem[] {
+	        new RewardItem("money", -1000)
+	      })
+	    })},
+	    {"cancel", new RewardAction(new RewardRoll[] {
+	      new RewardRoll(0, new RewardItem[] {
+	        new RewardItem("money", 500)
+	      })
+	    })},
+	    {"boost", new RewardAction(new RewardRoll[] {
+	      new RewardRoll(0, new RewardItem[] {
+	        new RewardItem("gold", -10)
+	      })
+	    })}
+	  })},
+	  {"_item_category", "buildings"},
+	  {"_primary_damage_multiplier", 1f},
+	  {"_tag", "barraks"},
+	  {"_race", "human"},
+	  {"_width", 4},
+	  {"_height", 4},
+	  {"_produce", "HumanBarraksLevel3"},
+	  {"_capacity", 30},
+	  {"_units_produce", new string[] {"HumanShoker", "HumanSniper"}},
+	  {"_stage_length", 120},
+	  {"_preview_scale", 0.8f},
+	  {"_level", 2},
+	  {"_require_hg_level", 1},
+	  {"_item_name", "HumanBarraksLevel2"}
+	};
+	
+	public static Baseclass _base_class = new Baseclass(typeof(HumanBarraksLevel2), _data);
+	
+
+
+  public override Baseclass base_class { get { return _base_class; }  }
+}

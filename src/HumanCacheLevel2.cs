@@ -1,0 +1,2 @@
+public class HumanCacheLevel2 : HumanCacheLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCacheLevel3 : HumanCacheLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCacheLevel4 : HumanCacheLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCacheLevel5 : HumanCacheLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCamp : HumanCampBase {
+}

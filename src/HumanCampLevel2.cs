@@ -1,0 +1,2 @@
+public class HumanCampLevel2 : HumanCampLevel2Base {
+}

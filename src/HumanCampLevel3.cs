@@ -1,0 +1,2 @@
+public class HumanCampLevel3 : HumanCampLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCampLevel4 : HumanCampLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCampLevel5 : HumanCampLevel5Base {
+}

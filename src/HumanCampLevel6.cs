@@ -1,0 +1,2 @@
+public class HumanCampLevel6 : HumanCampLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanCampLevel7 : HumanCampLevel7Base {
+}

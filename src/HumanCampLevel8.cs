@@ -1,0 +1,2 @@
+public class HumanCampLevel8 : HumanCampLevel8Base {
+}

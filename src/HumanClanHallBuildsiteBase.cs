@@ -1,0 +1,52 @@
+using System.Collections;
+
+public class HumanClanHallBuildsiteBase:BuildingBase
+{
+static Hashtable _data=new Hashtable{
+{"_id",93},
+{"_name","n_human_clan"},
+{"_description","d_human_clan"},
+{"_editor_category","buildings"},
+{"_super_class","BuildingBase"},
+{"_is_road",false},
+{"_prefab_path","Prefubs/Buildings/Human/human_clan_hall"},
+{"_shop_department","army"},
+{"_shop_icon","{0}/images/icons/HumanClanHall.png"},
+{"_shoppable",true},
+{"_move",true},
+{"_fake",false},
+{"_object_height",14f},
+{"_armor",1f},
+{"_damage",0f},
+{"_range",0f},
+{"_speed",0f},
+{"_attack_rate",0f},
+{"_attack_aoe",0f},
+{"_agr_radius",0f},
+{"_rotation_speed",0f},
+{"_priority_tag",4},
+{"_hitpoints",500f},
+{"_scale",1f},
+{"_sort_id",1},
+{"_projectile_speed",25f},
+{"_costs",new RewardData(new Hashtable {
+{"create",new RewardAction(new RewardRoll[]{
+new RewardRoll(
+0,new RewardItem[]{
+new RewardItem("money",-10000,0,0)})})},
+})},
+{"_item_category","buildings"},
+{"_primary_damage_multiplier",1f},
+{"_tag","clan_hall"},
+{"_race","human"},
+{"_width",3},
+{"_height",3},
+{"_level",0},
+{"_preview_scale",0.9f},
+{"_produce","HumanClanHall"},
+{"_require_hg_level",3},
+{"_item_name","HumanClanHallBuildsite"},
+};
+public static Baseclass _base_class = new Baseclass(typeof(HumanClanHallBuildsite),_data);
+public override Baseclass base_class{get{return _base_class;}}
+}

@@ -1,0 +1,2 @@
+public class HumanClanHallLevel2 : HumanClanHallLevel2Base {
+}

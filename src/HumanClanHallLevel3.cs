@@ -1,0 +1,2 @@
+public class HumanClanHallLevel3 : HumanClanHallLevel3Base {
+}

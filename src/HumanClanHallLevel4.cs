@@ -1,0 +1,2 @@
+public class HumanClanHallLevel4 : HumanClanHallLevel4Base {
+}

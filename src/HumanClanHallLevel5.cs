@@ -1,0 +1,2 @@
+public class HumanClanHallLevel5 : HumanClanHallLevel5Base {
+}

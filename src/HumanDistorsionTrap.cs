@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HumanDistorsionTrap : HumanDistorsionTrapBase {
+
+    protected override UnityEngine.Vector2 shadow_style {
+        get {
+            return BuildingShadowManager.NONE;
+        }
+    }
+
+}

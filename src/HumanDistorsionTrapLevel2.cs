@@ -1,0 +1,2 @@
+public class HumanDistorsionTrapLevel2 : HumanDistorsionTrapLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanDistorsionTrapLevel3 : HumanDistorsionTrapLevel3Base {
+}

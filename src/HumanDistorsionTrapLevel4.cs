@@ -1,0 +1,2 @@
+public class HumanDistorsionTrapLevel4 : HumanDistorsionTrapLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanDistorsionTrapLevel5 : HumanDistorsionTrapLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel2 : HumanElecTurretLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel3 : HumanElecTurretLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel4 : HumanElecTurretLevel4Base {
+}

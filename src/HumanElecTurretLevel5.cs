@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel5 : HumanElecTurretLevel5Base {
+}

@@ -1,0 +1,58 @@
+using System.Collections;
+using Res;
+public class HumanElecTurretLevel5Base : ElecTurretBase {
+
+	private static Hashtable _data = new Hashtable {
+		{"_id",  287},
+		{"_name",  "n_human_elec_turret"},
+		{"_description",  "d_human_elec_turret"},
+		{"_editor_category",  "buildings"},
+		{"_super_class",  "ElecTurretBase"},
+		{"_is_road",  false},
+		{"_prefab_path",  "Prefubs/Buildings/Human/elic/5"},
+		{"_shop_department",  "defence"},
+		{"_shop_icon",  "{0}/images/icons/HumanElecTurret.png"},
+		{"_shoppable",  false},
+		{"_move",  true},
+		{"_fake",  false},
+		{"_object_height",  5.5f},
+		{"_armor",  1.0f},
+		{"_damage",  54f},
+		{"_range",  50f},
+		{"_speed",  0f},
+		{"_attack_rate",  1.0f},
+		{"_attack_aoe",  0f},
+		{"_agr_radius",  0f},
+		{"_rotation_speed",  0f},
+		{"_priority_tag",  1},
+		{"_hitpoints",  1215.0f},
+		{"_scale",  0.93f},
+		{"_sort_id",  10000},
+		{"_projectile_speed",  0f},
+		{"_costs",  new RewardData(new Hashtable {
+			{"create",  new RewardAction(new RewardRoll[] {
+				new RewardRoll(0,new RewardItem[] {
+					new RewardItem("money",-4000000,0,0)}),})},
+			{"cancel",  new RewardAction(new RewardRoll[] {
+				new RewardRoll(0,new RewardItem[] {
+					new RewardItem("money",2000000,0,0)}),})},})
+		},
+		{"_item_category",  "buildings"},
+		{"_primary_damage_multiplier",  1.0f},
+		{"_tag",  "turret6"},
+		{"_race",  "human"},
+		{"_width",  2},
+		{"_height",  2},
+		{"_preview_scale",  2f},
+		{"_produce",  "HumanElecTurretLevel6"},
+		{"_level",  5},
+		{"_stage_length",  518400},
+		{"_target_hit_effect",  "Prefubs/Misc/sniper_target_hit"},
+		{"_muzzle_path",  "Prefubs/Projectiles/skat_turret_lightning"},
+		{"_require_hg_level",  8},
+		{"_priorities",  new int[] {-1}},
+		{"_item_name",  "HumanElecTurretLevel5"},};
+	public static Baseclass _base_class = new Baseclass(typeof(HumanElecTurretLevel5), _data);
+	public override Baseclass base_class { get { return _base_class; } }
+
+}

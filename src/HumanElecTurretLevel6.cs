@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel6 : HumanElecTurretLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanElecTurretLevel7 : HumanElecTurretLevel7Base {
+}

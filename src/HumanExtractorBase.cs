@@ -1,0 +1,57 @@
+using System.Collections;
+using NativeAlert;
+using Res;
+public class HumanExtractorBase : HumanExtractorControllerBase {
+
+	private static Hashtable _data = new Hashtable {
+		{"_id",  28},
+		{"_name",  "n_human_extractor"},
+		{"_description",  "d_human_extractor"},
+		{"_editor_category",  "buildings"},
+		{"_super_class",  "HumanExtractorControllerBase"},
+		{"_is_road",  false},
+		{"_prefab_path",  "Prefubs/Buildings/Human/extractor/1"},
+		{"_shop_department",  "buildings"},
+		{"_shop_icon",  "{0}/images/icons/HumanExtractor.png"},
+		{"_shoppable",  false},
+		{"_move",  true},
+		{"_fake",  false},
+		{"_object_height",  9f},
+		{"_armor",  1.0f},
+		{"_damage",  0f},
+		{"_range",  0f},
+		{"_speed",  0f},
+		{"_attack_rate",  0.0f},
+		{"_attack_aoe",  0f},
+		{"_agr_radius",  0f},
+		{"_rotation_speed",  0f},
+		{"_priority_tag",  5},
+		{"_hitpoints",  1000.0f},
+		{"_scale",  1f},
+		{"_sort_id",  10000},
+		{"_projectile_speed",  25f},
+		{"_costs",  new RewardData(new Hashtable {
+			{"pick",  new RewardAction(new RewardRoll[] {
+				new RewardRoll(0,new RewardItem[] {
+					new RewardItem("money",1,0,0)}),})},
+			{"cancel",  new RewardAction(new RewardRoll[] {
+				new RewardRoll(0,new RewardItem[] {
+					new RewardItem("money",150,0,0)}),})},})
+		},
+		{"_item_category",  "buildings"},
+		{"_primary_damage_multiplier",  1.0f},
+		{"_tag",  "extractor"},
+		{"_race",  "human"},
+		{"_width",  2},
+		{"_height",  2},
+		{"_preview_scale",  1f},
+		{"_produce",  "HumanExtractorLevel2"},
+		{"_level",  1},
+		{"_capacity",  1300},
+		{"_output_per_hour",  500},
+		{"_stage_length",  60},
+		{"_item_name",  "HumanExtractor"},};
+	public static Baseclass _base_class = new Baseclass(typeof(HumanExtractor), _data);
+	public override Baseclass base_class { get { return _base_class; } }
+
+}

@@ -1,0 +1,2 @@
+public class HumanExtractorLevel10 : HumanExtractorLevel10Base {
+}

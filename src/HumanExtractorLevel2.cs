@@ -1,0 +1,2 @@
+public class HumanExtractorLevel2 : HumanExtractorLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanExtractorLevel3 : HumanExtractorLevel3Base {
+}

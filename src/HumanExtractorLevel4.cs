@@ -1,0 +1,2 @@
+public class HumanExtractorLevel4 : HumanExtractorLevel4Base {
+}

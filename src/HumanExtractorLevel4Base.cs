@@ -1,0 +1,68 @@
+using System.Collections;
+
+public class HumanExtractorLevel4Base : HumanExtractorControllerBase
+{
+	private static Hashtable _data = new Hashtable{
+		{"_id", 31},
+		{"_name", "n_human_extractor"},
+		{"_description", "d_human_extractor"},
+		{"_editor_category", "buildings"},
+		{"_super_class", "HumanExtractorControllerBase"},
+		{"_is_road", false},
+		{"_prefab_path", "Prefubs/Buildings/Human/extractor/4"},
+		{"_shop_department", "buildings"},
+		{"_shop_icon", "{0}/images/icons/HumanExtractor.png"},
+		{"_shoppable", false},
+		{"_move", true},
+		{"_fake", false},
+		{"_object_height", 9f},
+		{"_armor", 1f},
+		{"_damage", 0f},
+		{"_range", 0f},
+		{"_speed", 0f},
+		{"_attack_rate", 0f},
+		{"_attack_aoe", 0f},
+		{"_agr_radius", 0f},
+		{"_rotation_speed", 0f},
+		{"_priority_tag", 5},
+		{"_hitpoints", 1350f},
+		{"_scale", 1f},
+		{"_sort_id", 10000},
+		{"_projectile_speed", 25f},
+		{"_costs", new RewardData (new Hashtable{
+			{"create", new RewardAction(new RewardRoll[]{
+				new RewardRoll(0,
+					new RewardItem("money", -4000, 0, 0)
+				)
+			})},
+			{"pick", new RewardAction(new RewardRoll[]{
+				new RewardRoll(0,
+					new RewardItem("money", 1, 0, 0)
+				)
+			})},
+			{"cancel", new RewardAction(new RewardRoll[]{
+				new RewardRoll(0,
+					new RewardItem("money", 2000, 0, 0)
+				)
+			})},
+		})},
+		{"_item_category", "buildings"},
+		{"_primary_damage_multiplier", 1f},
+		{"_tag", "extractor"},
+		{"_race", "human"},
+		{"_width", 2},
+		{"_height", 2},
+		{"_preview_scale", 1f},
+		{"_produce", "HumanExtractorLevel5"},
+		{"_level", 4},
+		{"_capacity", 6200},
+		{"_output_per_hour", 2000},
+		{"_stage_length", 7200},
+		{"_require_hg_level", 2},
+		{"_item_name", "HumanExtractorLevel4"},
+	};
+
+	public static Baseclass _base_class = new Baseclass(typeof(HumanExtractorLevel4), _data);
+
+	public override Baseclass base_class { get { return _base_class; } }
+}

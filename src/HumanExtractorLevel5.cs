@@ -1,0 +1,2 @@
+public class HumanExtractorLevel5 : HumanExtractorLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanExtractorLevel6 : HumanExtractorLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanExtractorLevel7 : HumanExtractorLevel7Base {
+}

@@ -1,0 +1,2 @@
+public class HumanExtractorLevel8 : HumanExtractorLevel8Base {
+}

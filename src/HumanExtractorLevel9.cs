@@ -1,0 +1,2 @@
+public class HumanExtractorLevel9 : HumanExtractorLevel9Base {
+}

@@ -1,0 +1,2 @@
+public class HumanFactoryLevel2 : HumanFactoryLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanFactoryLevel3 : HumanFactoryLevel3Base {
+}

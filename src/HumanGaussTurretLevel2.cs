@@ -1,0 +1,2 @@
+public class HumanGaussTurretLevel2 : HumanGaussTurretLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGaussTurretLevel3 : HumanGaussTurretLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel10 : HumanGunTurretLevel10Base {
+}

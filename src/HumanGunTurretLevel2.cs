@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel2 : HumanGunTurretLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel3 : HumanGunTurretLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel4 : HumanGunTurretLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel5 : HumanGunTurretLevel5Base {
+}

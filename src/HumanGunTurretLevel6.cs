@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel6 : HumanGunTurretLevel6Base {
+}

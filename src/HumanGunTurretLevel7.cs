@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel7 : HumanGunTurretLevel7Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel8 : HumanGunTurretLevel8Base {
+}

@@ -1,0 +1,2 @@
+public class HumanGunTurretLevel9 : HumanGunTurretLevel9Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel10 : HumanHgLevel10Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel2 : HumanHgLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel3 : HumanHgLevel3Base {
+}

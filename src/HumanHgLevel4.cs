@@ -1,0 +1,2 @@
+public class HumanHgLevel4 : HumanHgLevel4Base {
+}

@@ -1,0 +1,29 @@
+using System.Collections;
+
+using Com.Rank.Client.Base;
+
+public class HumanHgLevel4Base : HeadquarterBase
+{
+
+	private new static Hashtable _data = new Hashtable {{"_id",20},{"_name",
+		"n_human_hq"},{"_description","d_human_hq"},{"_editor_category","buildings"},{"_super_class",
+		"HeadquarterBase"},{"_is_road",false},{"_prefab_path",
+		"Prefubs/Buildings/Human/hq/4"},{"_shop_department","resource"},{"_shop_icon",
+		"{0}/images/icons/HumanHQ1.png"},{"_shoppable",false},{"_move",true},{"_fake",
+		false},{"_object_height",12f},{"_armor",0f},{"_damage",
+		0f},{"_range",1f},{"_speed",0f},{"_attack_rate",0f},{"_attack_aoe",0f},{"_agr_radius"
+		,0f},{"_rotation_speed",0f},{"_priority_tag",4},{"_hitpoints",3000f},{"_scale",
+		1f},{"_sort_id",10000},{"_projectile_speed",25f},{"_costs",new RewardData(new Hashtable {{"create",new RewardAction(new RewardRoll[]{new RewardRoll(0, new RewardItem[]{new RewardItem("money",-75000), new RewardItem("level",-13)})})},{"cancel",new RewardAction(new RewardRoll[]{new RewardRoll(0, new RewardItem[]{new RewardItem("money",37500)})})}})},{"_item_category",
+		"buildings"},{"_primary_damage_multiplier",1f},{"_tag","hg"},{"_race",
+		"human"},{"_width",4},{"_height",4},{"_item_name",
+		"HumanHgLevel4"},{"_level",4},{"_produce","HumanHgLevel5"},{"_capacity",
+		2000},{"_preview_scale",0.8f},{"_limitations",new Hashtable {{"altar",1},{"extractor",4},{"storage",2},{"stash",1},{"wall",70},{"turret1",2},{"turret2",0},{"turret3",2},{"turret4",0},{"turret5",1},{"turret6",1},{"turret7",0},{"turret8",0},{"trap1",1},{"trap2",2},{"trap3",2},{"clan_hall",1},{"camp",2},{"barraks",3},{"factory",0},{"flag",10},{"lab",1}}},{"_stage_length",86400}};
+
+	public static Baseclass _base_class = new Baseclass(typeof(HumanHgLevel4), _data);
+
+	public override Baseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel5 : HumanHgLevel5Base {
+}

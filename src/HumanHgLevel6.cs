@@ -1,0 +1,2 @@
+public class HumanHgLevel6 : HumanHgLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel7 : HumanHgLevel7Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel8 : HumanHgLevel8Base {
+}

@@ -1,0 +1,2 @@
+public class HumanHgLevel9 : HumanHgLevel9Base {
+}

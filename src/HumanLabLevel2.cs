@@ -1,0 +1,2 @@
+public class HumanLabLevel2 : HumanLabLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanLabLevel3 : HumanLabLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanLabLevel4 : HumanLabLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanLabLevel5 : HumanLabLevel5Base {
+}

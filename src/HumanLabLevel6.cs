@@ -1,0 +1,2 @@
+public class HumanLabLevel6 : HumanLabLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanLabLevel7 : HumanLabLevel7Base {
+}

@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel2 : HumanPlasmaTurretLevel2Base {
+}

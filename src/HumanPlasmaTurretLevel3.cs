@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel3 : HumanPlasmaTurretLevel3Base {
+}

@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel4 : HumanPlasmaTurretLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel5 : HumanPlasmaTurretLevel5Base {
+}

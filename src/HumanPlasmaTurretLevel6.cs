@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel6 : HumanPlasmaTurretLevel6Base {
+}

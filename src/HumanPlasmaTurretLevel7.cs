@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel7 : HumanPlasmaTurretLevel7Base {
+}

@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel8 : HumanPlasmaTurretLevel8Base {
+}

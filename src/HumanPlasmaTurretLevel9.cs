@@ -1,0 +1,2 @@
+public class HumanPlasmaTurretLevel9 : HumanPlasmaTurretLevel9Base {
+}

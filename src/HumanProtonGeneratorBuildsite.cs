@@ -1,0 +1,2 @@
+public class HumanProtonGeneratorBuildsite : HumanProtonGeneratorBuildsiteBase {
+}

@@ -1,0 +1,55 @@
+using System.Collections;
+
+public class HumanProtonGeneratorBuildsiteBase : BuildingBase
+{
+	new private static Hashtable _data = new Hashtable
+	{
+		{"_id", 301},
+		{"_name", "n_human_proton_generator"},
+		{"_description", "d_human_proton_generator"},
+		{"_editor_category", "buildings"},
+		{"_super_class", "BuildingBase"},
+		{"_is_road", false},
+		{"_prefab_path", "Prefubs/Buildings/Human/human_proton_generator_l1"},
+		{"_shop_department", "defence"},
+		{"_shop_icon", "{0}/images/icons/HumanProtonGenerator.png"},
+		{"_shoppable", true},
+		{"_move", true},
+		{"_fake", false},
+		{"_object_height", 5.5f},
+		{"_armor", 1f},
+		{"_damage", 0f},
+		{"_range", 0f},
+		{"_speed", 0f},
+		{"_attack_rate", 0f},
+		{"_attack_aoe", 0f},
+		{"_agr_radius", 0f},
+		{"_rotation_speed", 0f},
+		{"_priority_tag", 4},
+		{"_hitpoints", 720f},
+		{"_scale", 0.85f},
+		{"_sort_id", 6},
+		{"_projectile_speed", 25f},
+		{"_costs", new RewardData(new Hashtable{
+			{"create", new RewardAction(new RewardRoll[]{new RewardRoll(0, new RewardItem[]{new RewardItem("money", -2000000, 0, 0)})})}
+		})},
+		{"_item_category", "buildings"},
+		{"_primary_damage_multiplier", 1f},
+		{"_tag", "turret8"},
+		{"_race", "human"},
+		{"_width", 2},
+		{"_height", 2},
+		{"_level", 0},
+		{"_preview_scale", 1.5f},
+		{"_produce", "HumanProtonGenerator"},
+		{"_require_hg_level", 7},
+		{"_item_name", "HumanProtonGeneratorBuildsite"},
+	};
+
+	public static new Baseclass _base_class = new Baseclass(typeof(HumanProtonGeneratorBuildsite), _data);
+	public override Baseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+}

@@ -1,0 +1,2 @@
+public class HumanProtonGeneratorLevel2 : HumanProtonGeneratorLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanProtonGeneratorLevel3 : HumanProtonGeneratorLevel3Base {
+}

@@ -1,0 +1,58 @@
+using System.Collections;
+
+public class HumanProtonGeneratorLevel3Base : ProtonGeneratorBase
+{
+	new private static Hashtable _data = new Hashtable
+	{
+		{"_id", 304},
+		{"_name", "n_human_proton_generator"},
+		{"_description", "d_human_proton_generator"},
+		{"_editor_category", "buildings"},
+		{"_super_class", "ProtonGeneratorBase"},
+		{"_is_road", false},
+		{"_prefab_path", "Prefubs/Buildings/Human/human_proton_generator_l3"},
+		{"_shop_department", "defence"},
+		{"_shop_icon", "{0}/images/icons/HumanProtonGenerator.png"},
+		{"_shoppable", false},
+		{"_move", true},
+		{"_fake", false},
+		{"_object_height", 5.5f},
+		{"_armor", 1f},
+		{"_damage", 22f},
+		{"_range", 45f},
+		{"_speed", 0f},
+		{"_attack_rate", 2f},
+		{"_attack_aoe", 0f},
+		{"_agr_radius", 0f},
+		{"_rotation_speed", 0f},
+		{"_priority_tag", 1},
+		{"_hitpoints", 1260f},
+		{"_scale", 0.93f},
+		{"_sort_id", 10000},
+		{"_projectile_speed", 40f},
+		{"_costs", new RewardData(new Hashtable{
+			{"create", new RewardAction(new RewardRoll[]{new RewardRoll(0, new RewardItem[]{new RewardItem("money", -7000000, 0, 0)})})},
+			{"cancel", new RewardAction(new RewardRoll[]{new RewardRoll(0, new RewardItem[]{new RewardItem("money", 3500000, 0, 0)})})}
+		})},
+		{"_item_category", "buildings"},
+		{"_primary_damage_multiplier", 1f},
+		{"_tag", "turret8"},
+		{"_race", "human"},
+		{"_width", 2},
+		{"_height", 2},
+		{"_preview_scale", 1.5f},
+		{"_produce", "HumanProtonGeneratorLevel4"},
+		{"_level", 3},
+		{"_stage_length", 604800},
+		{"_require_hg_level", 9},
+		{"_priorities", new int[]{-1}},
+		{"_item_name", "HumanProtonGeneratorLevel3"},
+	};
+
+	public static new Baseclass _base_class = new Baseclass(typeof(HumanProtonGeneratorLevel3), _data);
+	public override Baseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+}

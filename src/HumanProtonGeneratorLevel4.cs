@@ -1,0 +1,2 @@
+public class HumanProtonGeneratorLevel4 : HumanProtonGeneratorLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanRocketLauncher : HumanRocketLauncherBase {
+}

@@ -1,0 +1,9 @@
+using System.Collections;
+
+public class HumanRocketLauncherBuildsite : HumanRocketLauncherBuildsiteBase {
+
+    protected override void update_on_upgrade(Hashtable data, Baseclass new_class) {
+        data["output"] = new_class.capacity;
+    }
+
+}

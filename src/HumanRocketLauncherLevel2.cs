@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel2 : HumanRocketLauncherLevel2Base {
+}

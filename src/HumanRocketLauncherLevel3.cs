@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel3 : HumanRocketLauncherLevel3Base {
+}

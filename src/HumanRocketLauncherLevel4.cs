@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel4 : HumanRocketLauncherLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel5 : HumanRocketLauncherLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel6 : HumanRocketLauncherLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel7 : HumanRocketLauncherLevel7Base {
+}

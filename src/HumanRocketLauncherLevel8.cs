@@ -1,0 +1,2 @@
+public class HumanRocketLauncherLevel8 : HumanRocketLauncherLevel8Base {
+}

@@ -1,0 +1,2 @@
+public class HumanStorageLevel10 : HumanStorageLevel10Base {
+}

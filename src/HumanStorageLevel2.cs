@@ -1,0 +1,2 @@
+public class HumanStorageLevel2 : HumanStorageLevel2Base {
+}

@@ -1,0 +1,2 @@
+public class HumanStorageLevel3 : HumanStorageLevel3Base {
+}

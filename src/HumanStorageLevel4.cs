@@ -1,0 +1,2 @@
+public class HumanStorageLevel4 : HumanStorageLevel4Base {
+}

@@ -1,0 +1,2 @@
+public class HumanStorageLevel5 : HumanStorageLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanStorageLevel6 : HumanStorageLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanStorageLevel7 : HumanStorageLevel7Base {
+}

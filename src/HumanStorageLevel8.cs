@@ -1,0 +1,2 @@
+public class HumanStorageLevel8 : HumanStorageLevel8Base {
+}

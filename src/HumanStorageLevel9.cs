@@ -1,0 +1,2 @@
+public class HumanStorageLevel9 : HumanStorageLevel9Base {
+}

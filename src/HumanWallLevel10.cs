@@ -1,0 +1,2 @@
+public class HumanWallLevel10 : HumanWallLevel10Base {
+}

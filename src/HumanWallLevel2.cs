@@ -1,0 +1,2 @@
+public class HumanWallLevel2 : HumanWallLevel2Base {
+}

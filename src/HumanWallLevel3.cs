@@ -1,0 +1,2 @@
+public class HumanWallLevel3 : HumanWallLevel3Base {
+}

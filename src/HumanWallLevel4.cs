@@ -1,0 +1,2 @@
+public class HumanWallLevel4 : HumanWallLevel4Base {
+}

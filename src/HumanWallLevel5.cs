@@ -1,0 +1,2 @@
+public class HumanWallLevel5 : HumanWallLevel5Base {
+}

@@ -1,0 +1,2 @@
+public class HumanWallLevel6 : HumanWallLevel6Base {
+}

@@ -1,0 +1,2 @@
+public class HumanWallLevel7 : HumanWallLevel7Base {
+}

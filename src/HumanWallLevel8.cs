@@ -1,0 +1,2 @@
+public class HumanWallLevel8 : HumanWallLevel8Base {
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class HumanWallLevel9 : HumanWallLevel9Base 
+{
+}

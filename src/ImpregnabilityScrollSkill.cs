@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ImpregnabilityScrollSkill : ImpregnabilityScrollSkillBase
+{
+  public ImpregnabilityScrollSkill()
+  {
+  }
+}

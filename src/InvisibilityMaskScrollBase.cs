@@ -1,0 +1,48 @@
+public class InvisibilityMaskScrollBase : SkillScrollBase
+{
+  private static System.Collections.Hashtable _data = new System.Collections.Hashtable {
+    { "_id",10006},
+    { "_damage",0F},
+    { "_attack_rate",0F},
+    { "_hitpoints",0F},
+    { "_range",0F},
+    { "_speed",0F},
+    { "_armor",0F},
+    { "_editor_category","scrolls"},
+    { "_item_category","inventory"},
+    { "_super_class","SkillScrollBase"},
+    { "_shop_department","scrolls"},
+    { "_stack",1},
+    { "_tag","scroll"},
+    { "_race","common"},
+    { "_sort_id",10000},
+    { "_type","attacking"},
+    { "_target","aoe"},
+    { "_name","invisibility_mask_scroll"},
+    { "_shop_icon","{0}/images/icons/relic_camouflage.png"},
+    { "_description","invisibility_mask_scroll_desc"},
+    { "_skill",30035},
+    { "_duration",15},
+    { "_shoppable",false},
+    { "_crosshair","spell_cursor_3"},
+    { "_costs",
+      new RewardData(
+        new System.Collections.Hashtable {
+          { "create", new RewardAction(new RewardRoll[]{
+            new RewardRoll(0, new RewardItem[]{
+              new RewardItem("gold", -79, 0, 0),
+              new RewardItem("InvisibilityMaskScroll", 1, 0, 0)
+              })
+            })
+          }
+        })
+    },
+    { "_item_name","InvisibilityMaskScroll"}
+  };
+  public static Baseclass _base_class = new Baseclass(typeof(InvisibilityMaskScroll), _data);
+  public override Baseclass base_class {
+    get {
+      return _base_class;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+public class InvisibilityMaskSkill : InvisibilityMaskSkillBase
+{
+  public InvisibilityMaskSkill()
+  {
+  }
+}

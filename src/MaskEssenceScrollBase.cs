@@ -1,0 +1,46 @@
+public class MaskEssenceScrollBase : SkillScrollBase
+{
+  private static System.Collections.Hashtable _data = new System.Collections.Hashtable {
+    { "_id",10005},
+    { "_damage",0F},
+    { "_attack_rate",0F},
+    { "_hitpoints",0F},
+    { "_range",0F},
+    { "_speed",0F},
+    { "_armor",0F},
+    { "_editor_category","scrolls"},
+    { "_item_category","inventory"},
+    { "_super_class","SkillScrollBase"},
+    { "_shop_department","scrolls"},
+    { "_stack",1},
+    { "_tag","scroll"},
+    { "_race","common"},
+    { "_sort_id",10000},
+    { "_type","attacking"},
+    { "_target","none"},
+    { "_name","mask_essence_scroll"},
+    { "_shop_icon","UpgradeScroll"},
+    { "_description","mask_essence_scroll_desc"},
+    { "_shoppable",false},
+    { "_crosshair","spell_cursor_2"},
+    { "_costs",
+      new RewardData(
+        new System.Collections.Hashtable {
+          { "create", new RewardAction(new RewardRoll[]{
+            new RewardRoll(0, new RewardItem[]{
+              new RewardItem("gold", -20, 0, 0),
+              new RewardItem("MaskEssenceScroll", 1, 0, 0)
+              })
+            })
+          }
+        })
+    },
+    { "_item_name","MaskEssenceScroll"}
+  };
+  public static Baseclass _base_class = new Baseclass(typeof(MaskEssenceScroll), _data);
+  public override Baseclass base_class {
+    get {
+      return _base_class;
+    }
+  }
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Mushroom2 : Mushroom2Base {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class NySpruce : NySpruceBase {
+	protected override Vector2 shadow_style{get{return BuildingShadowManager.DEFAULT_CONE;}}
+	public override Vector3 shadow_size{get{float scale = base_class.scale; return new Vector3(width * Config.CELL_SIZE * 1.15f * scale, 0, height * Config.CELL_SIZE * 1.15f * scale);}}
+	public override Vector2 shadow_margin{get{return new Vector2(1.6000001f, -0.2f);}}
+}

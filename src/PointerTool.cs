@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PointerTool : BaseTool {
+	public PointerTool(){
+		
+	}
+	
+}

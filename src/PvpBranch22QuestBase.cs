@@ -1,0 +1,31 @@
+using System.Collections;
+
+public class PvpBranch22QuestBase : EventQuestBase
+{
+		private static Hashtable _data = new Hashtable {
+		{"_id", 158},
+		{"_name", "quest_name_pvp_branch_22"},
+		{"_super_class", "EventQuestBase"},
+		{"_icon", "images/quests/{0}/unit10.png"},
+		{"_description", "quest_description_pvp_branch_22"},
+		{"_type", (int)QuestType.guild},
+		{"_goals", new QuestGoal[] {
+			 new QuestGoal("produce", "unit10", 4, 3),
+		}},
+		{"_rewards", new RewardData(new Hashtable{
+			{"complete", new RewardAction(new[]{
+				new RewardRoll(0, new []{
+					new RewardItem("gold", 4 , 0 , 0),
+					new RewardItem("exp", 80 , 0 , 0)
+				}),
+			})}
+		})},
+		{"_group", "pvp_branch"},
+		{"_text", "quest_text_pvp_branch_22"},
+		{"_require", new string[]{"PvpBranch21Quest"}},
+		{"_item_name", "PvpBranch22Quest"},
+	};
+
+	public static QuestBaseclass _base_class = new QuestBaseclass(typeof(PvpBranch22QuestBase), _data);
+	public override QuestBaseclass base_class { get { return _base_class; } }
+}

@@ -1,0 +1,31 @@
+using System.Collections;
+
+public class PvpBranch2QuestBase : EventQuestBase
+{
+		private static Hashtable _data = new Hashtable {
+		{"_id", 140},
+		{"_name", "quest_name_pvp_branch_2"},
+		{"_super_class", "EventQuestBase"},
+		{"_icon", "images/quests/{0}/unit2.png"},
+		{"_description", "quest_description_pvp_branch_2"},
+		{"_type", (int)QuestType.guild},
+		{"_goals", new QuestGoal[] {
+			 new QuestGoal("produce", "unit2", 10, 1),
+		}},
+		{"_rewards", new RewardData(new Hashtable{
+			{"complete", new RewardAction(new[]{
+				new RewardRoll(0, new []{
+					new RewardItem("gold", 1 , 0 , 0),
+					new RewardItem("exp", 20 , 0 , 0)
+				}),
+			})}
+		})},
+		{"_group", "pvp_branch"},
+		{"_text", "quest_text_pvp_branch_2"},
+		{"_require", new string[]{"PvpBranch64Quest","UpgradeBranch80Quest"}},
+		{"_item_name", "PvpBranch2Quest"},
+	};
+
+	public static QuestBaseclass _base_class = new QuestBaseclass(typeof(PvpBranch2QuestBase), _data);
+	public override QuestBaseclass base_class { get { return _base_class; } }
+}

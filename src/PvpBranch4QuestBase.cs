@@ -1,0 +1,81 @@
+public class PvpBranch4QuestBase : EventQuestBase
+{
+	public static QuestBaseclass _base_class;
+
+	public override QuestBaseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+
+	private static System.Collections.Hashtable _data = new System.Collections.Hashtable () {
+		{
+			"_id",
+			142
+		},
+		{
+			"_name",
+			"quest_name_pvp_branch_4"
+		},
+		{
+			"_super_class",
+			"EventQuestBase"
+		},
+		{
+			"_icon",
+			"images/quests/{0}/unit3.png"
+		},
+		{
+			"_description",
+			"quest_description_pvp_branch_4"
+		},
+		{
+			"_type",
+			1
+		},
+		{
+			"_goals",
+			new QuestGoal[] {
+				new QuestGoal ("produce", "unit3", 10, 1)
+			}
+		},
+		{
+			"_rewards",
+			new RewardData (new System.Collections.Hashtable () {
+				{
+					"complete",
+					new RewardAction (new RewardRoll[] {
+						new RewardRoll (0, new RewardItem[] {
+							new RewardItem ("gold", 1, 0, 0),
+							new RewardItem ("exp", 20, 0, 0)
+						})
+					})
+				}
+			})
+		},
+		{
+			"_group",
+			"pvp_branch"
+		},
+		{
+			"_text",
+			"quest_text_pvp_branch_4"
+		},
+		{
+			"_require",
+			new string[] {
+				"PvpBranchBuyRelic1Quest",
+				"UpgradeBranch81Quest"
+			}
+		},
+		{
+			"_item_name",
+			"PvpBranch4Quest"
+		}
+	};
+
+	static PvpBranch4QuestBase ()
+	{
+		_base_class = new QuestBaseclass (typeof(PvpBranch4QuestBase), _data);
+	}
+}

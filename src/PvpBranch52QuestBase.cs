@@ -1,0 +1,80 @@
+public class PvpBranch52QuestBase : QuestBase
+{
+	public static QuestBaseclass _base_class;
+
+	public override QuestBaseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+
+	private static System.Collections.Hashtable _data = new System.Collections.Hashtable () {
+		{
+			"_id",
+			197
+		},
+		{
+			"_name",
+			"quest_name_pvp_branch_52"
+		},
+		{
+			"_super_class",
+			"QuestBase"
+		},
+		{
+			"_icon",
+			"images/quests/pvp_icon.png"
+		},
+		{
+			"_description",
+			"quest_description_pvp_branch_52"
+		},
+		{
+			"_type",
+			1
+		},
+		{
+			"_goals",
+			new QuestGoal[] {
+				new QuestGoal ("pve", "5", 1, 0)
+			}
+		},
+		{
+			"_rewards",
+			new RewardData (new System.Collections.Hashtable () {
+				{
+					"complete",
+					new RewardAction (new RewardRoll[] {
+						new RewardRoll (0, new RewardItem[] {
+							new RewardItem ("gold", 2, 0, 0),
+							new RewardItem ("exp", 20, 0, 0)
+						})
+					})
+				}
+			})
+		},
+		{
+			"_group",
+			"pvp_branch"
+		},
+		{
+			"_text",
+			"quest_text_pvp_branch_52"
+		},
+		{
+			"_require",
+			new string[] {
+				"PvpBranch4Quest"
+			}
+		},
+		{
+			"_item_name",
+			"PvpBranch52Quest"
+		}
+	};
+
+	static PvpBranch52QuestBase ()
+	{
+		_base_class = new QuestBaseclass (typeof(PvpBranch52QuestBase), _data);
+	}
+}

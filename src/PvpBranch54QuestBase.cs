@@ -1,0 +1,80 @@
+public class PvpBranch54QuestBase : QuestBase
+{
+	public static QuestBaseclass _base_class;
+
+	public override QuestBaseclass base_class {
+		get {
+			return _base_class;
+		}
+	}
+
+	private static System.Collections.Hashtable _data = new System.Collections.Hashtable () {
+		{
+			"_id",
+			199
+		},
+		{
+			"_name",
+			"quest_name_pvp_branch_54"
+		},
+		{
+			"_super_class",
+			"QuestBase"
+		},
+		{
+			"_icon",
+			"images/quests/pvp_icon.png"
+		},
+		{
+			"_description",
+			"quest_description_pvp_branch_54"
+		},
+		{
+			"_type",
+			1
+		},
+		{
+			"_goals",
+			new QuestGoal[] {
+				new QuestGoal ("pve", "15", 1, 0)
+			}
+		},
+		{
+			"_rewards",
+			new RewardData (new System.Collections.Hashtable () {
+				{
+					"complete",
+					new RewardAction (new RewardRoll[] {
+						new RewardRoll (0, new RewardItem[] {
+							new RewardItem ("gold", 3, 0, 0),
+							new RewardItem ("exp", 60, 0, 0)
+						})
+					})
+				}
+			})
+		},
+		{
+			"_group",
+			"pvp_branch"
+		},
+		{
+			"_text",
+			"quest_text_pvp_branch_54"
+		},
+		{
+			"_require",
+			new string[] {
+				"PvpBranch16Quest"
+			}
+		},
+		{
+			"_item_name",
+			"PvpBranch54Quest"
+		}
+	};
+
+	static PvpBranch54QuestBase ()
+	{
+		_base_class = new QuestBaseclass (typeof(PvpBranch54QuestBase), _data);
+	}
+}

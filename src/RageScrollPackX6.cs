@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class RageScrollPackX6 : RageScrollPackX6Base {
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class RayOfAncientsScrollPackX6 : RayOfAncientsScrollPackX6Base {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RelicAbundanceEventItem : EventDialogBaseUI {
+	
+	public RelicAbundanceEventItem():base(){
+	}
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Ruins1 : Ruins1Base {
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Ruins2 : Ruins2Base {
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Ruins3 : Ruins3Base {
+}

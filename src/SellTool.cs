@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SellTool : ObjectSelectTool
+{
+
+	public override void process_click (int x, int y) {
+		if (_last_obj != null) {
+			Object.Destroy(_clone_obj);
+			Config.field.remove_object(_last_obj);
+		}
+	}
+
+	protected override Color color {
+		get {
+			return Color.red;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+public class TeleportationScrollSkill : TeleportationScrollSkillBase
+{
+  public TeleportationScrollSkill()
+  {
+  }
+}

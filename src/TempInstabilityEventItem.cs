@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TempInstabilityEventItem : EventDialogBaseUI {
+	
+	public TempInstabilityEventItem():base(){
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TimeWarper : TimeWarperBase
+{
+  public TimeWarper()
+  {
+  }
+}

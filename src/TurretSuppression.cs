@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TurretSuppression : TurretSuppressionBase
+{
+  public TurretSuppression()
+  {
+  }
+}

@@ -1,0 +1,51 @@
+public class UpgradeBranch15QuestBase : QuestBase
+{
+    private static System.Collections.Hashtable _data = new System.Collections.Hashtable()
+    {
+        { "_id", 68 },
+        { "_name", "quest_name_upgrade_branch_15" },
+        { "_super_class", "QuestBase" },
+        { "_icon", "images/quests/{0}/turret1.png" },
+        { "_description", "quest_description_upgrade_branch_15" },
+        {
+            "_type",
+            QuestType.secondary
+        },
+        {
+            "_goals",
+            new QuestGoal[1] { new QuestGoal(QuestGoalType.upgrade.ToString(), "turret1", 1, 4) }
+        },
+        {
+            "_rewards",
+            new RewardData(new System.Collections.Hashtable()
+            {
+                {
+                    "complete",
+                    new RewardAction(new RewardRoll(0, new RewardItem("gold", 1, 0, 0), new RewardItem("exp", 50, 0, 0)))
+                }
+            })
+        },
+        { "_group", "upgrade_branch" },
+        { "_text", "quest_text_upgrade_branch_15" },
+        { "_require", new string[1] { "UpgradeBranch14Quest" } },
+        { "_item_name", "UpgradeBranch15Quest" }
+    };
+    public static QuestBaseclass _base_class;
+    
+    public UpgradeBranch15QuestBase()
+    {
+    }
+
+    static UpgradeBranch15QuestBase()
+    {
+        UpgradeBranch15QuestBase._base_class = new QuestBaseclass(typeof (UpgradeBranch15QuestBase), UpgradeBranch15QuestBase._data);
+    }
+
+    public override QuestBaseclass base_class
+    {
+        get
+        {
+            return UpgradeBranch15QuestBase._base_class;
+        }
+    }
+}

@@ -1,0 +1,2 @@
+public class VelcroScroll : VelcroScrollBase {
+}

@@ -1,0 +1,6 @@
+public class VelcroScrollSkill : VelcroScrollSkillBase
+{
+  public VelcroScrollSkill()
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class WaveShifters : WaveShiftersBase
+{
+  public WaveShifters()
+  {
+  }
+}

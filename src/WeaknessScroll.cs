@@ -1,0 +1,2 @@
+public class WeaknessScroll : WeaknessScrollBase {
+}

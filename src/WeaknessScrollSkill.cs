@@ -1,0 +1,6 @@
+public class WeaknessScrollSkill : WeaknessScrollSkillBase
+{
+  public WeaknessScrollSkill()
+  {
+  }
+}
