@@ -599,42 +599,6 @@ public class GallarLab : GallarLabBase
     public override Vector2 shadow_margin { get { return new Vector2(width * 0.7f, -4f); } }
 }
 
-public class GallarLabBuildsite : GallarLabBuildsiteBase
-{
-}
-
-public class GallarLabLevel2 : GallarLabLevel2Base
-{
-}
-
-public class GallarLabLevel3 : GallarLabLevel3Base
-{
-}
-
-public class GallarLabLevel4 : GallarLabLevel4Base
-{
-}
-
-public class GallarLabLevel5 : GallarLabLevel5Base
-{
-}
-
-public class GallarLabLevel6 : GallarLabLevel6Base
-{
-}
-
-public class GallarLabLevel7 : GallarLabLevel7Base
-{
-}
-
-public class GallarOppressor : GallarOppressorBase
-{
-}
-
-public class GallarPlasmaTurret : GallarPlasmaTurretBase
-{
-}
-
 public class GallarPlasmaTurretBuildsite : GallarPlasmaTurretBuildsiteBase
 {
 }

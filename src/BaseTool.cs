@@ -53,6 +53,7 @@ public class BaseTool {
     protected virtual Field field {
         get { return EditorApplication.isPlaying ? Config.field : EditorConfig.field; }
     }
+    protected Field _field { get { return field; } }
     public virtual void process_zoom() {
 
     }

@@ -513,7 +513,7 @@ public class BuildingBase : ObjectBase
 			Config.field.remove_object(this);
 			Config.field.clear_building_grid(this);
 			destroy();
-			Config.field.add_object(building, ObjectBase.AddObjectDlag.CHECH_BUILD_ZONE);
+			Config.field.add_object(building, AddObjectDlag.CHECH_BUILD_ZONE);
 		}
 		else
 		{

@@ -88,7 +88,7 @@ public class BundlesManager : MonoBehaviour
     /// queued again. A null callback still queues the name but registers nothing. The IndexOf check
     /// keeps a name from entering the queue twice.
     /// </summary>
-    public void request(string name, OnBudleLoadDelegate callback)
+    public void request(string name, OnBudleLoadDelegate callback = null)
     {
         if (callbacks.ContainsKey(name))
         {

@@ -15,7 +15,7 @@ public class ChargableGunBuildingInfo : GunBuildingInfo
 	{
 		base.set_param();
 		
-		int charges = Mathf.Max(0, building ? building.output : 0);
+		int charges = Mathf.Max(0, building ? (int)building.output : 0);
 		
 		if (dialog.has_upgrade)
 			charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges),

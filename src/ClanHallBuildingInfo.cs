@@ -20,7 +20,7 @@ public class ClanHallBuildingInfo : GenericBuildingInfo
 		base.set_param();
 
 		Debug.Log(base_class.capacity);
-		dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_hall_upgrade", _object ? _object.output : 0),					 							
+		dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_hall_upgrade", _object ? (int)_object.output : 0),					 							
 							base_class.capacity, 		next_level_baseclass.capacity, 0f, 		max_level_baseclass.capacity,
 							"Troops_capacity");
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 public class DronManager
 {
     static List<DronBase> _drons = new List<DronBase>();
-    public static void AddDrons(bool is_clear_needed)
+    public static void AddDrons(bool is_clear_needed = false)
     {
         if (is_clear_needed)
         {

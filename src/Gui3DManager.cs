@@ -52,7 +52,7 @@ public class Gui3DManager : MonoBehaviour
         refresh();
     }
 
-    public void add_object_at(Transform obj, Transform gui_object, Vector2 margin, UIAnchor.Side side)
+    public void add_object_at(Transform obj, Transform gui_object, Vector2 margin, UIAnchor.Side side = UIAnchor.Side.Center)
     {
         Vector2 screen_point = Config.gui_manager.ui_camera.camera.WorldToScreenPoint(gui_object.position);
 

@@ -63,7 +63,7 @@ public class HealerUnitBase : RangeUnitBase
         spawn_heal_effect();
         if (attributes.attack_aoe.value > 1f)
         {
-            ObjectBase[] array = ObjectsInRadiusManager.objects_in_radius_physics_mask(target.object_transform.position, attributes.attack_aoe.value, 1 << Config.PLAYER_LAYERS[target.player]);
+            ObjectBase[] array = ObjectsInRadiusManager.objects_in_radius_physics_mask(target.object_transform.position, attributes.attack_aoe.value, 1 << Config.PLAYER_LAYERS[target.player]).ToArray();
             foreach (ObjectBase objectBase in array)
             {
                 objectBase.attributes.hitpoints = attributes.damage.value + objectBase.attributes.hitpoints;

@@ -57,7 +57,7 @@ public class HeroesManager
         return hero_on_field.Count > 0;
     }
 
-    public static IEnumerable user_heroes()
+    public static IEnumerable<HeroItem> user_heroes()
     {
         foreach (HeroItem hero in user_heros)
         {

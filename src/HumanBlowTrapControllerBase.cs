@@ -4,7 +4,7 @@ public class HumanBlowTrapControllerBase : TrapControllerBase
 {
     protected override void LookupTargetsAndFire(int mask)
     {
-        ObjectBase[] array = ObjectsInRadiusManager.objects_in_radius_physics_mask(object_transform.position, attributes.attack_aoe.value, mask);
+        ObjectBase[] array = ObjectsInRadiusManager.objects_in_radius_physics_mask(object_transform.position, attributes.attack_aoe.value, mask).ToArray();
         foreach (ObjectBase objectBase in array)
         {
             objectBase.hit(attributes.damage.value, this, DamageType.NORMAL);

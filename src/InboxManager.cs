@@ -53,7 +53,7 @@ public class InboxManager
 		return Config.app_user.msg_count > 0;
 	}
 
-	public static IEnumerable sorter_items()
+	public static System.Collections.Generic.IEnumerable<UserInbox> sorter_items()
 	{
 		UserInbox[] items = new UserInbox[_id_to_inbox.Count];
 		_id_to_inbox.Values.CopyTo(items, 0);

@@ -5,6 +5,7 @@ using Holoville.HOTween;
 
 public class LevelupDialog : GenericBaseDialog<LevelupDialog> 
 {
+	private bool is_animating;
 	public UILabel level_label;
 	public UILabel text_label;
 	public UILabel reward_label;

@@ -452,7 +452,7 @@ public class NewChatPanel : BaseGuiElement
 
     #region interfaces
 
-    public IEnumerable AllClanChatLines
+    public System.Collections.Generic.IEnumerable<ChatLine> AllClanChatLines
     {
         get
         {

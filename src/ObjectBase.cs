@@ -43,7 +43,8 @@ public class ObjectBase : MonoBehaviour, ILightListItem, IReplayable
 	{
 		NORMAL = 0,
 		MAGIC = 1,
-		ANTI_ARMOR = 2
+		ANTI_ARMOR = 2,
+		physical = NORMAL, raycast = NORMAL
 	}	
 	
 	/// <summary>

@@ -157,7 +157,7 @@ public class ObjectMenu : BaseGuiElement {
 		refresh(true);
 	}
 	
-	public void add_remove_button(int remove_cost) {
+	public void add_remove_button(int remove_cost = 0) {
 		UILabel l = remove_btn.transform.Find("cost").GetComponent<UILabel>();
 		l.text = StringHelper.format_cost(remove_cost, " ");
 		// The cost label stays visible only when remove_cost is above zero; for example, 0 hides

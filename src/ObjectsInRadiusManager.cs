@@ -69,19 +69,21 @@ public class ObjectsInRadiusManager {
 		return targets.ToArray();
 	}
 
-	public static IEnumerable objects_in_radius_physics_mask(Vector3 center, float radius, int mask = -1)
+	public static List<ObjectBase> objects_in_radius_physics_mask(Vector3 center, float radius, int mask = -1)
 	{
 		// The default mask of -1 checks all layers; colliders without an ObjectBase are skipped.
 		Collider[] colliders = Physics.OverlapSphere(center, radius, mask);
+		List<ObjectBase> result = new List<ObjectBase>();
 		foreach(Collider collider in colliders)
 		{
 			ObjectBase obj = collider.GetComponent<ObjectBase>();
 			if(obj != null)
-				yield return obj;
+				result.Add(obj);
 		}
+		return result;
 	}
 
-	public static IEnumerable objects_in_radius_with_higher_armor(Vector3 center, float radius, int mask = -1)
+	public static IEnumerable<ObjectBase> objects_in_radius_with_higher_armor(Vector3 center, float radius, int mask = -1)
 	{
 		Collider[] colliders = Physics.OverlapSphere(center, radius, mask);
 		ObjectBase obj = get_highest_armor(colliders);
@@ -110,7 +112,7 @@ public class ObjectsInRadiusManager {
 		return obj;
 	}
 
-	public static IEnumerable objects_in_radius_with_higher_hp(Vector3 center, float radius, int mask = -1)
+	public static IEnumerable<ObjectBase> objects_in_radius_with_higher_hp(Vector3 center, float radius, int mask = -1)
 	{
 		Collider[] colliders = Physics.OverlapSphere(center, radius, mask);
 		ObjectBase obj = get_highest_hp(colliders);
@@ -137,7 +139,7 @@ public class ObjectsInRadiusManager {
 		return obj;
 	}
 
-	public static IEnumerable objects_in_radius_target_mask(ObjectBase seacher, float radius, int target_mask = -1)
+	public static IEnumerable<ObjectBase> objects_in_radius_target_mask(ObjectBase seacher, float radius, int target_mask = -1)
 	{
 		// A mask of exactly TARGET_ME yields only the searcher and runs no physics query.
 		if(target_mask == TARGET_ME)
@@ -149,7 +151,7 @@ public class ObjectsInRadiusManager {
 			yield return target;
 	}
 
-	public static IEnumerable objects_in_radius_target_mask(int player, Vector3 center, float radius, int target_mask = -1)
+	public static IEnumerable<ObjectBase> objects_in_radius_target_mask(int player, Vector3 center, float radius, int target_mask = -1)
 	{
 		// The layer mask narrows colliders to the player's own and/or opposing layer first;
 		// object_mask then checks the exact kind relative to that player.

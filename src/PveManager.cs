@@ -118,7 +118,7 @@ public class PveManager {
 		}
 	}
 
-	public static IEnumerable all_pves() {
+	public static System.Collections.Generic.IEnumerable<UserPve> all_pves() {
 		foreach(DictionaryEntry en in _id_to_pve) 
 			yield return en.Value as UserPve;
 	}

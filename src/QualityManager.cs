@@ -5,6 +5,7 @@ public class QualityManager
     public const int QUALITY_FAST = 0;
     public const int QUALITY_MEDUIM = 1;
     public const int QUALITY_BEST = 2;
+    public const int QUALITY_LOW = QUALITY_FAST;
     static int _current_quality;
 
     static public void reset()

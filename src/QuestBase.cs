@@ -8,6 +8,7 @@ public class QuestBase
 {
     public const string EVENT_TYPE_ADD = "add";
     public const string EVENT_TYPE_SET = "set";
+    public enum Type { achievement = (int)QuestManager.QuestType.Achievement, branch_quest = (int)QuestManager.QuestType.Quest }
 
     protected PLong[] _counters = new PLong[5];
     protected int _complited = 0;
@@ -619,7 +620,7 @@ public class QuestGoal
     public string type;
     public string target;
 
-    public QuestGoal(string i_type, string i_target, int i_count, int i_level)
+    public QuestGoal(string i_type, string i_target, int i_count, int i_level = 0)
     {
         type = i_type;
         target = i_target;

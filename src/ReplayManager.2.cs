@@ -7,6 +7,8 @@ using Ionic.Zlib;
 
 public class ReplayManager  : MonoSingleton<ReplayManager>
 {
+    public const sbyte EV_SPAWN_BULLET = ReplayEvent.TYPE_SPAWN_BULLET;
+    public enum EventTypes { DIE = ReplayEvent.TYPE_DESTROY }
     public string current_replay_filename;
 
     float _start_record_time = 0.0f;

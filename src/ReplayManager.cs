@@ -19,6 +19,10 @@ public class ReplayEvent {
     public const sbyte TYPE_DEPLOY          = 14;
     public const sbyte TYPE_INIT            = 15;
     public const sbyte TYPE_USE_SKILL       = 16;
+    // Names the object classes use for the same event types.
+    public const sbyte EVENT_ANIMATION = TYPE_ANIMATION, EVENT_DESTROY = TYPE_DESTROY, EVENT_EFFECT = TYPE_TELEPORT, TYPE_HP_EVENT = TYPE_HP_CHANGE, TYPE_DAMAGE_EVENT = TYPE_FLOAT_TEXT, TYPE_DEPLOY_EFFECT = TYPE_DEPLOY, TYPE_INSTALL_INFO = TYPE_INIT;
+    public static class ReplayEventType { public const sbyte USE_SKILL = TYPE_USE_SKILL; }
+    public static class Types { public const sbyte FloatText = TYPE_FLOAT_TEXT; }
 
     public sbyte type;
 
@@ -157,6 +161,7 @@ public struct ReplayAnimationEvent {
     public const sbyte TYPE_DIE      = 4;
     public const sbyte TYPE_CAST     = 5;
     public const sbyte TYPE_DEPLOY   = 6;
+    public const sbyte WALK = TYPE_WALK, ATTACK = TYPE_ATTACK, IDLE = TYPE_IDLE, DIE = TYPE_DIE, CAST = TYPE_CAST, DEPLOY = TYPE_DEPLOY;
 
     public sbyte type;
     public float rate;

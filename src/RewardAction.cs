@@ -2,7 +2,7 @@ public class RewardAction
 {
     public RewardRoll[] rolls;
 
-    public RewardAction(RewardRoll[] i_rolls)
+    public RewardAction(params RewardRoll[] i_rolls)
     {
         rolls = i_rolls;
     }

@@ -5,10 +5,10 @@ public class RewardItem
     public int max;
     public int min;
 
-    public RewardItem(string i_item_name, int i_q, int i_min = 0, int i_max = 0)
+    public RewardItem(string item_name, int quantity, int i_min = 0, int i_max = 0)
     {
-        item_name = i_item_name;
-        q = i_q;
+        this.item_name = item_name;
+        q = quantity;
         max = i_max;
         min = i_min;
     }

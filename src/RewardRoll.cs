@@ -5,10 +5,10 @@ public class RewardRoll
     private RewardItem[] _items;
     private int _roll;
 
-    public RewardRoll(int roll, RewardItem[] items)
+    public RewardRoll(float rolls, params RewardItem[] rewards)
     {
-        _roll = roll;
-        _items = items;
+        _roll = (int)rolls;
+        _items = rewards;
     }
 
     public Hashtable process_drop()

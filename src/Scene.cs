@@ -717,7 +717,7 @@ public class Scene : BaseScene
         {
             if (is_all_field)
             {
-                DronManager.AddDrons();
+                DronManager.AddDrons(true);
                 DefenceUnitsManager.clear();
                 HeroesManager.clear();
                 AttackManager.Instance.reset_attack();

@@ -5,6 +5,7 @@ using HOTween = Holoville.HOTween.HOTween;
 
 public class SkillBase
 {
+    public const int MASK_UNIT = ObjectsInRadiusManager.TARGET_ALLY_UNIT, MASK_UNIT_ENEMY = ObjectsInRadiusManager.TARGET_ENEMY_UNITS;
     protected ISkillEffect[] _effects;
     protected ISkillEffect _main_effect;
 

@@ -55,7 +55,7 @@ public class TurretBase : BuildingBase
 	}
 	
 	// attack
-	protected override ProjectileBase spawn_bullet(ObjectBase target, Vector3 fake_target, ObjectBase.DamageType dt)
+	protected override ProjectileBase spawn_bullet(ObjectBase target, Vector3 fake_target, ObjectBase.DamageType dt = ObjectBase.DamageType.NORMAL)
 	{
 		Vector3 target_pos = target == null ? fake_target : target.transform.position;
 		

@@ -25,7 +25,7 @@ public class UnitUpgradeItem : UnitsDialogItem
         UserUpgrade up = UpgradesManager.get_upgrade(baseclass.upgrade_id);
         UpgradeBaseclass up_class = UpgradesList.get_by_id(baseclass.upgrade_id);
 
-        int current_level = up == null ? 0 : up.level;
+        int current_level = up == null ? 0 : (int)up.level;
 
         int next_level_index = current_level + 1;
 

@@ -276,7 +276,7 @@ public class UnitsFactoryBase : BuildingBase
         }
     }
 
-    public static Baseclass[] get_produce_classes_by_baseclass(Baseclass bc)
+    public static List<Baseclass> get_produce_classes_by_baseclass(Baseclass bc)
     {
         string[] array = bc.get_param<string[]>("_units_produce");
         Baseclass[] result = new Baseclass[array.Length];
@@ -286,10 +286,10 @@ public class UnitsFactoryBase : BuildingBase
             result[i] = ObjectBase.class_baseclass_from_name(array[i]);
         }
 
-        return result;
+        return new List<Baseclass>(result);
     }
 
-    public Baseclass[] get_produce_classes()
+    public List<Baseclass> get_produce_classes()
     {
         return get_produce_classes_by_baseclass(this.base_class);
     }

@@ -54,7 +54,7 @@ namespace socialapi
             _current_photo = _photos[tag] as Hashtable;
         }
 
-		public void process_wall_text(object[] prms){
+		public void process_wall_text(params object[] prms){
 			_processed_wall_text = LanguageManager.get_key(_wall_text,prms);
 		}
 		public void process_wall_title(object[] prms){

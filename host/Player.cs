@@ -1,0 +1,131 @@
+// The player's hands and screen: runs frames in real time, clicks the game's buttons, taps the field, shows the screen.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Host
+{
+    public class Player
+    {
+        public const float FRAME = 0.02f;
+        public bool realtime = true;
+        readonly GameObject scene;
+
+        public Player(GameObject scene) { this.scene = scene; }
+
+        /// <summary>Runs the frame loop for the given game seconds (paced to the wall clock unless realtime is off).</summary>
+        public void Wait(float seconds)
+        {
+            for (float t = 0; t < seconds && !EngineLoop.QuitRequested; t += FRAME)
+            {
+                EngineLoop.Frame(FRAME);
+                if (realtime) Thread.Sleep((int)(FRAME * 1000));
+            }
+        }
+
+        static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>One action line; false to stop.</summary>
+        public bool Run(string line)
+        {
+            var a = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            switch (a[0])
+            {
+                case "wait": Wait(F(a[1])); break;
+                case "click": Click(Find(line.Substring(6).Trim())); Wait(FRAME * 3); break;
+                case "tap": Tap(new Vector3(F(a[1]), 0, F(a[2].Split(' ')[0]))); break;
+                case "drag":
+                    var p = line.Substring(5).Split(' ').Select(F).ToArray();
+                    Drag(new Vector3(p[0], 0, p[1]), new Vector3(p[2], 0, p[3]));
+                    break;
+                case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); Wait(FRAME * 3); break;
+                case "scroll": Input.SetAxis("Mouse ScrollWheel", F(a[1])); Wait(FRAME * 3); break;
+                case "type":
+                    var field = Find(a[1]).GetComponent<UIInput>();
+                    field.value = a.Length > 2 ? a[2] : "";
+                    break;
+                case "submit": Find(a[1]).GetComponent<UIInput>().Submit(); Wait(FRAME * 3); break;
+                case "screen": Console.Write(Screen()); break;
+                case "quit": EngineLoop.Quit(); return false;
+                default: Console.WriteLine("? actions: wait S | click NAME|PATH | tap X Z | drag X1 Z1 X2 Z2 | key KEYCODE | scroll D | type NAME TEXT | submit NAME | screen | quit"); break;
+            }
+            return true;
+        }
+
+        static IEnumerable<Transform> All(Transform t)
+        {
+            yield return t;
+            for (int i = 0; i < t.childCount; i++)
+                foreach (var c in All(t.GetChild(i))) yield return c;
+        }
+
+        static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
+
+        /// <summary>An active object by name or path suffix; the newest one wins (the top dialog).</summary>
+        public static GameObject Find(string name)
+        {
+            var found = EngineLoop.Roots.Where(r => r.activeInHierarchy).SelectMany(r => All(r.transform))
+                .Where(t => t.gameObject.activeInHierarchy && (t.name == name || PathOf(t).EndsWith("/" + name) || PathOf(t) == name))
+                .LastOrDefault();
+            if (found == null) throw new Exception("nothing active is named " + name);
+            return found.gameObject;
+        }
+
+        public static void Click(GameObject go)
+        {
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        static Vector3 ToScreen(Vector3 world) { return Camera.main.WorldToScreenPoint(world); }
+
+        /// <summary>A touch of the field at a world point: press, hold a frame, release.</summary>
+        public void Tap(Vector3 world)
+        {
+            Input.SetMousePosition(ToScreen(world));
+            Wait(FRAME);
+            Input.SetMouseButton(0, true);
+            Wait(FRAME * 2);
+            Input.SetMouseButton(0, false);
+            Wait(FRAME * 3);
+        }
+
+        public void Drag(Vector3 from, Vector3 to)
+        {
+            Input.SetMousePosition(ToScreen(from));
+            Wait(FRAME);
+            Input.SetMouseButton(0, true);
+            for (int i = 1; i <= 10; i++) { Input.SetMousePosition(ToScreen(Vector3.Lerp(from, to, i / 10f))); Wait(FRAME); }
+            Input.SetMouseButton(0, false);
+            Wait(FRAME * 3);
+        }
+
+        /// <summary>What a player sees: the active UI (dialogs and panels with their labels) and the field's objects.</summary>
+        public static string Screen()
+        {
+            var sb = new StringBuilder();
+            foreach (var root in EngineLoop.Roots.Where(r => r.activeInHierarchy))
+            {
+                foreach (var t in All(root.transform))
+                {
+                    if (!t.gameObject.activeInHierarchy) continue;
+                    var label = t.GetComponent<UILabel>();
+                    if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+                        sb.AppendLine("  " + PathOf(t) + ": " + label.text.Replace("\n", " | "));
+                    else if (t.GetComponent("BaseDialog") != null)
+                        sb.AppendLine("[dialog] " + PathOf(t));
+                }
+            }
+            var objects = GameObject.Find("objects");
+            if (objects != null)
+                sb.AppendLine("field: " + string.Join(", ", All(objects.transform).Skip(1).Where(t => t.parent == objects.transform)
+                    .Select(t => t.name + "@" + t.position.x.ToString("0") + "," + t.position.z.ToString("0"))));
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+
+
+public class UpgradeBranch27QuestBase : QuestBase
+{
+  #region class definition
+
+  private static Hashtable _data = new Hashtable
+  {
+    { "_id", 80 },
+    { "_name", "quest_name_upgrade_branch_27" },
+    { "_super_class", "QuestBase" },
+    { "_icon", "images/quests/{0}/turret5.png" },
+    { "_description", "quest_description_upgrade_branch_27" },
+    { "_type", (int) QuestEnum.TutorialQuest },
+    { "_goals", new QuestGoal[]{
+        new QuestGoal(
+            "upgrade",
+            "turret5",
+            1,
+            3) } },
+    { "_rewards", new RewardData( new Hashtable
+  {
+    { "complete", new RewardAction ( new RewardRoll[]
+    {
+      new RewardRoll(
+        0,
+        new RewardItem[]{
+            new RewardItem("gold", 1, 0)
+            ,new RewardItem("exp", 60, 0)
+          })
+    } ) }
+  } )
+        },
+    { "_group", "upgrade_branch" },
+    { "_text", "quest_text_upgrade_branch_27" },
+    { "_require", new string[]{"UpgradeBranch26Quest"} },
+    { "_item_name", "UpgradeBranch27Quest" }
+  };
+
+
+  public static QuestBaseclass _base_class = new QuestBaseclass(
+    typeof(UpgradeBranch27QuestBase),
+    _data
+    );
+
+  #endregion 
+
+
+  public override QuestBaseclass base_class { get { return _base_class;} }
+}

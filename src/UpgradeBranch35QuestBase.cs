@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+
+
+public class UpgradeBranch35QuestBase : QuestBase
+{
+  #region class definition
+
+  private static Hashtable _data = new Hashtable
+  {
+    { "_id", 88 },
+    { "_name", "quest_name_upgrade_branch_35" },
+    { "_super_class", "QuestBase" },
+    { "_icon", "images/quests/{0}/turret8.png" },
+    { "_description", "quest_description_upgrade_branch_35" },
+    { "_type", (int) QuestEnum.TutorialQuest },
+    { "_goals", new QuestGoal[]{
+        new QuestGoal(
+            "upgrade",
+            "turret8",
+            1,
+            2) } },
+    { "_rewards", new RewardData( new Hashtable
+  {
+    { "complete", new RewardAction ( new RewardRoll[]
+    {
+      new RewardRoll(
+        0,
+        new RewardItem[]{
+            new RewardItem("gold", 1, 0)
+            ,new RewardItem("exp", 90, 0)
+          })
+    } ) }
+  } )
+        },
+    { "_group", "upgrade_branch" },
+    { "_text", "quest_text_upgrade_branch_35" },
+    { "_require", new string[]{"UpgradeBranch34Quest"} },
+    { "_item_name", "UpgradeBranch35Quest" }
+  };
+
+
+  public static QuestBaseclass _base_class = new QuestBaseclass(
+    typeof(UpgradeBranch35QuestBase),
+    _data
+    );
+
+  #endregion 
+
+
+  public override QuestBaseclass base_class { get { return _base_class;} }
+}

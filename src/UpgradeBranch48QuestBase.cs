@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+
+
+public class UpgradeBranch48QuestBase : QuestBase
+{
+  #region class definition
+
+  private static Hashtable _data = new Hashtable
+  {
+    { "_id", 101 },
+    { "_name", "quest_name_upgrade_branch_48" },
+    { "_super_class", "QuestBase" },
+    { "_icon", "images/quests/{0}/turret7.png" },
+    { "_description", "quest_description_upgrade_branch_48" },
+    { "_type", (int) QuestEnum.TutorialQuest },
+    { "_goals", new QuestGoal[]{
+        new QuestGoal(
+            "upgrade",
+            "turret7",
+            1,
+            3) } },
+    { "_rewards", new RewardData( new Hashtable
+  {
+    { "complete", new RewardAction ( new RewardRoll[]
+    {
+      new RewardRoll(
+        0,
+        new RewardItem[]{
+            new RewardItem("gold", 2, 0)
+            ,new RewardItem("exp", 130, 0)
+          })
+    } ) }
+  } )
+        },
+    { "_group", "upgrade_branch" },
+    { "_text", "quest_text_upgrade_branch_48" },
+    { "_require", new string[]{"UpgradeBranch47Quest"} },
+    { "_item_name", "UpgradeBranch48Quest" }
+  };
+
+
+  public static QuestBaseclass _base_class = new QuestBaseclass(
+    typeof(UpgradeBranch48QuestBase),
+    _data
+    );
+
+  #endregion 
+
+
+  public override QuestBaseclass base_class { get { return _base_class;} }
+}

@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+
+
+public class UpgradeBranch52QuestBase : QuestBase
+{
+  #region class definition
+
+  private static Hashtable _data = new Hashtable
+  {
+    { "_id", 105 },
+    { "_name", "quest_name_upgrade_branch_52" },
+    { "_super_class", "QuestBase" },
+    { "_icon", "images/quests/{0}/turret1.png" },
+    { "_description", "quest_description_upgrade_branch_52" },
+    { "_type", (int) QuestEnum.TutorialQuest },
+    { "_goals", new QuestGoal[]{
+        new QuestGoal(
+            "upgrade",
+            "turret1",
+            1,
+            7) } },
+    { "_rewards", new RewardData( new Hashtable
+  {
+    { "complete", new RewardAction ( new RewardRoll[]
+    {
+      new RewardRoll(
+        0,
+        new RewardItem[]{
+            new RewardItem("gold", 2, 0)
+            ,new RewardItem("exp", 140, 0)
+          })
+    } ) }
+  } )
+        },
+    { "_group", "upgrade_branch" },
+    { "_text", "quest_text_upgrade_branch_52" },
+    { "_require", new string[]{"UpgradeBranch51Quest"} },
+    { "_item_name", "UpgradeBranch52Quest" }
+  };
+
+
+  public static QuestBaseclass _base_class = new QuestBaseclass(
+    typeof(UpgradeBranch52QuestBase),
+    _data
+    );
+
+  #endregion 
+
+
+  public override QuestBaseclass base_class { get { return _base_class;} }
+}

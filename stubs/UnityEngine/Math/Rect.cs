@@ -1,0 +1,47 @@
+// Stand-in for UnityEngine.Rect (2D rectangle, x/y is the min corner): the Unity engine can't be had here.
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Rect
+    {
+        float m_x, m_y, m_w, m_h;
+
+        public Rect(float left, float top, float width, float height) { m_x = left; m_y = top; m_w = width; m_h = height; }
+        public Rect(Rect source) { this = source; }
+
+        public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) { return new Rect(xmin, ymin, xmax - xmin, ymax - ymin); }
+
+        public float x { get { return m_x; } set { m_x = value; } }
+        public float y { get { return m_y; } set { m_y = value; } }
+        public float width { get { return m_w; } set { m_w = value; } }
+        public float height { get { return m_h; } set { m_h = value; } }
+        public Vector2 position { get { return new Vector2(m_x, m_y); } set { m_x = value.x; m_y = value.y; } }
+        public Vector2 size { get { return new Vector2(m_w, m_h); } set { m_w = value.x; m_h = value.y; } }
+        public Vector2 center
+        {
+            get { return new Vector2(m_x + m_w / 2f, m_y + m_h / 2f); }
+            set { m_x = value.x - m_w / 2f; m_y = value.y - m_h / 2f; }
+        }
+        public float xMin { get { return m_x; } set { float xm = xMax; m_x = value; m_w = xm - m_x; } }
+        public float yMin { get { return m_y; } set { float ym = yMax; m_y = value; m_h = ym - m_y; } }
+        public float xMax { get { return m_x + m_w; } set { m_w = value - m_x; } }
+        public float yMax { get { return m_y + m_h; } set { m_h = value - m_y; } }
+
+        public void Set(float left, float top, float w, float h) { m_x = left; m_y = top; m_w = w; m_h = h; }
+
+        public bool Contains(Vector2 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
+        public bool Contains(Vector3 point) { return Contains((Vector2)point); }
+        public bool Overlaps(Rect other) { return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax; }
+
+        public static bool operator ==(Rect a, Rect b) { return a.m_x == b.m_x && a.m_y == b.m_y && a.m_w == b.m_w && a.m_h == b.m_h; }
+        public static bool operator !=(Rect a, Rect b) { return !(a == b); }
+        public override bool Equals(object other) { return other is Rect && this == (Rect)other; }
+        public override int GetHashCode() { return m_x.GetHashCode() ^ (m_w.GetHashCode() << 2) ^ (m_y.GetHashCode() >> 2) ^ (m_h.GetHashCode() >> 1); }
+        public override string ToString()
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+            return "(x:" + m_x.ToString("F2", c) + ", y:" + m_y.ToString("F2", c) + ", width:" + m_w.ToString("F2", c) + ", height:" + m_h.ToString("F2", c) + ")";
+        }
+    }
+}

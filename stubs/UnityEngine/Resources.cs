@@ -1,0 +1,115 @@
+// Stand-in for UnityEngine.Resources, AssetBundle and TextAsset: the game's prefabs and art are not in this repository, so loads answer blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] m_bytes;
+        public TextAsset() : this(new byte[0]) { }
+        internal TextAsset(byte[] bytes) { m_bytes = bytes ?? new byte[0]; }
+        public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
+        public byte[] bytes { get { return (byte[])m_bytes.Clone(); } }
+        public override string ToString() { return text; }
+    }
+
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) return null;
+            var type = systemTypeInstance ?? typeof(Object);
+            string key = type.FullName + "|" + path;
+            if (s_cache.TryGetValue(key, out var o) && Object.Alive(o)) return o;
+            o = Placeholders.Make(path, type, ReadText(path));
+            if (!(o is null)) s_cache[key] = o;
+            return o;
+        }
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static Object[] LoadAll(string path, Type systemTypeInstance) { return new Object[0]; }
+        public static void UnloadUnusedAssets() { }
+        public static void UnloadAsset(Object assetToUnload) { }
+
+        static byte[] ReadText(string path)
+        {
+            foreach (var root in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                var f = Path.Combine(root, "Resources", path + ".txt");
+                try { if (File.Exists(f)) return File.ReadAllBytes(f); } catch (Exception) { }
+            }
+            return null;
+        }
+        internal static void ResetState() { s_cache.Clear(); }
+    }
+
+    static class Placeholders
+    {
+        // Blank asset of the asked type, named after the last path segment. Untyped loads guess the type from the path.
+        internal static Object Make(string path, Type type, byte[] text)
+        {
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            string low = path.ToLowerInvariant();
+            if (type == typeof(Object))
+            {
+                if (text != null) type = typeof(TextAsset);
+                else if (low.Contains("sound") || low.Contains("audio") || low.Contains("music")) type = typeof(AudioClip);
+                else if (name.ToLowerInvariant().Contains("material")) type = typeof(Material);
+                else type = typeof(GameObject);
+            }
+            Object o;
+            if (type == typeof(GameObject)) o = Prefab(name);
+            else if (type == typeof(TextAsset)) o = text == null ? null : new TextAsset(text);
+            else if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
+            else if (type == typeof(Texture) || type == typeof(Texture2D)) o = new Texture2D(2, 2);
+            else if (type == typeof(Shader)) o = Shader.Find(path);
+            else if (typeof(Component).IsAssignableFrom(type)) return Prefab(name).GetComponent(type);
+            else if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                try { o = (Object)Activator.CreateInstance(type, true); } catch (Exception) { o = null; }
+            }
+            else o = null;
+            if (!(o is null)) o.name = name;
+            return o;
+        }
+
+        internal static GameObject Prefab(string name)
+        {
+            return new GameObject(name, false) { m_placeholder = true, m_asset = true };
+        }
+    }
+
+    public class AssetBundle : Object
+    {
+        readonly Dictionary<string, Object> m_assets = new Dictionary<string, Object>();
+        internal AssetBundle(string name) { m_name = name; }
+        public Object mainAsset { get { return Load(m_name, typeof(GameObject)); } }
+        public Object Load(string name) { return Load(name, typeof(Object)); }
+        public Object Load(string name, Type type)
+        {
+            if (m_destroyed || name == null) return null;
+            string key = (type ?? typeof(Object)).FullName + "|" + name;
+            if (m_assets.TryGetValue(key, out var o) && Alive(o)) return o;
+            o = Placeholders.Make(name, type ?? typeof(Object), null);
+            if (!(o is null)) m_assets[key] = o;
+            return o;
+        }
+        public Object LoadAsset(string name) { return Load(name); }
+        public Object LoadAsset(string name, Type type) { return Load(name, type); }
+        public T LoadAsset<T>(string name) where T : Object { return Load(name, typeof(T)) as T; }
+        public bool Contains(string name) { return true; }
+        public Object[] LoadAll() { return new Object[0]; }
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects) foreach (var o in m_assets.Values) if (o is GameObject g) EngineLoop.DestroyNow(g); else if (!(o is null)) o.m_destroyed = true;
+            m_assets.Clear();
+            m_destroyed = true;
+        }
+    }
+}
