@@ -114,11 +114,12 @@ namespace Host
                 foreach (var t in All(root.transform))
                 {
                     if (!t.gameObject.activeInHierarchy) continue;
-                    var label = t.GetComponent<UILabel>();
-                    if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
-                        sb.AppendLine("  " + PathOf(t) + ": " + label.text.Replace("\n", " | "));
-                    else if (t.GetComponent("BaseDialog") != null)
+                    // GetComponents, not GetComponent: asking a placeholder for a component would add it.
+                    if (t.gameObject.GetComponents<BaseDialog>().Length > 0)
                         sb.AppendLine("[dialog] " + PathOf(t));
+                    foreach (var label in t.gameObject.GetComponents<UILabel>())
+                        if (label.enabled && !string.IsNullOrEmpty(label.text))
+                            sb.AppendLine("  " + PathOf(t) + ": " + label.text.Replace("\n", " | "));
                 }
             }
             var objects = GameObject.Find("objects");

@@ -189,6 +189,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); return null; }
             go.Attach(c);
             if (placeholder) FillPlaceholderFields(c, depth);
+            if (placeholder && c is Renderer r) r.m_shared = new Material((Shader)null) { name = go.name };
             if (c is MonoBehaviour mb) RefreshBehaviour(mb);
             return c;
         }

@@ -113,7 +113,12 @@ namespace UnityEngine
             return IsPlaceholderTree ? EngineLoop.AddPlaceholderComponent(this, type) : null;
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { var l = new List<T>(); Collect(typeof(T), true, includeInactive, l); return l.ToArray(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var l = new List<T>(); Collect(typeof(T), true, includeInactive, l);
+            if (l.Count == 0 && IsPlaceholderTree && EngineLoop.AddPlaceholderComponent(this, typeof(T)) is T c) l.Add(c);
+            return l.ToArray();
+        }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { var l = new List<Component>(); Collect(type, true, includeInactive, l); return l.ToArray(); }
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
         public Component GetComponentInParent(Type type)
@@ -135,14 +140,14 @@ namespace UnityEngine
             foreach (var ch in m_transform.m_children.ToArray()) ch.gameObject.Collect(type, true, includeInactive, into);
         }
 
-        public Renderer renderer { get { return FindComponent(typeof(Renderer)) as Renderer; } }
-        public Collider collider { get { return FindComponent(typeof(Collider)) as Collider; } }
-        public Camera camera { get { return FindComponent(typeof(Camera)) as Camera; } }
-        public Animation animation { get { return FindComponent(typeof(Animation)) as Animation; } }
-        public Rigidbody rigidbody { get { return FindComponent(typeof(Rigidbody)) as Rigidbody; } }
-        public Light light { get { return FindComponent(typeof(Light)) as Light; } }
-        public AudioSource audio { get { return FindComponent(typeof(AudioSource)) as AudioSource; } }
-        public ParticleSystem particleSystem { get { return FindComponent(typeof(ParticleSystem)) as ParticleSystem; } }
+        public Renderer renderer { get { return FindOrPlaceholder(typeof(Renderer)) as Renderer; } }
+        public Collider collider { get { return FindOrPlaceholder(typeof(Collider)) as Collider; } }
+        public Camera camera { get { return FindOrPlaceholder(typeof(Camera)) as Camera; } }
+        public Animation animation { get { return FindOrPlaceholder(typeof(Animation)) as Animation; } }
+        public Rigidbody rigidbody { get { return FindOrPlaceholder(typeof(Rigidbody)) as Rigidbody; } }
+        public Light light { get { return FindOrPlaceholder(typeof(Light)) as Light; } }
+        public AudioSource audio { get { return FindOrPlaceholder(typeof(AudioSource)) as AudioSource; } }
+        public ParticleSystem particleSystem { get { return FindOrPlaceholder(typeof(ParticleSystem)) as ParticleSystem; } }
 
         // ---- messages
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -250,14 +255,14 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
         public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
 
-        public Renderer renderer { get { return m_gameObject.FindComponent(typeof(Renderer)) as Renderer; } }
-        public Collider collider { get { return m_gameObject.FindComponent(typeof(Collider)) as Collider; } }
-        public Camera camera { get { return m_gameObject.FindComponent(typeof(Camera)) as Camera; } }
-        public Animation animation { get { return m_gameObject.FindComponent(typeof(Animation)) as Animation; } }
-        public Rigidbody rigidbody { get { return m_gameObject.FindComponent(typeof(Rigidbody)) as Rigidbody; } }
-        public Light light { get { return m_gameObject.FindComponent(typeof(Light)) as Light; } }
-        public AudioSource audio { get { return m_gameObject.FindComponent(typeof(AudioSource)) as AudioSource; } }
-        public ParticleSystem particleSystem { get { return m_gameObject.FindComponent(typeof(ParticleSystem)) as ParticleSystem; } }
+        public Renderer renderer { get { return m_gameObject.FindOrPlaceholder(typeof(Renderer)) as Renderer; } }
+        public Collider collider { get { return m_gameObject.FindOrPlaceholder(typeof(Collider)) as Collider; } }
+        public Camera camera { get { return m_gameObject.FindOrPlaceholder(typeof(Camera)) as Camera; } }
+        public Animation animation { get { return m_gameObject.FindOrPlaceholder(typeof(Animation)) as Animation; } }
+        public Rigidbody rigidbody { get { return m_gameObject.FindOrPlaceholder(typeof(Rigidbody)) as Rigidbody; } }
+        public Light light { get { return m_gameObject.FindOrPlaceholder(typeof(Light)) as Light; } }
+        public AudioSource audio { get { return m_gameObject.FindOrPlaceholder(typeof(AudioSource)) as AudioSource; } }
+        public ParticleSystem particleSystem { get { return m_gameObject.FindOrPlaceholder(typeof(ParticleSystem)) as ParticleSystem; } }
     }
 
     public class Behaviour : Component
