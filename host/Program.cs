@@ -62,6 +62,13 @@ namespace Host
             f.SetValue(c, value);
         }
 
+        static GameObject Field(GameObject go, string field)
+        {
+            var c = go.GetComponent(T("GuiManager"));
+            var v = c.GetType().GetField(field).GetValue(c);
+            return v as GameObject ?? ((Component)v).gameObject;
+        }
+
         /// <summary>Builds the scene inactive, wires it, then activates it so Awake/OnEnable/Start run as at a scene load.</summary>
         public static GameObject Build()
         {
@@ -100,6 +107,13 @@ namespace Host
             roots.Add(Make("SafeZoneManager", null, "SafeZoneManager"));
             // The UI root and its panels come from the (missing) scene's serialized objects: blank placeholders.
             var gui = Placeholders.Make("UI Root", "GuiManager");
+            // As saved in the scene: the deploy panels sit in their container, and what the builder mode hides is inactive.
+            var deploy = Field(gui, "deploy_conteiner");
+            Field(gui, "deploy_units_panel").transform.parent = deploy.transform;
+            Field(gui, "deploy_right_panel").transform.parent = deploy.transform;
+            foreach (var hidden in new[] { "attack_rb_panel", "attack_units_panel", "attack_top_panel", "attack_player_panel",
+                                           "attack_bottom_panel", "deploy_conteiner", "replay_panel", "editor_panel" })
+                Field(gui, hidden).SetActive(false);
             roots.Add(gui);
             roots.Add(Placeholders.Make("Tooltip", "Tooltip"));
             var load_screen = Placeholders.Make("LoadScreen", "LoadScreen");
