@@ -100,6 +100,7 @@ namespace Host
             Input.SetMousePosition(ToScreen(from));
             Wait(FRAME);
             Input.SetMouseButton(0, true);
+            Wait(0.3f);   // held past the field's click limit (0.25 s), so the game reads a drag, not a tap
             for (int i = 1; i <= 10; i++) { Input.SetMousePosition(ToScreen(Vector3.Lerp(from, to, i / 10f))); Wait(FRAME); }
             Input.SetMouseButton(0, false);
             Wait(FRAME * 3);

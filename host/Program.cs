@@ -89,6 +89,7 @@ namespace Host
             roots.Add(astar);
             var field = Make("Field", null, "UnityEngine.BoxCollider", "Field");
             field.layer = 8;
+            field.GetComponent<BoxCollider>().size = new Vector3(1, 0, 1);   // a flat plane: Field scales it over the field
             roots.Add(field);
             var cameras = Make("CameraManager", null, "CameraManager");
             var controllers = Array.CreateInstance(T("CameraController"), 1);
@@ -106,8 +107,12 @@ namespace Host
             roots.Add(Make("ImageLoadManager", null, "ImageLoadManager"));
             roots.Add(Make("SafeZoneManager", null, "SafeZoneManager"));
             // The UI root and its panels come from the (missing) scene's serialized objects: blank placeholders.
+            roots.Add(Placeholders.Make("Tooltip", "Tooltip"));
             var gui = Placeholders.Make("UI Root", "GuiManager");
             // As saved in the scene: the deploy panels sit in their container, and what the builder mode hides is inactive.
+            var deploy_units = Field(gui, "deploy_units_panel");   // the scene's deploy strip is a DeployUnitsPanel
+            UnityEngine.Object.DestroyImmediate(deploy_units.GetComponent(T("AttackUnitsPanel")));
+            Set(gui, "GuiManager", "deploy_units_panel", deploy_units.AddComponent(T("DeployUnitsPanel")));
             var deploy = Field(gui, "deploy_conteiner");
             Field(gui, "deploy_units_panel").transform.parent = deploy.transform;
             Field(gui, "deploy_right_panel").transform.parent = deploy.transform;
@@ -115,7 +120,11 @@ namespace Host
                                            "attack_bottom_panel", "deploy_conteiner", "replay_panel", "editor_panel" })
                 Field(gui, hidden).SetActive(false);
             roots.Add(gui);
-            roots.Add(Placeholders.Make("Tooltip", "Tooltip"));
+            var ui_camera = Field(gui, "ui_camera");
+            if (ui_camera.GetComponents<Camera>().Length == 0) ui_camera.AddComponent<Camera>();
+            var popup = Placeholders.Make("UserPopup", "UserPopup");   // active in the scene: its Start registers and hides it
+            popup.transform.parent = gui.transform;
+            popup.SetActive(true);
             var load_screen = Placeholders.Make("LoadScreen", "LoadScreen");
             load_screen.transform.parent = gui.transform;
             roots.Add(Make("RequestQueue", null, "RtsRequestQueue"));

@@ -210,7 +210,7 @@ public class AttackListItem : BaseGuiElement {
 			data.Add("cancel_label",LanguageManager.get_key("shield_down_dialog_cancel"));
 			GenericBaseDialog<AlertDialog>.show_dialog(data);
 		}else{
-			if(_attack.AttackerClanId == Config.app_user.clan_id){
+			if(Config.app_user.has_clan && _attack.AttackerClanId == Config.app_user.clan_id){
 				Config.gui_manager.close_all_dialogs();
 				Config.gui_manager.spawn_error_text(LanguageManager.get_key("error_cant_attack_user_same_clan"));
 				return;

@@ -16,6 +16,11 @@ public class BuildingsDialogItem : ShopDialogItem
     bool _locked;
     string _lock_reason;
 
+    public static string get_prefab_path()
+    {
+        return "UIItems/BuyBuildingDialogItem";
+    }
+
     public override void init(object data)
     {
         baseclass = data as Baseclass;

@@ -25,6 +25,7 @@ public class CameraController : MonoBehaviour
     bool _has_bounds;
     float _height;
     bool _enabled = true;
+    int _mask = -1;
     float _zoom = -1f;
 
     bool _dragging;
@@ -58,9 +59,10 @@ public class CameraController : MonoBehaviour
         if (cam == null)
             cam = GetComponentInChildren<Camera>();
         transform.rotation = Config.CAMERA_HOLDER_DEFAULT_ROTATION;
-        if (transform.position == Vector3.zero)
-            transform.position = Config.CAMERA_HOLDER_DEFAULT_POSITION;
-        _height = transform.position.y;
+        // A Camera on the rig's own object (no child camera) stands back from the look point itself.
+        _look = transform.position == Vector3.zero || (cam != null && cam.transform == transform) ? Config.CAMERA_HOLDER_DEFAULT_POSITION : transform.position;
+        _height = _look.y;
+        apply_zoom();
     }
 
     /// <summary>
@@ -84,13 +86,11 @@ public class CameraController : MonoBehaviour
         gameObject.SetActive(true);
         if (cam == null)
             cam = GetComponentInChildren<Camera>();
-        if (cam != null)
-            cam.enabled = _enabled;
         if (_zoom < 0f)
             reset_zoom();
         else
             apply_zoom();
-        transform.position = clamp(transform.position);
+        look = clamp(look);
         Config.field_camera = this;
     }
 
@@ -103,11 +103,19 @@ public class CameraController : MonoBehaviour
         gameObject.SetActive(false);
     }
 
+    /// <summary>
+    /// A full-screen dialog hides the field: the camera stops drawing it but stays enabled, as Field
+    /// raycasts through Camera.main every frame.
+    /// </summary>
     public void toggle_cam(bool enabled)
     {
+        if (cam != null && enabled != _enabled)
+        {
+            if (!enabled)
+                _mask = cam.cullingMask;
+            cam.cullingMask = enabled ? _mask : 0;
+        }
         _enabled = enabled;
-        if (cam != null)
-            cam.enabled = enabled;
     }
 
     public bool dragging
@@ -154,11 +162,34 @@ public class CameraController : MonoBehaviour
         if (cam.orthographic)
         {
             cam.orthographicSize = Mathf.Lerp(Config.CAMERA_ORT_MIN_ZOOM, Config.CAMERA_ORT_MAX_ZOOM, z);
-            cam.transform.localPosition = new Vector3(0, 0, Config.CAMERA_DEFAULT_ZOOM) + _shake_offset;
+            place(new Vector3(0, 0, Config.CAMERA_DEFAULT_ZOOM) + _shake_offset);
         }
         else
         {
-            cam.transform.localPosition = new Vector3(0, 0, Mathf.Lerp(Config.CAMERA_MIN_ZOOM, Config.CAMERA_MAX_ZOOM, z)) + _shake_offset;
+            place(new Vector3(0, 0, Mathf.Lerp(Config.CAMERA_MIN_ZOOM, Config.CAMERA_MAX_ZOOM, z)) + _shake_offset);
+        }
+    }
+
+    Vector3 _look;
+    Vector3 _offset;
+
+    /// <summary>The ground point the rig looks at.</summary>
+    Vector3 look
+    {
+        get { return _look; }
+        set { _look = value; place(_offset); }
+    }
+
+    void place(Vector3 offset)
+    {
+        _offset = offset;
+        if (cam != null && cam.transform == transform)
+            transform.position = _look + transform.rotation * offset;
+        else
+        {
+            transform.position = _look;
+            if (cam != null)
+                cam.transform.localPosition = offset;
         }
     }
 
@@ -179,12 +210,12 @@ public class CameraController : MonoBehaviour
     public Vector3 ray_on_plane(Vector3 screen_pos, Plane plane)
     {
         if (cam == null)
-            return transform.position;
+            return look;
         Ray ray = cam.ScreenPointToRay(screen_pos);
         float dist;
         if (plane.Raycast(ray, out dist))
             return ray.GetPoint(dist);
-        return transform.position;
+        return look;
     }
 
     /// <summary>
@@ -194,7 +225,7 @@ public class CameraController : MonoBehaviour
     {
         _moves.Clear();
         _moving = false;
-        transform.position = clamp(pos);
+        look = clamp(pos);
     }
 
     /// <summary>
@@ -289,7 +320,7 @@ public class CameraController : MonoBehaviour
         Vector3 current = ray_on_plane(Input.mousePosition, ground);
         Vector3 delta = _drag_anchor - current;
         delta.y = 0f;
-        transform.position = clamp(transform.position + delta * Config.SENSETIVITY);
+        look = clamp(look + delta * Config.SENSETIVITY);
     }
 
     void update_move(float dt)
@@ -299,7 +330,7 @@ public class CameraController : MonoBehaviour
             if (_moves.Count == 0 || _dragging)
                 return;
             _move = _moves.Dequeue();
-            _move_from = transform.position;
+            _move_from = look;
             _zoom_from = zoom;
             _move_time = 0f;
             _moving = true;
@@ -309,7 +340,7 @@ public class CameraController : MonoBehaviour
         float t = _move.time > 0f ? Mathf.Clamp01(_move_time / _move.time) : 1f;
         float e = t * t * (3f - 2f * t);
         Vector3 target = clamp(_move.target);
-        transform.position = Vector3.Lerp(_move_from, target, e);
+        look = Vector3.Lerp(_move_from, target, e);
         zoom = Mathf.Lerp(_zoom_from, _move.target.y, e);
         if (t >= 1f)
             _moving = false;

@@ -2,7 +2,7 @@
  * One message row of the chat (ChatPanel / NewChatPanel). from_hash fills it from a chat-server
  * post {post_id, user_id, type, name, text, ...}. Post types:
  *  - a plain message (any other type): the text as written;
- *  - "clan_help": a clan member asks for troops; current_capacity/capacity tell how much room is
+ *  - "help": a clan member asks for troops; current_capacity/capacity tell how much room is
  *    left in their clan hall. Other members get a donate button that opens DonateDialog; donations
  *    come back as events (add_event) {post_id, user_id (donor), item_id, level, size} and fill
  *    donate_data: donor id -> list of [item_id, level]. A full request, or one superseded by a newer
@@ -41,7 +41,7 @@ public class ChatLine : BaseGuiElement
 
     public int post_id { get { return _post_id; } }
     public string user_id { get { return _user_id; } }
-    public bool is_help { get { return _type == "clan_help"; } }
+    public bool is_help { get { return _type == "help"; } }
     public Hashtable donate_data { get { return _donate_data; } }
 
     public int capacity_avaliable

@@ -49,9 +49,10 @@ public enum TooltipType
 /// <summary>Keys of DialogList.</summary>
 public enum DialogType
 {
-    BUY_CONFIRM,
     BUY_MANY_DIALOG,
-    BUY_INVENTORY_SLOTS_DIALOG
+    BUY_INVENTORY_SLOTS_DIALOG,
+    // Its only callers confirm an inventory slot purchase (with the slot "key"): DialogList's BuyInventoryDialog.
+    BUY_CONFIRM = BUY_INVENTORY_SLOTS_DIALOG
 }
 
 /// <summary>Object target masks returned by object_mask (see ObjectsInRadiusManager.TARGET_*).</summary>

@@ -42,8 +42,8 @@ public static class RtsHash
         return f != null && f["all"] != null && Convert.ToBoolean(f["all"]);
     }
 
-    public static int get_user_money(Hashtable h) { return (int)user_value(h, "money"); }
-    public static int get_user_max_money(Hashtable h) { return (int)user_value(h, "max_money"); }
+    public static long get_user_money(Hashtable h) { return user_value(h, "money"); }
+    public static long get_user_max_money(Hashtable h) { return user_value(h, "max_money"); }
     public static int get_user_gold(Hashtable h) { return (int)user_value(h, "gold"); }
     public static int get_user_level(Hashtable h) { return (int)user_value(h, "level"); }
     public static int get_user_hq_level(Hashtable h) { return (int)user_value(h, "hq_level"); }

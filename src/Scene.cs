@@ -275,7 +275,7 @@ public class Scene : BaseScene
         vars.Add("title", title);
         vars.Add("text", text);
         vars.Add("button_text", button_text);
-        vars.Add("run_timer", run_timer);
+        vars.Add("run_time", run_timer);
         GenericBaseDialog<OfflineDialog>.show_dialog(vars);
     }
 
@@ -770,6 +770,7 @@ public class Scene : BaseScene
         {
             DefenceUnitsManager.check_positions();
             HeroesManager.check_hero_positions();
+            DailyBonusManager.create_or_refresh_bonuses();
             if (is_all_field && LimitationManager.hq != null)
             {
                 Config.camera_manager.cameras[Config.camera_manager.current_cam].instatn_move(LimitationManager.hq.object_transform.position);

@@ -36,7 +36,7 @@ public static class SharedConfig
     public static string ok_app_key = string.Empty;
     public static string ok_app_secret = string.Empty;
     public static int ok_access_token_expiration_time = 30 * 86400;
-    public static string[] avaliable_language = { "ru", "en" };
+    public static string[] avaliable_language = { "ru" };
     public static float connection_time_out = 30f;
 
     // ---- field ----
@@ -52,7 +52,8 @@ public static class SharedConfig
     public static float gui_scale_top = 1f;
     public static string[] priorities = { "any", "turret", "wall", "unit", "mul", "resources" };
     public static int worker_id = 131;
-    public static string[] props = { "Mushroom1", "Mushroom2", "Flower", "Meteor", "Pyramid1", "Pyramid2", "Ruins1", "Ruins2", "Ruins3" };
+    // The field classes that carry a spawn "_chance" (PropsManager.create_prop rolls against it).
+    public static string[] props = { "BoletusA", "BoletusB", "Bush", "Crag", "Flower" };
     public static int props_interval = 4 * 3600;
     public static int props_max_count = 10;
     public static string ny_spruce_class = "NySpruce";
@@ -94,9 +95,11 @@ public static class SharedConfig
     public static int[] search_costs = { 50, 100, 200, 400, 700, 1000, 1500, 2000, 2500, 3000 };
     public static float[] hero_powerup_attribute_bonus = { 0f, 0.05f, 0.1f, 0.15f, 0.2f, 0.3f };
     public static int[] hero_powerup_chance = { 100, 80, 60, 40, 25, 10 };
+    // Relics of Ancient Power: create_0 is what one attempt spends (the dialog offers one relic when none is left);
+    // create_N is how many successful attempts the grade after N takes (HeroItem.ExecutePowerUp).
     public static RewardData hero_powerup_costs = new RewardData(new Hashtable {
-        { "create_0", act(item("gold", -10)) }, { "create_1", act(item("gold", -20)) }, { "create_2", act(item("gold", -40)) },
-        { "create_3", act(item("gold", -80)) }, { "create_4", act(item("gold", -150)) }, { "create_5", act(item("gold", -300)) } });
+        { "create_0", act(item("AncientHeroScroll", -1)) }, { "create_1", act(item("AncientHeroScroll", -2)) }, { "create_2", act(item("AncientHeroScroll", -3)) },
+        { "create_3", act(item("AncientHeroScroll", -4)) }, { "create_4", act(item("AncientHeroScroll", -5)) }, { "create_5", act(item("AncientHeroScroll", -6)) } });
     public static Hashtable create_clan_price = h("reward", reward("create", item("money", -40000)));
     public static Hashtable extra_train_cost = h("reward", reward("buy_extra_training", item("gold", -5)));
     public static string clan_ex = @"^[\w \-]{3,20}$";
@@ -119,13 +122,14 @@ public static class SharedConfig
         "gold_tutorial", h("id", "gold_tutorial", "name", "golds_name_tutorial", "description", "golds_desc_tutorial", "shop_icon", "golds_1",
             "currency_icon", "icon_gold", "price", "0", "old_price", "0", "tutorial", true, "hidden", true, "reward", reward("create", item("gold", 50))));
     public static Hashtable resource = h(
-        "resource_10", h("name", "resource_name_10", "description", "resource_desc_10", "shop_icon", "resource_1", "percent", 10),
-        "resource_50", h("name", "resource_name_50", "description", "resource_desc_50", "shop_icon", "resource_2", "percent", 50),
-        "resource_100", h("name", "resource_name_100", "description", "resource_desc_100", "shop_icon", "resource_3", "percent", 100));
+        "resource_10", h("name", "buy_10perc_resource_n", "description", "buy_10perc_resource_d", "shop_icon", "resource_1", "percent", 10),
+        "resource_50", h("name", "buy_50perc_resource_n", "description", "buy_50perc_resource_d", "shop_icon", "resource_2", "percent", 50),
+        "resource_100", h("name", "buy_100perc_resource_n", "description", "buy_100perc_resource_d", "shop_icon", "resource_3", "percent", 100));
     public static Hashtable workers = h(
-        "worker_2", worker(250), "worker_3", worker(500), "worker_4", worker(1000), "worker_5", worker(2000));
+        "worker_2", worker("two_worker", 250), "worker_3", worker("three_worker", 500), "worker_4", worker("four_worker", 1000), "worker_5", worker("five_worker", 2000));
     public static Hashtable shields = h(
-        "shield_1", shield(1, 86400, 100, 2 * 86400), "shield_2", shield(2, 2 * 86400, 150, 5 * 86400), "shield_3", shield(3, 7 * 86400, 250, 30 * 86400));
+        "shield_1", shield(1, "one_day_shield", 86400, 100, 2 * 86400), "shield_2", shield(2, "two_day_shield", 2 * 86400, 150, 5 * 86400),
+        "shield_3", shield(3, "week_shield", 7 * 86400, 250, 30 * 86400));
     public static Hashtable inventory_slots = h(
         "inventory_10", h("reward", reward("create", item("gold", -50), item("inventory_size", 5))),
         "inventory_15", h("reward", reward("create", item("gold", -100), item("inventory_size", 5))),
@@ -153,12 +157,19 @@ public static class SharedConfig
         "10", h("reward", reward("pick", item("gold", 10), item("money", 20000))));
 
     // ---- events and tournaments ----
-    public static Hashtable actions = new Hashtable();
+    // The timed events (EventsDialog); the server's "actions" key says when each runs (ActionsManager).
+    public static Hashtable actions = h(
+        "heroweek", action(1, "heroweek", "heroweek_desc", "HeroWeekEventItem"),
+        "relic_abundance", action(2, "relic_abundance", "relic_abundance_desc", "RelicAbundanceEventItem"),
+        "temp_instability", action(3, "temp_instability", "temp_instability_desc", "TempInstabilityEventItem"),
+        "specialoffers", action(4, "specialoffers", "specialoffers_desc", "SpecialOffersEventItem"),
+        "allies", action(5, "allies_name", "allies_desc", "AlliesEventItem"));
     public static Hashtable tournaments = h(
-        "t_strateg", h("id", 1, "type", "points", "prizes", prizes()),
-        "t_robber", h("id", 2, "type", "money", "prizes", prizes()),
-        "t_warrior", h("id", 3, "type", "win", "prizes", prizes()));
-    public static Hashtable clan_tournaments = h("active", "ct_1", "ct_1", h("id", 1, "prizes", prizes()));
+        "t_warrior", h("id", 1, "type", "win", "name", "tournament_1_name", "desc", "tournament_1_desc", "icon", "icon_fist", "prizes", prizes()),
+        "t_general", h("id", 3, "type", "rating", "name", "tournament_3_name", "desc", "tournament_3_desc", "icon", "icon_hud_rating", "prizes", prizes()),
+        "t_robber", h("id", 4, "type", "money", "name", "tournament_4_name", "desc", "tournament_4_desc", "icon", "icon_hud_money", "prizes", prizes()),
+        "t_strateg", h("id", 5, "type", "points", "name", "tournament_5_name", "desc", "tournament_5_desc", "icon", "icon_hud_rating", "prizes", prizes()));
+    public static Hashtable clan_tournaments = h("active", "ct_1", "ct_1", h("id", 1, "start_time", 1388534400, "duration", 6 * 86400, "restart", 86400, "prizes", prizes()));
     public static Hashtable clan_rating_formula = h("10", 0.5f, "50", 0.2f, "100", 0.1f);
 
     // ---- statistics ----
@@ -180,6 +191,11 @@ public static class SharedConfig
     {
         string url = env("GAME_SERVER_URL", "http://127.0.0.1:8085/");
         return url.EndsWith("/") ? url : url + "/";
+    }
+
+    private static Hashtable action(int id, string name, string desc, string item)
+    {
+        return h("id", id, "name", name, "desc", desc, "prefab_path", "UIItems/" + item, "icon", "event_" + id, "large_icon", "event_large_" + id);
     }
 
     private static Hashtable h(params object[] pairs)
@@ -228,14 +244,14 @@ public static class SharedConfig
             "currency_icon", "icon_gold", "price", price, "old_price", old_price, "reward", reward("create", item("gold", gold)));
     }
 
-    private static Hashtable worker(int gold)
+    private static Hashtable worker(string name, int gold)
     {
-        return h("name", "worker_name", "description", "worker_desc", "gold", gold, "reward", reward("create", item("gold", -gold), item("max_workers", 1)));
+        return h("name", name, "description", name + "_desc", "gold", gold, "reward", reward("create", item("gold", -gold), item("max_workers", 1)));
     }
 
-    private static Hashtable shield(int icon, int time, int gold, int cooldown)
+    private static Hashtable shield(int icon, string name, int time, int gold, int cooldown)
     {
-        return h("name", "shield_name_" + icon, "description", "shield_desc_" + icon, "shop_icon", "shield_" + icon, "cooldown", cooldown,
+        return h("id", icon, "name", name, "description", name + "_desc", "shop_icon", "shield_" + icon, "cooldown", cooldown,
             "cooldown_end_time", 0, "reward", reward("create", item("gold", -gold), item("shield_time", time)));
     }
 

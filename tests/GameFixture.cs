@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
@@ -37,14 +38,36 @@ namespace Tests
             Server.Start();
         }
 
+        /// <summary>Each test meets a server of its own, with only the seeded players (a restart inside a test keeps it).</summary>
+        public static void FreshServer()
+        {
+            Server.Stop();
+            Server = new GameServer.Server(Server.HttpPort, Server.ChatPort, Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".json"));
+            Server.Start();
+        }
+
         /// <summary>A fresh engine with its own data folder, the host's main scene, and a player driving it.</summary>
         public static Host.Player StartGame(string user_id)
         {
             Monitor.Enter(sync);
             EngineLoop.Reset();
+            ResetStatics();
             Application.SetDataPath(Path.Combine(Dir, user_id));
             Config.viewer_id = user_id;
             return new Host.Player(Host.MainScene.Build());
+        }
+
+        /// <summary>What a new process would start with: the game's statics that a quit or an earlier start leave set.</summary>
+        static void ResetStatics()
+        {
+            const BindingFlags all = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            Config.quiting = false;
+            foreach (var t in typeof(Scene).Assembly.GetTypes())
+                if (!t.ContainsGenericParameters)
+                    for (var b = t.BaseType; b != null; b = b.BaseType)
+                        if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>)) b.GetField("_instance", all).SetValue(null, null);
+            foreach (var f in typeof(StatisticsManager).GetFields(all)) if (f.FieldType == typeof(bool) && !f.IsLiteral) f.SetValue(null, false);
+            typeof(socialapi.DORDAVIOSocApi).GetField("_inited", all).SetValue(null, false);
         }
 
         public static void StopGame()

@@ -5,6 +5,8 @@ namespace Tests
     [Collection("game")]
     public class StartTests
     {
+        public StartTests() { GameFixture.FreshServer(); }
+
         [Fact]
         public void Start_signs_in_logs_in_and_loads_the_base()
         {

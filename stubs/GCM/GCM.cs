@@ -4,7 +4,9 @@ using System;
 public static class GCM
 {
     const string TOKEN = "local-gcm-token";
-    static bool registered, delivered;
+    static string registered_on;   // the device (data folder) registered: registration is kept on a device
+    static bool delivered;
+    static bool registered { get { return registered_on == UnityEngine.Application.persistentDataPath; } }
     static Action<string> on_registered;
 
     public static void Initialize() { StandInLog.notify("GCM", "initialize"); }
@@ -15,7 +17,7 @@ public static class GCM
     public static void Register(params string[] senderIds)
     {
         StandInLog.notify("GCM", "register senders=" + string.Join(",", senderIds ?? new string[0]) + " token=" + TOKEN);
-        registered = true;
+        registered_on = UnityEngine.Application.persistentDataPath;
         delivered = false;
         deliver();
     }

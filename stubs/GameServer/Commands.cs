@@ -14,18 +14,22 @@ public static class Commands
     // Guesses of the client's SharedConfig timers: preview countdown before an attack starts, and
     // a view countdown long enough for User.is_view_user.
     const double PreviewTime = 30, ViewTime = 86400;
+    // The client's SharedConfig.create_clan_price (its create_clan goes to the server unpaid) and its gift kinds (friend_gifts).
+    const long CreateClanPrice = 40000;
+    static readonly string[] GiftKinds = { "1", "2" };
+    static long Day => (long)(Now / 86400);
     static readonly Random Rnd = new Random();
 
     public static readonly Dictionary<string, Action<Ctx>> Table = new Dictionary<string, Action<Ctx>>
     {
         // ---- session ----
         ["login"] = Login,
-        ["sync"] = c => { if ((bool)c.P["dirty"]) { c.R["user"] = c.S.UserOut(c.P); c.P["dirty"] = false; } },
+        ["sync"] = c => { Record(c, "sync"); if ((bool)c.P["dirty"]) { c.R["user"] = c.S.UserOut(c.P); c.P["dirty"] = false; } },
         ["flush"] = c => { if ((bool)c.P["dirty"]) { c.R["user"] = c.S.UserOut(c.P); c.P["dirty"] = false; } },
         ["exit"] = c => Record(c, "exit"),
         ["log_client_error"] = c => { Record(c, "client_error"); Console.WriteLine($"[client error] {c.Uid}: {c.Arg("error")}"); },
         ["track_session_event"] = Accept, ["user_mob_token"] = c => c.U["token"] = c.Arg("token"),
-        ["try_integrate"] = Accept, ["confirm_integrate"] = Accept,
+        ["try_integrate"] = c => Integrate(c, false), ["confirm_integrate"] = c => Integrate(c, true),
 
         // ---- own user ----
         ["set_name"] = c => c.U["name"] = c.Arg("name"),
@@ -38,16 +42,12 @@ public static class Commands
         {
             string u = c.Arg("units");
             c.U["defence_units"] = string.IsNullOrEmpty(u) ? null : u;
-            c.P["defence_heroes"] = c.Arg("heroes");
+            Army.SaveHeroes(c);
             c.R["user"] = c.S.UserOut(c.P);
         },
-        ["update_selected_skills"] = c => c.P["selected_skills"] = c.Arg("upgrades"),
-        ["buy_money"] = c =>
-        {
-            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + Math.Max(0, c.Num("money")));
-            c.R["user"] = c.S.UserOut(c.P);
-        },
-        ["buy_inventory_slots"] = Accept,
+        ["update_selected_skills"] = Army.SelectSkills,
+        ["buy_money"] = c => { if (BuyMoney(c, c.Num("money"))) c.R["user"] = c.S.UserOut(c.P); },
+        ["buy_inventory_slots"] = c => ConfigReward(c, "inventory_slots", "inventory_" + N(c.U["inventory_size"])),
         ["pick_daily_bonus"] = c =>
         {
             var k = c.Arg("key") ?? "";
@@ -61,30 +61,88 @@ public static class Commands
         ["create_prop"] = c => { M(c.P["times"])["props"] = Now; Create(c, c.Arg("class")); },
         ["create_ny_spruce"] = c => { Create(c, "NySpruce"); },
         ["move"] = c => WithObject(c, o => { o["x"] = c.Num("new_x"); o["y"] = c.Num("new_y"); }),
-        ["remove"] = c => WithObject(c, o => Content(c.P).Remove(o)),
+        // An obstacle (NatureObjectBase) is cleared over its time: remove pays and starts it, tick or finish_build ends it.
+        ["remove"] = c => WithObject(c, o =>
+        {
+            if (!GameData.Is(S(o["class"]), "NatureObjectBase")) { Content(c.P).Remove(o); return; }
+            Pay(c, o, "remove");
+            o["extra_input"] = "1"; o["end_time"] = (long)GameData.Get<int>(GameData.Class(S(o["class"])), "stage_length"); o["end_time_at"] = c.Tm;
+        }),
         ["cancel_construction"] = c => WithObject(c, o =>
         {
+            // The class being built gives back its "cancel" reward (BuildingBase.process_local_cancel_construction).
+            foreach (var kv in GameData.Drop(GameData.Class(GameData.Get<string>(GameData.Class(S(o["class"])), "produce")), "cancel"))
+                if (kv.Key == "money" || kv.Key == "gold") c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value);
             if (c.Num("upgrade") == 0) Content(c.P).Remove(o);
             else { o["input"] = 0L; o["end_time"] = 0L; }
         }),
-        ["finish_build"] = PayGold, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it ["heal_hero"] = PayGold,
+        ["finish_build"] = c => { PayGold(c); if (!Cleared(c)) WithObject(c, Finish); }, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it
+        ["heal_hero"] = Army.HealHero,
         ["finish_produce"] = c =>
         {
             PayGold(c);
-            if (c.A.ContainsKey("input")) WithObject(c, o => o["input"] = c.Arg("input"));
+            Army.FinishProduce(c);
         },
-        ["upgrade"] = Accept, ["try_upgrade"] = Accept, ["tick"] = Accept, ["pick"] = Accept, ["friend_pick"] = Accept,
-        ["boost"] = Accept, ["charge"] = Accept, ["start_produce"] = Accept, ["cancel_produce"] = Accept,
-        ["use_item_on_object"] = Accept, ["try_drop"] = Accept, ["add_gold"] = Accept, ["add_workers"] = Accept,
-        ["buy_shield"] = Accept, ["buy_scroll"] = Accept, ["remove_extra_items"] = Accept, ["use_item"] = Accept,
-        ["remove_item"] = Accept, ["levelup"] = Accept, ["inc_quest"] = Accept, ["quest_accept"] = Accept,
-        ["quest_complete"] = Accept, ["quest_reward"] = Accept, ["quest_skip"] = Accept,
-        ["upgrade_hero"] = Accept, ["lvlup_hero"] = Accept, ["powerup_hero"] = Accept,
+        ["upgrade"] = c => WithObject(c, o =>
+        {
+            var next = GameData.Class(GameData.Get<string>(GameData.Class(S(o["class"])), "produce"));
+            c.U["money"] = Math.Max(0, N(c.U["money"]) - GameData.Get<int>(next, "cost_money"));
+            c.U["gold"] = Math.Max(0, N(c.U["gold"]) - GameData.Get<int>(next, "cost_gold"));
+            Upgrade(o, next, c.Tm);
+        }),
+        ["try_upgrade"] = c => WithObject(c, Finish), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
+        ["pick"] = c => WithObject(c, o =>
+        {
+            if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
+            // The output starts again from the pick (what the storages could not hold stays on the client only).
+            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + Math.Max(0, c.Num("count")));
+            o["end_time"] = 0L; o["end_time_at"] = c.Tm;
+        }),
+        ["friend_pick"] = c =>
+        {
+            if (c.Arg("second_user_id") is not string f) return;
+            var picks = M(c.P.GetValueOrDefault("friend_picks")) ?? new Map();
+            c.P["friend_picks"] = picks;
+            picks[f] = Day;
+        },
+        ["boost"] = c => WithObject(c, o => { if (GameData.Is(S(o["class"]), "UnitsFactoryBase")) Army.Boost(c); else { Pay(c, o, "boost"); o["extra_input"] = S((long)c.Tm + 86400); } }),
+        ["charge"] = c => WithObject(c, o => { Pay(c, o, "charge", Math.Max(0, c.Num("count"))); o["output"] = N(o.GetValueOrDefault("output")) + Math.Max(0, c.Num("count")); }),
+        ["start_produce"] = Army.StartProduce, ["cancel_produce"] = Army.CancelProduce,
+        ["use_item_on_object"] = Accept, ["try_drop"] = Accept, ["add_gold"] = AddGold, ["add_workers"] = c => ConfigReward(c, "workers", c.Arg("key")),
+        ["buy_shield"] = c =>
+        {
+            if (!(GameData.Static<System.Collections.Hashtable>("SharedConfig", "shields")?[c.Arg("key") ?? ""] is System.Collections.Hashtable sh)) return;
+            ConfigReward(c, "shields", c.Arg("key"));
+            var cd = M(c.P.GetValueOrDefault("items_cooldown")) ?? new Map();
+            c.P["items_cooldown"] = cd;
+            cd[S(sh["id"])] = D("item_id", N(sh["id"]), "end_time", (long)c.Tm + N(sh["cooldown"]));
+            c.R["user"] = c.S.UserOut(c.P); // the client applies the shield from this answer
+        }, ["buy_scroll"] = Accept, ["remove_extra_items"] = c =>
+        {
+            foreach (var kv in M(Json.Parse(c.Arg("items") ?? "{}")) ?? new Map())
+                RemoveItem(c, GameData.Get<int>(GameData.Class(kv.Key), "class_id"), N(kv.Value));
+        }, ["use_item"] = Accept,
+        ["remove_item"] = c => RemoveItem(c, c.Num("item_id"), c.Num("count")), ["levelup"] = Accept,
+        // Quests: the client's own record (QuestBase.to_json_data) kept as it changes, given back at login.
+        ["quest_accept"] = c => Quest(c),
+        ["inc_quest"] = c =>
+        {
+            long i = c.Num("counter");
+            if (i < 1 || i > 5) return;
+            var q = Quest(c);
+            string k = "c" + i;
+            q[k] = c.Arg("inc_type") == "set" ? Math.Max(N(q[k]), c.Num("count")) : N(q[k]) + c.Num("count");
+        },
+        ["quest_complete"] = c => { var q = Quest(c); if (N(q["complited"]) == 0) q["complited"] = 1L; },
+        ["quest_reward"] = c => Quest(c)["complited"] = 2L,
+        ["quest_skip"] = c => Quest(c)["complited"] = 2L,
+        ["upgrade_hero"] = Army.UpgradeHero, ["lvlup_hero"] = Accept, ["powerup_hero"] = Army.PowerupHero,
         ["create_hero"] = c =>
         {
             long id = c.Num("hero_id");
             var heroes = L(c.P["heroes"]);
             if (heroes.Any(h => N(M(h)["hero_id"]) == id)) return;
+            Army.CreateHero(c);
             var hero = D("hero_id", id, "level", 1L, "exp", 0L, "time", 0L, "defence", "", "flag", 0L, "powerup", 0L, "upgrades_spent", 0L, "name", "");
             heroes.Add(hero);
             c.R["new_hero"] = new Map(hero);
@@ -95,8 +153,21 @@ public static class Commands
         ["get_random_user"] = c => Opponent(c, Pick(c), PreviewTime, false),
         ["get_fake_pvp_user"] = c => Opponent(c, Pick(c), PreviewTime, true),
         ["attack_user"] = c => Opponent(c, c.S.Player(c.Arg("attack_user_id")), PreviewTime, false),
-        ["view_user"] = c => Opponent(c, c.S.Player(c.Arg("view_user_id")), ViewTime, false),
-        ["training_attack"] = c => { c.U["last_training_time"] = (long)Now; Opponent(c, c.S.Player(c.Arg("attacked_user_id")), PreviewTime, false); },
+        ["view_user"] = c =>
+        {
+            var f = c.S.Player(c.Arg("view_user_id"));
+            Opponent(c, f, ViewTime, false);
+            // A friend's extractors can be collected from once a day (Scene reads bonus_extractors → friend pick icons).
+            var picks = M(c.P.GetValueOrDefault("friend_picks")) ?? new Map();
+            c.P["friend_picks"] = picks;
+            if (f != null && c.Num("is_friend") == 1 && N(picks.GetValueOrDefault(c.Arg("view_user_id"))) != Day)
+            {
+                long n = Content(f).Count(o => S(M(o)["class"]).EndsWith("Extractor"));
+                if (n > 0) c.R["bonus_extractors"] = n;
+            }
+        },
+        // The friend's base is already on the client's screen (training starts from its view): only the target is noted.
+        ["training_attack"] = c => { c.U["last_training_time"] = (long)Now; c.P["target"] = c.Arg("attacked_user_id"); },
         ["revenge_user"] = c =>
         {
             var log = L(c.P["attack_list"]).Select(M).FirstOrDefault(a => N(a["id"]) == c.Num("id"));
@@ -104,6 +175,7 @@ public static class Commands
             Opponent(c, log == null ? null : c.S.Player(S(M(log["opponent"])["user_id"])), PreviewTime, false);
         },
         ["get_pve_user"] = PveUser,
+        ["load_pve"] = c => c.R["pve"] = Copy(c.P["pve"]),
         ["return_home"] = c =>
         {
             c.P.Remove("target");
@@ -140,7 +212,11 @@ public static class Commands
             string to = c.Arg("second_user_id") ?? c.Arg("friend_id");
             var f = c.S.Player(to);
             if (f == null) return;
-            c.S.AddInbox(f, c.P, 1, "", c.Arg("gift_id") ?? "");
+            string gift = c.Arg("gift_id") ?? "1";
+            var daily = L(c.P["daily_gifts"]).Select(M).FirstOrDefault(g => S(g["gift_id"]) == gift);
+            if (c.A.ContainsKey("gift_id") && (daily == null || N(daily["number"]) <= 0)) { c.R["error"] = "no gift left"; return; }
+            if (daily != null && c.A.ContainsKey("gift_id")) daily["number"] = N(daily["number"]) - 1;
+            c.S.AddInbox(f, c.P, 1, "", gift);
             M(c.P["gifts"])[to] = (long)Now;
         },
         ["ask_for_help"] = c =>
@@ -173,6 +249,8 @@ public static class Commands
         ["create_clan"] = c =>
         {
             if (c.S.ClanOf(c.P) != null) { c.R["error"] = "already in a clan"; return; }
+            if (N(c.U["money"]) < CreateClanPrice) { c.R["error"] = "not enough money"; return; }
+            c.U["money"] = N(c.U["money"]) - CreateClanPrice;
             long id = N(c.S.Root.GetValueOrDefault("next_clan_id") ?? 1L);
             c.S.Root["next_clan_id"] = id + 1;
             var cl = D("id", id, "name", c.Arg("name") ?? "Clan", "description", c.Arg("description") ?? "", "icon", c.Num("icon"),
@@ -262,6 +340,82 @@ public static class Commands
 
     static void Accept(Ctx c) { }
 
+    // Account linking: a (type, account) pair belongs to one player. Free or confirmed: linked here; linked to another
+    // player: the client is asked whether to take that base (IntegrationManager.do_action "accept_new_base").
+    static void Integrate(Ctx c, bool confirm)
+    {
+        string type = c.Arg("type"), acc = c.Arg("account");
+        Record(c, confirm ? "confirm_integrate" : "try_integrate");
+        bool Mine(object x) => S(M(x)["type"]) == type && S(M(x)["account"]) == acc;
+        var other = c.S.Players.Values.Select(M).FirstOrDefault(p => p != c.P && p.TryGetValue("integrations", out var l) && L(l).Any(Mine));
+        if (other != null && !confirm) { c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", c.S.Card(other)); return; }
+        if (other != null) L(other["integrations"]).RemoveAll(Mine);
+        if (!c.P.ContainsKey("integrations")) c.P["integrations"] = new List<object>();
+        var mine = L(c.P["integrations"]);
+        mine.RemoveAll(x => S(M(x)["type"]) == type);
+        mine.Add(D("type", type, "account", acc));
+        c.R["integrations"] = Copy(mine);
+        c.R["integration"] = D("event", "success", "type", type);
+    }
+
+    /// <summary>An object's class reward for an action (boost, charge...) times count, on the user: costs are negative.</summary>
+    static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action), count);
+
+    /// <summary>A reward's user resources as the client's RewardManager.apply_drop adds them (money capped by max_money).</summary>
+    static void Reward(Ctx c, Dictionary<string, long> drop, long count = 1)
+    {
+        foreach (var kv in drop)
+        {
+            if (kv.Key == "shield_time") { var t = M(c.P["times"]); t["shield_end"] = Math.Max(Now, F(t["shield_end"])) + kv.Value * count; }
+            else if (c.U.ContainsKey(kv.Key) && kv.Key != "level" && kv.Key != "hq_level") c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value * count);
+        }
+        c.U["money"] = Math.Min(N(c.U["money"]), N(c.U["max_money"]));
+    }
+
+    /// <summary>The "create" reward of an entry of the game's SharedConfig table (shields, workers, inventory_slots).</summary>
+    static void ConfigReward(Ctx c, string table, string key)
+    {
+        if (GameData.Static<System.Collections.Hashtable>("SharedConfig", table)?[key ?? ""] is System.Collections.Hashtable e)
+            Reward(c, GameData.RewardDrop(e["reward"], "create"));
+    }
+
+    static void RemoveItem(Ctx c, long id, long count)
+    {
+        var it = L(c.P["items"]).Select(M).FirstOrDefault(x => N(x["item_id"]) == id);
+        if (it != null) it["count"] = Math.Max(0, N(it["count"]) - Math.Max(0, count));
+    }
+
+    /// <summary>An obstacle being cleared goes, giving its finish_remove reward; false for anything else.</summary>
+    static bool Cleared(Ctx c)
+    {
+        var o = Content(c.P).Select(M).FirstOrDefault(x => N(x["id"]) == c.Num("object_id"));
+        if (o == null || !GameData.Is(S(o["class"]), "NatureObjectBase") || string.IsNullOrEmpty(S(o.GetValueOrDefault("extra_input")))) return false;
+        Pay(c, o, "finish_remove");
+        Content(c.P).Remove(o);
+        return true;
+    }
+
+    static Map Quest(Ctx c)
+    {
+        var list = L(c.P["quests"]);
+        long id = c.Num("quest_id");
+        var q = list.Select(M).FirstOrDefault(x => N(x["id"]) == id);
+        if (q == null) list.Add(q = D("id", id, "c1", 0L, "c2", 0L, "c3", 0L, "c4", 0L, "c5", 0L, "complited", 0L));
+        return q;
+    }
+
+    /// <summary>Money bought with gold at the client's rate (CostsManager.get_gold_for_money on SharedConfig.gold_to_money).</summary>
+    public static bool BuyMoney(Ctx c, long money)
+    {
+        money = Math.Max(0, money);
+        var rate = GameData.Static<float[]>("SharedConfig", "gold_to_money") ?? new[] { 100f };
+        long gold = (long)Math.Ceiling(money / rate[Math.Clamp((int)N(c.U["hq_level"]) - 1, 0, rate.Length - 1)]);
+        if (gold > N(c.U["gold"])) { c.R["error"] = "not enough gold"; return false; }
+        c.U["gold"] = N(c.U["gold"]) - gold;
+        c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + money);
+        return true;
+    }
+
     static void Record(Ctx c, string what)
     {
         var r = D("what", what, "user_id", c.Uid, "time", (long)Now);
@@ -277,11 +431,20 @@ public static class Commands
         var p = c.P;
         p.Remove("target");
         p["dirty"] = false;
+        DailyBonus(c);
+        if (c.Server.Devs.Contains(c.Uid)) c.U["role"] = N(c.U["role"]) | RoleDev;
+        if (c.S.Root.TryGetValue("actions", out var actions)) c.R["actions"] = actions; // the timed events: {name: {start_time, end_time}}
         c.R["auth_data"] = D("user_id", c.Uid, "auth_key", p["auth_key"]);
         c.R["user"] = c.S.UserOut(p);
         c.R["field"] = FieldOut(p);
+        if (N(p.GetValueOrDefault("gifts_day")) != Day)
+        {
+            p["gifts_day"] = Day;
+            p["daily_gifts"] = GiftKinds.Select(g => (object)D("gift_id", N(g), "number", 1L)).ToList();
+        }
         foreach (var k in new[] { "items", "quests", "upgrades", "pve", "heroes", "inbox", "daily_gifts", "attack_list" })
             c.R[k] = Copy(p[k]);
+        if (M(p.GetValueOrDefault("items_cooldown")) is Map cd) c.R["items_cooldown"] = new Map(cd);
         var ids = (c.Arg("friends") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim())
             .Concat(c.S.Players.Where(kv => (bool)M(kv.Value)["bot"]).Select(kv => kv.Key)).Distinct();
         var gifts = M(p["gifts"]);
@@ -294,6 +457,45 @@ public static class Commands
         var cl = c.S.ClanOf(p);
         if (cl != null) { c.R["clan_user"] = c.S.ClanUser(p, cl); c.R["clan_update_time"] = cl["update_time"]; }
         if (c.Server.Tutorial && !(bool)p["tutorial_done"]) c.R["start_tutorial"] = true;
+        c.R["active_tournament"] = ActiveTournament();
+        if (p.TryGetValue("integrations", out var linked)) c.R["integrations"] = Copy(linked);
+    }
+
+    // The login bonus of each day in a row (as the client's SharedConfig.everyday_bonus shows it): money or gold.
+    static readonly (string what, long amount)[] EverydayBonus = { ("money", 1000), ("money", 2500), ("gold", 3), ("money", 5000), ("gold", 10) };
+
+    /// <summary>
+    /// The first login of a (UTC) day after the player's first one: the day after the last login goes one day
+    /// further in the row (day 5 repeats), a longer absence starts again at day 1. The bonus is paid here and the
+    /// client is told the day (current_day_bonus).
+    /// </summary>
+    static void DailyBonus(Ctx c)
+    {
+        long today = (long)(Now / 86400), last = N(c.P.GetValueOrDefault("last_login_day"));
+        c.P["last_login_day"] = today;
+        if (last == 0 || last >= today || (c.Server.Tutorial && !(bool)c.P["tutorial_done"])) return;
+        long day = last == today - 1 ? Math.Min(EverydayBonus.Length, N(c.P.GetValueOrDefault("bonus_day")) + 1) : 1;
+        c.P["bonus_day"] = day;
+        var (what, amount) = EverydayBonus[day - 1];
+        c.U[what] = what == "money" ? Math.Min(N(c.U["max_money"]), N(c.U["money"]) + amount) : N(c.U["gold"]) + amount;
+        c.R["current_day_bonus"] = day;
+    }
+
+    const long RoleDev = 4;
+    // The gold of each pack (as the client's SharedConfig.goods shows it).
+    static readonly Dictionary<string, long> Goods = new() { ["gold_1"] = 100, ["gold_2"] = 550, ["gold_3"] = 1200, ["gold_4"] = 3200, ["gold_tutorial"] = 50 };
+
+    /// <summary>Gold without payment: only the tutorial's free pack, or any pack for a developer (DevDialog "Add gold").</summary>
+    static void AddGold(Ctx c)
+    {
+        string key = c.Arg("key") ?? "";
+        if (!Goods.TryGetValue(key, out var gold) || (key != "gold_tutorial" && (N(c.U["role"]) & RoleDev) == 0))
+        {
+            Record(c, "add_gold_refused");
+            return;
+        }
+        c.U["gold"] = N(c.U["gold"]) + gold;
+        c.R["user"] = c.S.UserOut(c.P);
     }
 
     static void Cheat(Ctx c)
@@ -320,10 +522,33 @@ public static class Commands
     {
         if (string.IsNullOrEmpty(cls)) return;
         var o = c.S.FieldObject(c.P, cls, c.Num("x"), c.Num("y"));
-        long cost = Math.Abs(c.Num("cost"));
+        // The class's create price (the client's RewardManager "create" costs); without the game's data, the cost the client names.
+        var bc = GameData.Class(cls);
+        long cost = bc != null ? GameData.Get<int>(bc, "cost_money") : Math.Abs(c.Num("cost"));
         c.U["money"] = Math.Max(0, N(c.U["money"]) - cost);
+        c.U["gold"] = Math.Max(0, N(c.U["gold"]) - GameData.Get<int>(bc, "cost_gold"));
+        // A building site starts building what it produces at once (as BuildingBase.process_local_upgrade does).
+        if (bc != null && GameData.Get<int>(bc, "level") == 0) Upgrade(o, GameData.Class(GameData.Get<string>(bc, "produce")), c.Tm);
         c.R["user"] = c.S.UserOut(c.P);
         c.R["field"] = Patch(new Map(o));
+    }
+
+    /// <summary>Starts building <paramref name="next"/> on the object (input = its class id, end_time = its build time), or turns into it when it takes no time.</summary>
+    static void Upgrade(Map o, object next, double tm)
+    {
+        if (next == null) return;
+        int time = GameData.Get<int>(next, "stage_length");
+        if (time > 0) { o["input"] = (long)GameData.Get<int>(next, "class_id"); o["end_time"] = (long)time; o["end_time_at"] = tm; }
+        else { o["class"] = GameData.Get<string>(next, "item_name"); o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at"); }
+    }
+
+    /// <summary>A building whose construction is done (or finished with gold) becomes the class it was building.</summary>
+    static void Finish(Map o)
+    {
+        if (N(o.GetValueOrDefault("input")) == 0) return;
+        var next = GameData.Class(GameData.Get<string>(GameData.Class(S(o["class"])), "produce"));
+        if (next != null) o["class"] = GameData.Get<string>(next, "item_name");
+        o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at");
     }
 
     static void WithObject(Ctx c, Action<Map> f)
@@ -489,10 +714,14 @@ public static class Commands
         int place = 0;
         c.R["tournament_users"] = c.S.Players.Values.Select(M)
             .OrderByDescending(p => N(p.GetValueOrDefault("tournament_value"))).Take(40)
-            .Select(p => { var card = c.S.Card(p); card["value"] = N(p.GetValueOrDefault("tournament_value")); card["delta"] = 0L; card["place"] = (long)++place; return (object)card; })
+            .Select(p => { var card = c.S.Card(p); if (N(card["clan_id"]) == 0) card.Remove("clan_id"); card["value"] = N(p.GetValueOrDefault("tournament_value")); card["delta"] = 0L; card["place"] = (long)++place; return (object)card; })
             .ToList();
         c.R["user_tournament_data"] = D("value", N(c.P.GetValueOrDefault("tournament_value")));
+        c.R["active_tournament"] = ActiveTournament();
     }
+
+    // The server's running tournament: the points tournament (client SharedConfig id 5), in weekly rounds.
+    static Map ActiveTournament() => D("id", 5L, "end_time", ((long)Now / 604800 + 1) * 604800);
 
     static void ClanTournament(Ctx c)
     {

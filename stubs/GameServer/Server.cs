@@ -21,7 +21,9 @@ public class Server
     public readonly string StatePath, ReplayDir;
     public readonly State State;
     public readonly object Lock = new object();
-    public readonly bool Tutorial = Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL") == "1";
+    public bool Tutorial = Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL") == "1";
+    /// <summary>Players given the developer role (Role.role_dev) at login, e.g. GAME_SERVER_DEVS="me1,me2"; none by default.</summary>
+    public readonly HashSet<string> Devs = new HashSet<string>((Environment.GetEnvironmentVariable("GAME_SERVER_DEVS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
     internal readonly Chat Chat;
     HttpListener _http;
     Thread _thread;
@@ -33,6 +35,11 @@ public class Server
         StatePath = statePath;
         ReplayDir = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(statePath)), "replays");
         State = State.Load(statePath);
+        // Timed events running from now, e.g. GAME_SERVER_ACTIONS="temp_instability:3600,heroweek:86400" (name:seconds).
+        var acts = Environment.GetEnvironmentVariable("GAME_SERVER_ACTIONS");
+        if (!string.IsNullOrEmpty(acts))
+            State.Root["actions"] = acts.Split(',').Select(a => a.Split(':')).Where(a => a.Length == 2)
+                .ToDictionary(a => a[0].Trim(), a => (object)State.D("start_time", (long)State.Now, "end_time", (long)State.Now + State.N(a[1])));
         Chat = new Chat(this);
     }
 
@@ -165,6 +172,7 @@ public class Server
             Tm = args.TryGetValue("tm", out var tm) ? State.F(tm) : State.Now };
         try
         {
+            if (turbo && args.ContainsKey("force_buy_money")) Commands.BuyMoney(c, c.Num("force_buy_money"));
             if (Commands.Table.TryGetValue(command, out var h)) h(c);
             else Console.WriteLine($"[server] unknown command '{command}' accepted ({string.Join(", ", args.Keys.Where(k => k != "sig"))})");
         }

@@ -102,7 +102,7 @@ public class State
             "tutorial_flag", 0L, "clan_id", 0L, "role", 0L, "msg_count", 0L, "last_inbox_time", 0L,
             "register_time", (long)now, "last_payment_time", null, "count_battles", 0L, "counters", "{}");
         var p = D("user", user, "auth_key", Guid.NewGuid().ToString("N"), "seed", 0L, "bot", bot,
-            "times", D("shield_end", 0.0, "bonus_1", 0.0, "bonus_2", 0.0, "bonus_3", 0.0, "props", 0.0),
+            "times", D("shield_end", 0.0, "bonus_1", now, "bonus_2", now, "bonus_3", now, "props", 0.0), // field gifts come after their intervals
             "field", D("width", (long)FieldSize, "height", (long)FieldSize, "content", new List<object>()),
             "items", new List<object>(), "quests", new List<object>(), "upgrades", new List<object>(),
             "pve", new List<object>(), "heroes", new List<object>(), "inbox", new List<object>(),
@@ -175,7 +175,15 @@ public class State
     }
 
     public static Map FieldOut(Map p) => D("all", true, "width", M(p["field"])["width"], "height", M(p["field"])["height"],
-        "content", Content(p).Select(o => (object)new Map(M(o))).ToList());
+        "content", Content(p).Select(o => (object)Aged(M(o))).ToList());
+
+    /// <summary>An object as sent: an end_time stored with the moment it held (end_time_at) counts down from then.</summary>
+    static Map Aged(Map o)
+    {
+        var r = new Map(o);
+        if (r.Remove("end_time_at", out var at)) r["end_time"] = (long)Math.Round(F(r["end_time"]) - (Now - F(at)));
+        return r;
+    }
 
     public static Map Patch(params object[] objs) => D("all", false, "width", (long)FieldSize, "height", (long)FieldSize, "content", objs.ToList());
 

@@ -291,11 +291,13 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static int s_level = 3;
-        public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
-        public static int GetQualityLevel() { return s_level; }
+        // The game's project has three levels (QualityManager: fast, medium, best), best by default; a standalone
+        // player keeps the chosen level in its prefs, so it holds after a restart.
+        const string Key = "UnityGraphicsQuality";
+        public static string[] names { get { return new[] { "Fast", "Medium", "Best" }; } }
+        public static int GetQualityLevel() { return PlayerPrefs.GetInt(Key, names.Length - 1); }
         public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = Math.Max(0, Math.Min(5, index)); }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { PlayerPrefs.SetInt(Key, Math.Max(0, Math.Min(names.Length - 1, index))); PlayerPrefs.Save(); }
     }
 
     public static class GUIUtility
@@ -354,10 +356,10 @@ namespace UnityEngine
         }
     }
 
-    // The Android Java bridge can't exist here: every call answers the default value.
+    // The Android Java bridge can't exist here: there is no Java VM, so making a Java object fails as off Android.
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { }
+        public AndroidJavaObject(string className, params object[] args) { throw new Exception("JNI: no Java VM here, can't find class " + className); }
         public T Call<T>(string methodName, params object[] args) { return default(T); }
         public void Call(string methodName, params object[] args) { }
         public T Get<T>(string fieldName) { return default(T); }

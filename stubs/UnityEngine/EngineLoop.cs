@@ -102,8 +102,11 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var go in s_objects.ToArray()) if (Object.Alive(go) && go.m_transform.m_parent is null) DestroyNow(go);
-            foreach (var go in s_objects.ToArray()) if (Object.Alive(go)) DestroyNow(go);
+            // A new scene: its objects go (all are disabled first, then destroyed, as at quit); loaded assets
+            // (prefabs the game keeps in static caches) stay, as at a level load.
+            foreach (var go in s_objects.ToArray()) if (Object.Alive(go) && !go.m_asset && go.m_transform.m_parent is null) go.SetActive(false);
+            foreach (var go in s_objects.ToArray()) if (Object.Alive(go) && !go.m_asset && go.m_transform.m_parent is null) DestroyNow(go);
+            foreach (var go in s_objects.ToArray()) if (Object.Alive(go) && !go.IsAssetTree) DestroyNow(go);
             s_objects.Clear(); s_behaviours.Clear(); s_unstarted.Clear(); s_cameras.Clear(); s_colliders.Clear(); s_bodies.Clear();
             s_coroutines.Clear(); s_invokes.Clear(); s_pendingDestroy.Clear();
             s_fixedStep = 0; QuitRequested = false; SceneLoader = null; Debug.s_mainThread = 0;
@@ -196,10 +199,11 @@ namespace UnityEngine
 
         internal static Component AddPlaceholderComponent(GameObject go, Type type)
         {
+            type = Placeholders.Kind(go, type);
             return Concrete(type) == null ? null : AddComponent(go, type, true);
         }
 
-        // Placeholder rule: null serialized Component/GameObject fields get blank children named after the field.
+        // Placeholder rule: null serialized Component/GameObject fields (and arrays of them) get blank children named after the field.
         static void FillPlaceholderFields(Component c, int depth)
         {
             if (!(c is MonoBehaviour) || depth > 3) return;
@@ -207,25 +211,62 @@ namespace UnityEngine
             {
                 foreach (var f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && !Cloner.HasAttr(f, "SerializeField"))) continue;
+                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && !Cloner.HasAttr(f, "SerializeField")) || Cloner.HasAttr(f, "HideInInspector")) continue;
                     var ft = f.FieldType;
                     bool isArr = ft.IsArray && ft.GetArrayRank() == 1;
                     var et = isArr ? ft.GetElementType() : ft;
+                    // An array of assets (wall meshes by level...) gets blank assets, as the prefab's saved list would hold.
+                    if (isArr && typeof(Object).IsAssignableFrom(et) && et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et) && !et.IsAbstract
+                        && et.GetConstructor(Type.EmptyTypes) != null && f.GetValue(c) == null)
+                    {
+                        var assets = Array.CreateInstance(et, PlaceholderArrayLength);
+                        for (int i = 0; i < assets.Length; i++) assets.SetValue(Activator.CreateInstance(et), i);
+                        f.SetValue(c, assets);
+                        continue;
+                    }
                     if (et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et)) continue;
+                    if (depth == 0 && Placeholders.Absent(c.gameObject, f.Name)) continue;
                     object cur;
                     try { cur = f.GetValue(c); } catch { continue; }
+                    // An array the code sized (new T[5]) holds what the prefab put in its slots.
+                    if (isArr && cur is Array sized && sized.Length > 0)
+                    {
+                        for (int i = 0; i < sized.Length; i++)
+                            if (!(sized.GetValue(i) is Object e && Object.Alive(e))) sized.SetValue(PlaceholderChild(c, f.Name + "[" + i + "]", et, depth), i);
+                        continue;
+                    }
                     if (cur is Object uo ? Object.Alive(uo) : cur != null) continue;
-                    if (isArr) { f.SetValue(c, Array.CreateInstance(et, 0)); continue; }
-                    var child = new GameObject(f.Name, false) { m_placeholder = true, m_layer = c.gameObject.m_layer };
-                    child.transform.SetParentRaw(c.transform);
-                    object val = null;
-                    if (et == typeof(GameObject)) val = child;
-                    else if (et == typeof(Transform)) val = child.transform;
-                    else if (Concrete(et) != null) val = AddComponent(child, et, true, depth + 1);
-                    else if (et == typeof(Component)) val = child.transform;
-                    if (val != null && et.IsInstanceOfType(val)) f.SetValue(c, val);
+                    if (!isArr && BackReference(c.transform.parent, et) is Component up) { f.SetValue(c, up); continue; }
+                    if (!isArr) { if (PlaceholderChild(c, f.Name, et, depth) is object v) f.SetValue(c, v); continue; }
+                    // An array (tab buttons, popup buttons, stars...) gets PlaceholderArrayLength blank elements named field[i].
+                    var arr = Array.CreateInstance(et, Concrete(et) != null || et == typeof(GameObject) || et == typeof(Transform) ? PlaceholderArrayLength : 0);
+                    for (int i = 0; i < arr.Length; i++) arr.SetValue(PlaceholderChild(c, f.Name + "[" + i + "]", et, depth), i);
+                    f.SetValue(c, arr);
                 }
             }
+        }
+
+        internal const int PlaceholderArrayLength = 8;
+
+        // A panel's field of its own dialog's class (the game's types only) is the dialog above it, as a prefab links it.
+        static Component BackReference(Transform t, Type et)
+        {
+            if (et.Assembly == typeof(GameObject).Assembly) return null;
+            for (; !(t is null); t = t.m_parent) if (t.gameObject.FindComponent(et) is Component up) return up;
+            return null;
+        }
+
+        static object PlaceholderChild(Component c, string name, Type et, int depth)
+        {
+            var child = new GameObject(name, false) { m_placeholder = true, m_layer = c.gameObject.m_layer };
+            child.transform.SetParentRaw(c.transform);
+            object val = null;
+            if (et == typeof(GameObject)) val = child;
+            else if (et == typeof(Transform)) val = child.transform;
+            else if (Concrete(et) != null) val = AddComponent(child, et, true, depth + 1);
+            else if (et == typeof(Component)) val = child.transform;
+            if (val is UITweener tw) tw.enabled = false; // a tween saved in a prefab waits for the code to play it
+            return val != null && et.IsInstanceOfType(val) ? val : null;
         }
 
         internal static void RefreshActive(GameObject go)
@@ -372,12 +413,14 @@ namespace UnityEngine
             {
                 var pt = m.GetParameters()[0].ParameterType;
                 if (arg == null && pt.IsValueType) arg = Activator.CreateInstance(pt);
-                if (arg != null && !pt.IsInstanceOfType(arg))
+                if (arg != null && !pt.IsInstanceOfType(arg) && FindMethod(mb.GetType(), name, false) is MethodInfo none && none.GetParameters().Length == 0)
+                    { m = none; arg = null; }
+                else if (arg != null && !pt.IsInstanceOfType(arg))
                 {
                     Debug.LogError("Failed to call function " + name + " of class " + mb.GetType().Name + ": parameter type mismatch (" + arg.GetType().Name + ")");
                     return true;
                 }
-                args = new[] { arg };
+                if (m.GetParameters().Length == 1) args = new[] { arg };
             }
             try
             {

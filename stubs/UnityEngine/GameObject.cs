@@ -12,6 +12,7 @@ namespace UnityEngine
         internal string m_tag = "Untagged";
         internal int m_layer;
         internal bool m_placeholder;
+        internal string m_prefab;            // a placeholder prefab's resource path (kept by its clones)
         internal bool m_asset;
         internal bool m_dontDestroyOnLoad;   // a loaded prefab asset: no lifecycle, invisible to Find
 

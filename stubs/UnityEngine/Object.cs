@@ -109,7 +109,7 @@ namespace UnityEngine
         static GameObject CloneStructure(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
         {
             var go = new GameObject(src.name, false);
-            go.m_activeSelf = src.m_activeSelf; go.m_tag = src.m_tag; go.m_layer = src.m_layer; go.m_placeholder = src.m_placeholder;
+            go.m_activeSelf = src.m_activeSelf; go.m_tag = src.m_tag; go.m_layer = src.m_layer; go.m_placeholder = src.m_placeholder; go.m_prefab = src.m_prefab;
             go.hideFlags = src.hideFlags;
             map[src] = go;
             foreach (var c in src.m_components.ToArray())

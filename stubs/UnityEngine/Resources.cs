@@ -64,7 +64,7 @@ namespace UnityEngine
                 else type = typeof(GameObject);
             }
             Object o;
-            if (type == typeof(GameObject)) o = Prefab(name);
+            if (type == typeof(GameObject)) { o = Prefab(name); ((GameObject)o).m_prefab = path; }
             else if (type == typeof(TextAsset)) o = text == null ? null : new TextAsset(text);
             else if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
             else if (type == typeof(Texture) || type == typeof(Texture2D)) o = new Texture2D(2, 2);
@@ -77,6 +77,48 @@ namespace UnityEngine
             else o = null;
             if (!(o is null)) o.name = name;
             return o;
+        }
+
+        static readonly Dictionary<string, Type> s_kinds = new Dictionary<string, Type>();
+
+        // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
+        // the web settings dialog has none of the mobile sign-in buttons.
+        static readonly Dictionary<string, string[]> s_absent = new Dictionary<string, string[]>
+        {
+            ["Dialogs/SettingsDialogWeb"] = new[] { "m_fb", "m_b_fb", "m_network", "m_ok_network", "m_b_ok_integration", "m_b_acheiv_gc", "m_b_acheiv_gp" },
+        };
+
+        internal static bool Absent(GameObject go, string field)
+        {
+            return go.m_prefab != null && s_absent.TryGetValue(go.m_prefab, out var a) && Array.IndexOf(a, field) >= 0;
+        }
+
+        // The component a prefab carries, as its missing file would say: of the asked kind, the class whose static
+        // get_prefab_path() names this path (the game's own link from class to prefab), else the class named as the prefab.
+        internal static Type Kind(GameObject go, Type asked)
+        {
+            if (go.m_prefab == null || asked == null) return asked;
+            string key = asked.FullName + "|" + go.m_prefab;
+            lock (s_kinds)
+            {
+                if (s_kinds.TryGetValue(key, out var k)) return k;
+                string name = go.m_prefab.Substring(go.m_prefab.LastIndexOf('/') + 1);
+                Type byName = null, byPath = null;
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type[] types;
+                    try { types = asm.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+                    foreach (var t in types)
+                    {
+                        if (t == null || t.IsAbstract || t.ContainsGenericParameters || !asked.IsAssignableFrom(t)) continue;
+                        if (t.Name == name) byName = t;
+                        var m = t.GetMethod("get_prefab_path", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                        if (m == null || m.ReturnType != typeof(string)) continue;
+                        try { if ((string)m.Invoke(null, null) == go.m_prefab) byPath = t; } catch (Exception) { }
+                    }
+                }
+                return s_kinds[key] = byPath ?? byName ?? asked;
+            }
         }
 
         internal static GameObject Prefab(string name)
