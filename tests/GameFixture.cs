@@ -43,7 +43,11 @@ namespace Tests
         {
             Server.Stop();
             Server = new GameServer.Server(Server.HttpPort, Server.ChatPort, Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".json"));
-            Server.Start();
+            for (int i = 0; ; i++)   // the old listener may hold the port a moment after Stop
+            {
+                try { Server.Start(); return; }
+                catch (Exception e) when ((e is HttpListenerException || e is SocketException) && i < 50) { Server.Stop(); Thread.Sleep(100); }
+            }
         }
 
         /// <summary>A fresh engine with its own data folder, the host's main scene, and a player driving it.</summary>

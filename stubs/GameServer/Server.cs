@@ -95,6 +95,12 @@ public class Server
             form = Protocol.ParseMultipart(body, bm.Groups[1].Value, out binary);
         else
             form = Protocol.ParseUrlEncoded(Encoding.UTF8.GetString(body));
+        if (path.StartsWith("/stats/"))   // the statistics service's form posts (DORDAVIOStatistics): kept, not signed
+        {
+            lock (Lock) { var r = State.D("what", "stats", "time", (long)State.Now); foreach (var kv in form) r[kv.Key] = kv.Value; State.Records.Add(r); }
+            Send(res, 200, Encoding.UTF8.GetBytes("ok"), "text/plain");
+            return;
+        }
         string json = Handle(form, binary);
         if (json == null) Send(res, 403, Encoding.UTF8.GetBytes("bad sig"), "text/plain");
         else Send(res, 200, Encoding.UTF8.GetBytes(Protocol.Wrap(json)), "text/plain; charset=utf-8");
