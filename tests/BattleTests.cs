@@ -213,8 +213,8 @@ namespace Tests
                 P.Find("AttackDialog(Clone)/attack_id").GetComponent<UIInput>().value = "d5t";
                 P.Click(P.Find("AttackDialog(Clone)/attack_by_id"));
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_PVP_PREVIEW && Config.object_manager.buildings.Count > 1), "preview");
-                Deploy(player, "1", 20, 12, 21, 12, 22, 12, 23, 12, 24, 12, 19, 12, 20, 13, 21, 13, 22, 13, 23, 13, 24, 13, 19, 13);
-                Deploy(player, "2", 20, 11, 22, 11, 24, 11, 19, 11, 21, 11, 23, 11);
+                Deploy(player, "1", 20, 12, 21, 12, 22, 12, 23, 12, 24, 12, 19, 12);
+                Deploy(player, "2", 20, 11, 22, 11, 24, 11);
                 player.realtime = false;
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("WinDialog"), 150), "battle ended");
                 player.realtime = true;
@@ -311,8 +311,8 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_PVP_PREVIEW && Config.current_user.user_id == "d2t"
                     && Config.object_manager.buildings.Count > 1), "target's base in preview");
                 // Below the wall row: the units must go round it to reach the HQ.
-                Deploy(player, "1", 20, 12, 21, 12, 22, 12, 23, 12, 24, 12, 19, 12, 20, 13, 21, 13, 22, 13, 23, 13, 24, 13, 19, 13);
-                Deploy(player, "2", 20, 11, 22, 11, 24, 11, 19, 11, 21, 11, 23, 11);
+                Deploy(player, "1", 20, 12, 21, 12, 22, 12, 23, 12, 24, 12, 19, 12);
+                Deploy(player, "2", 20, 11, 22, 11, 24, 11);
                 player.realtime = false;
                 bool through_wall = false;
                 Assert.True(GameFixture.RunUntil(player, () =>

@@ -56,6 +56,7 @@ namespace Tests
             Monitor.Enter(sync);
             EngineLoop.Reset();
             ResetStatics();
+            UnityEngine.Random.seed = 1;   // the same rolls each run, so a battle's outcome repeats
             Application.SetDataPath(Path.Combine(Dir, user_id));
             Config.viewer_id = user_id;
             return new Host.Player(Host.MainScene.Build());

@@ -18,7 +18,7 @@ public static class Commands
     const long CreateClanPrice = 40000;
     static readonly string[] GiftKinds = { "1", "2" };
     static long Day => (long)(Now / 86400);
-    static readonly Random Rnd = new Random();
+    static readonly Random Rnd = new Random(1);   // the same picks each run
 
     public static readonly Dictionary<string, Action<Ctx>> Table = new Dictionary<string, Action<Ctx>>
     {
