@@ -91,6 +91,7 @@ namespace Host
             field.layer = 8;
             field.GetComponent<BoxCollider>().size = new Vector3(1, 0, 1);   // a flat plane: Field scales it over the field
             roots.Add(field);
+            Set(field, "Field", "highlight_cell", Make("highlight_cell", null, "HighlightCell").GetComponent(T("HighlightCell")));   // the scene's build-spot marker, hidden until the tutorial shows it
             var cameras = Make("CameraManager", null, "CameraManager");
             var controllers = Array.CreateInstance(T("CameraController"), 1);
             controllers.SetValue(cam.GetComponent(T("CameraController")), 0);

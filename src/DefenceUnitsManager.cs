@@ -69,9 +69,9 @@ public class DefenceUnitsManager
             DefenceUnitData unit_data = _units[i];
             if (unit_data.do_remove)
             {
-                Config.field.remove_object(unit_data.unit);
                 if (unit_data.unit)
                 {
+                    Config.field.remove_object(unit_data.unit);   // a unit the field's clear already destroyed is no longer on it
                     unit_data.unit.deactivate();
                     GameObject.Destroy(unit_data.unit.gameObject);
                 }

@@ -36,6 +36,7 @@ public class GuiManager : BaseGuiManager<GuiManager>
 	public ScreenPanel screen_panel;
 	public TutorialOverlay overlay_panel;
 	public RightBottomPanel bottom_right_panel;
+	public FriendListPanel friend_list_panel;
 	public TutorialArrow tutorial_arrow;
 	public UISprite www_progress;
 
@@ -323,6 +324,7 @@ public class GuiManager : BaseGuiManager<GuiManager>
 		attack_rb_panel.refresh();
 		attack_bottom_panel.refresh();
 		bottom_right_panel.refresh();
+		friend_list_panel.refresh();
 
 		if (Config.is_player_user())
 		{

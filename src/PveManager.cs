@@ -118,9 +118,12 @@ public class PveManager {
 		}
 	}
 
+	// In level order, as the old runtime's Hashtable gave its small int keys (the tutorial's level list stops after level 5).
 	public static System.Collections.Generic.IEnumerable<UserPve> all_pves() {
-		foreach(DictionaryEntry en in _id_to_pve) 
-			yield return en.Value as UserPve;
+		var ids = new ArrayList(_id_to_pve.Keys);
+		ids.Sort();
+		foreach(object id in ids) 
+			yield return _id_to_pve[id] as UserPve;
 	}
 
 	public static void start_pve(int id) {

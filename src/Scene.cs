@@ -819,6 +819,8 @@ public class Scene : BaseScene
             if (obj.ContainsKey("friends"))
             {
                 FriendsAppList.load_server_info(RtsHash.friends(obj));
+                Config.gui_manager.friend_list_panel.Clear();
+                Config.gui_manager.friend_list_panel.init();
                 QuestManager.add_event("od_friends", "", RtsHash.friends(obj).Count);
             }
             WorkersActionManager.Instance.init();

@@ -8,6 +8,7 @@ public class SellTool : ObjectSelectTool
 		if (_last_obj != null) {
 			Object.Destroy(_clone_obj);
 			Config.field.remove_object(_last_obj);
+			((BuildingBase)_last_obj).destroy();
 		}
 	}
 

@@ -119,7 +119,7 @@ public static class SharedConfig
         "gold_2", good("gold_2", 550, "9.99", "12.99", 2),
         "gold_3", good("gold_3", 1200, "19.99", "24.99", 3),
         "gold_4", good("gold_4", 3200, "49.99", "59.99", 4),
-        "gold_tutorial", h("id", "gold_tutorial", "name", "golds_name_tutorial", "description", "golds_desc_tutorial", "shop_icon", "golds_1",
+        "tutorial_gold_pack", h("id", "tutorial_gold_pack", "name", "golds_name_tutorial", "description", "golds_desc_tutorial", "shop_icon", "golds_1",
             "currency_icon", "icon_gold", "price", "0", "old_price", "0", "tutorial", true, "hidden", true, "reward", reward("create", item("gold", 50))));
     public static Hashtable resource = h(
         "resource_10", h("name", "buy_10perc_resource_n", "description", "buy_10perc_resource_d", "shop_icon", "resource_1", "percent", 10),
@@ -134,7 +134,7 @@ public static class SharedConfig
         "inventory_10", h("reward", reward("create", item("gold", -50), item("inventory_size", 5))),
         "inventory_15", h("reward", reward("create", item("gold", -100), item("inventory_size", 5))),
         "inventory_20", h("reward", reward("create", item("gold", -200), item("inventory_size", 5))));
-    public static Hashtable items_drop_config = h("destroy_generic_bld_chance", 5f, "reward", reward("default", item("CourageScroll", 1)));
+    public static Hashtable items_drop_config = h("destroy_generic_bld_chance", 5f, "reward", new RewardData(h("default", act(item("CourageScroll", 1)), "group1", act(item("CourageScroll", 1))))); // a drop for each PvE level group (PveData)
 
     // ---- bonuses and gifts ----
     public static Hashtable daily_bonuses = h(

@@ -170,11 +170,12 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => !Objects().Any(o => o.base_class.item_name == "Bush")), "cleared");
                 Assert.Equal(gold + 1, (int)Config.app_user.gold);
                 Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => (string)o["class"] == "Bush")), "server knows");
-                // The sell tool takes a building off the field on the client only.
+                // The sell tool takes a building and its model off the field, on the client only.
                 Config.field.set_tool("sell");
                 var flower = Objects().First(o => o.base_class.item_name == "Flower");
                 player.Tap(Cell(flower.x + 1, flower.y + 1));
                 Assert.DoesNotContain(Objects(), o => o.base_class.item_name == "Flower");
+                Assert.True(GameFixture.RunUntil(player, () => flower == null), "its model is gone from the scene");
                 Assert.Contains(ServerField("b4"), o => (string)o["class"] == "Flower");
             }
             finally { GameFixture.StopGame(); }

@@ -62,6 +62,7 @@ namespace Tests
                     && Config.object_manager.buildings.Count > 1), "opponent's base in preview");
                 string target = Config.current_user.user_id;
                 Assert.Contains("attack_top_panel/time_label: Битва начнется через:", P.Screen());
+                Assert.Equal(950, (int)Config.app_user.money); // the search costs 50 at HQ level 1
 
                 Deploy(player, "1", 2, 2, 3, 2, 4, 2, 2, 3, 2, 4, 2, 5);
                 Assert.Equal(StageMode.MODE_PVP_BATTLE, Config.mode);
@@ -85,7 +86,7 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.object_manager.buildings.Count == 1
                     && Config.current_user.user_id == "d1"), "back home");
                 Assert.Equal(14, ItemsManager.count_by_id(1));
-                Assert.Equal(Math.Min(2000, 1000 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
+                Assert.Equal(Math.Min(2000, 950 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
             }
             finally { GameFixture.StopGame(); }
         }

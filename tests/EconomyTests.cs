@@ -254,19 +254,24 @@ namespace Tests
         /// <summary>Home loads (PropsManager.check_props, as the scene runs it on each) until a prop is made or the tries run out.</summary>
         static bool HomeLoads(Host.Player player, Func<bool> done, int tries = 60)
         {
-            for (int i = 0; i < tries && !done(); i++) { PropsManager.check_props(); player.Wait(0.2f); }
+            for (int i = 0; i < tries && !done(); i++)
+            {
+                if (Config.request_queue.get_command_count("create_prop") == 0) PropsManager.check_props(); // not while one is on its way
+                player.Wait(0.2f);
+            }
             return GameFixture.RunUntil(player, done, 2);
         }
 
-        [Fact(Skip = "Fails at times: the server's patch adds the prop, yet the field's prop count stays; not traced yet (issue 7)")]
+        [Fact]
         public void A_random_prop_appears_on_the_field()
         {
             Player("eco7"); // a new player's prop timer is long past
+            // Counted before login: the scene's own check on the first answer may already make the prop.
+            int stored = ServerObjects("eco7"), props = stored - 1; // the HQ and its props
             var player = GameFixture.StartGame("eco7");
             try
             {
                 Start(player, "HumanHg");
-                int props = Props(), stored = ServerObjects("eco7");
                 Assert.True(HomeLoads(player, () => Props() == props + 1), "a prop appears");
                 Assert.True(GameFixture.RunUntil(player, () => ServerObjects("eco7") == stored + 1), "stored");
                 lock (GameFixture.Server.Lock)

@@ -67,6 +67,7 @@ namespace Tests
         {
             const BindingFlags all = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
             Config.quiting = false;
+            ClanManager.loaded = false;
             foreach (var t in typeof(Scene).Assembly.GetTypes())
                 if (!t.ContainsGenericParameters)
                     for (var b = t.BaseType; b != null; b = b.BaseType)

@@ -127,27 +127,28 @@ namespace Tests
         }
 
         [Fact]
-        public void Gift_to_a_friend_reaches_their_inbox_once_a_day()
+        public void Friends_bar_lists_the_friends_a_gift_from_a_cell_reaches_their_inbox_once_a_day()
         {
             var player = Start("soc_gift");
             try
             {
-                Host.Player.Click(Host.Player.Find("player_panel/btn_tops"));
-                Assert.True(GameFixture.RunUntil(player, () => Friends().Length == 2, 3), "friends listed");
-                var rex = Friends().Single(i => i.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "Commander Rex"));
-                Host.Player.Click(rex.show_user_popup.gameObject);
-                Assert.Equal("make_gift", Host.Player.Find("UserPopup/buttons[1]").GetComponent<UIButtonMessage>().functionName);
-                Host.Player.Click(Host.Player.Find("UserPopup/buttons[1]")); // a gift: today's gifts came with the login
+                FriendUserCell[] Cells() => UnityEngine.Object.FindObjectsOfType<FriendUserCell>().Where(c => !(c is InviteFriendCell) && c.gameObject.activeInHierarchy).ToArray();
+                Assert.Equal(2, Cells().Length); // the server's two friends, under NoNetwork's profile names
+                var rex = Cells()[0];
+                Host.Player.Click(rex.visit_button.gameObject);
+                Assert.Contains(Top<UserPopup>().buttons.Where(b => b.gameObject.activeSelf), b => b.functionName == "make_gift");
+                Assert.True(rex.make_gift.gameObject.activeInHierarchy);
+                Host.Player.Click(rex.make_gift.gameObject); // the cell's own gift button: today's gifts came with the login
                 Assert.True(GameFixture.RunUntil(player, () => Top<DailyGiftDialog>() != null, 3), "gift dialog open");
                 player.Wait(0.2f);
                 var gold = UnityEngine.Object.FindObjectsOfType<DailyGiftDialogItem>().Single(i => i.gameObject.activeInHierarchy && i.gift_id == 2);
                 Host.Player.Click(gold.buy_btn.gameObject);
-                Assert.True(GameFixture.RunUntil(player, () => GS.L(Player("1000001")["inbox"]).Select(GS.M)
-                    .Any(m => GS.S(m["sender_id"]) == "soc_gift" && GS.N(m["type"]) == 1 && GS.S(m["data"]) == "2"), 8), "the gift reached the friend's inbox");
-                Assert.True(socialapi.FriendsAllList.getFriendById("1000001").hasFlag(2));
+                Assert.True(GameFixture.RunUntil(player, () => new[] { "1000001", "1000002" }.Sum(f => GS.L(Player(f)["inbox"]).Select(GS.M)
+                    .Count(m => GS.S(m["sender_id"]) == "soc_gift" && GS.N(m["type"]) == 1 && GS.S(m["data"]) == "2")) == 1, 8), "the gift reached the friend's inbox");
 
-                // Gifted today: the friend's popup offers no gift any more.
-                Host.Player.Click(rex.show_user_popup.gameObject);
+                // Gifted today: neither the cell nor the friend's popup offers a gift any more.
+                Assert.True(GameFixture.RunUntil(player, () => !rex.make_gift.gameObject.activeSelf, 3), "the cell's gift button hidden");
+                Host.Player.Click(rex.visit_button.gameObject);
                 Assert.True(GameFixture.RunUntil(player, () => Top<UserPopup>() != null, 1), "popup shown");
                 Assert.DoesNotContain(Top<UserPopup>().buttons.Where(b => b.gameObject.activeSelf), b => b.functionName == "make_gift");
             }
@@ -218,6 +219,31 @@ namespace Tests
                 Assert.Equal(money + 500, (long)Config.app_user.money); // the gift of money: 500 per HQ level
                 Assert.Empty(UnityEngine.Object.FindObjectsOfType<InboxListItem>());
                 Assert.Equal(0L, GS.N(GS.User(Player("soc_inbox"))["clan_id"])); // the rejected invite joined nothing
+            }
+            finally { GameFixture.StopGame(); }
+        }
+
+        [Fact]
+        public void Clan_list_and_search_from_the_clan_hall_open_a_clans_info()
+        {
+            Seed("soc_list", 1000, ("HumanClanHall", 12, 20));
+            lock (GameFixture.Server.Lock)
+                GameFixture.Server.State.Clans["2"] = GS.D("id", 2L, "name", "Red Foxes", "description", "", "icon", 1L, "type", "all", "min_rank", 0L,
+                    "max_members", 50L, "medals", "", "update_time", 0L, "is_deleted", false, "members", GS.D());
+            var player = Start("soc_list");
+            try
+            {
+                player.Tap(UnityEngine.Object.FindObjectsOfType<ClanHallBuildingBase>().Single().object_transform.position);
+                Host.Player.Click(Host.Player.Find("clan_btn"));
+                Assert.True(GameFixture.RunUntil(player, () => Top<ClanDialog>() != null, 3), "clan dialog open");
+                Host.Player.Click(Top<ClanDialog>().tabs_btns[1].gameObject);
+                ClanListItem[] Listed() => UnityEngine.Object.FindObjectsOfType<ClanListItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
+                Assert.True(GameFixture.RunUntil(player, () => Listed().Select(i => i.clan_name.text).OrderBy(n => n).SequenceEqual(new[] { "Iron Wolves", "Red Foxes" }), 5), "clans listed");
+                player.Run("type search_input wolves");
+                Host.Player.Click(Host.Player.Find("start_search"));
+                Assert.True(GameFixture.RunUntil(player, () => Listed().Length == 1, 5), "search found one");
+                Host.Player.Click(Listed().Single().clan_info_btn.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => Top<ClanDialog>().info_panel.clan_name.text == "Iron Wolves", 5), "clan info shown");
             }
             finally { GameFixture.StopGame(); }
         }

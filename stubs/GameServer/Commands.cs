@@ -150,8 +150,8 @@ public static class Commands
         },
 
         // ---- attacks ----
-        ["get_random_user"] = c => Opponent(c, Pick(c), PreviewTime, false),
-        ["get_fake_pvp_user"] = c => Opponent(c, Pick(c), PreviewTime, true),
+        ["get_random_user"] = c => { Search(c); Opponent(c, Pick(c), PreviewTime, false); },
+        ["get_fake_pvp_user"] = c => { Search(c); Opponent(c, Pick(c), PreviewTime, true); },
         ["attack_user"] = c => Opponent(c, c.S.Player(c.Arg("attack_user_id")), PreviewTime, false),
         ["view_user"] = c =>
         {
@@ -483,13 +483,13 @@ public static class Commands
 
     const long RoleDev = 4;
     // The gold of each pack (as the client's SharedConfig.goods shows it).
-    static readonly Dictionary<string, long> Goods = new() { ["gold_1"] = 100, ["gold_2"] = 550, ["gold_3"] = 1200, ["gold_4"] = 3200, ["gold_tutorial"] = 50 };
+    static readonly Dictionary<string, long> Goods = new() { ["gold_1"] = 100, ["gold_2"] = 550, ["gold_3"] = 1200, ["gold_4"] = 3200, ["tutorial_gold_pack"] = 50 };
 
     /// <summary>Gold without payment: only the tutorial's free pack, or any pack for a developer (DevDialog "Add gold").</summary>
     static void AddGold(Ctx c)
     {
         string key = c.Arg("key") ?? "";
-        if (!Goods.TryGetValue(key, out var gold) || (key != "gold_tutorial" && (N(c.U["role"]) & RoleDev) == 0))
+        if (!Goods.TryGetValue(key, out var gold) || (key != "tutorial_gold_pack" && (N(c.U["role"]) & RoleDev) == 0))
         {
             Record(c, "add_gold_refused");
             return;
@@ -566,6 +566,13 @@ public static class Commands
     {
         var others = c.S.Players.Where(kv => kv.Key != c.Uid && Content(M(kv.Value)).Count > 0).Select(kv => M(kv.Value)).ToList();
         return others.Count == 0 ? null : others[Rnd.Next(others.Count)];
+    }
+
+    /// <summary>A search costs the client's SharedConfig.search_costs for the player's HQ level (shown on the attack button).</summary>
+    static void Search(Ctx c)
+    {
+        var costs = GameData.Static<int[]>("SharedConfig", "search_costs");
+        c.U["money"] = Math.Max(0, N(c.U["money"]) - costs[Math.Clamp((int)N(c.U["hq_level"]) - 1, 0, costs.Length - 1)]);
     }
 
     static void Opponent(Ctx c, Map target, double viewTime, bool fake)

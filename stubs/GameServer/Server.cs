@@ -137,6 +137,7 @@ public class Server
             var player = State.Player(uid);
             bool isNew = player == null;
             if (isNew) player = State.NewPlayer(uid, null, false);
+            if (isNew && Tutorial) State.TutorialKit(player);
 
             var resp = State.D("version", (long)Version, "server_time", 0.0, "seed", 0L);
             long seed = State.N(player["seed"]);

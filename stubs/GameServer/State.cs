@@ -125,6 +125,15 @@ public class State
         return p;
     }
 
+    /// <summary>What a new player's tutorial works with: a camp and an extractor, the two shokers to put in defence, the first battle's damastors, a healing scroll.</summary>
+    public void TutorialKit(Map p)
+    {
+        FieldObject(p, "HumanCamp", 22, 28);
+        var ex = FieldObject(p, "HumanExtractor", 24, 17);
+        ex["end_time"] = -3600L; ex["end_time_at"] = Now;   // an hour's essence waits to be collected
+        L(p["items"]).AddRange(new object[] { D("item_id", 1L, "count", 2L), D("item_id", 158L, "count", 10L), D("item_id", 10011L, "count", 1L) });
+    }
+
     void SeedBots()
     {
         var a = NewPlayer("1000001", "Commander Rex", true);

@@ -266,6 +266,7 @@ namespace UnityEngine
             else if (Concrete(et) != null) val = AddComponent(child, et, true, depth + 1);
             else if (et == typeof(Component)) val = child.transform;
             if (val is UITweener tw) tw.enabled = false; // a tween saved in a prefab waits for the code to play it
+            if (Placeholders.Carried(c.gameObject, name) is string carried) AddComponent(child, FindType(carried), true, depth + 1);
             return val != null && et.IsInstanceOfType(val) ? val : null;
         }
 

@@ -94,7 +94,8 @@ namespace UnityEngine
         internal Component FindOrPlaceholder(Type type)
         {
             var c = FindComponent(type);
-            if (c is null && IsPlaceholderTree) c = EngineLoop.AddPlaceholderComponent(this, type);
+            // The game asks a touched collider for its ObjectBase to tell field objects from the UI's: a placeholder is not one.
+            if (c is null && IsPlaceholderTree && type.FullName != "ObjectBase") c = EngineLoop.AddPlaceholderComponent(this, type);
             return c;
         }
         public T GetComponent<T>() { return (T)(object)FindOrPlaceholder(typeof(T)); }
@@ -113,11 +114,12 @@ namespace UnityEngine
             if (l.Count > 0) return l[0];
             return IsPlaceholderTree ? EngineLoop.AddPlaceholderComponent(this, type) : null;
         }
+        bool HasInChildren(Type type) { var all = new List<Component>(); Collect(type, true, true, all); return all.Count > 0; }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var l = new List<T>(); Collect(typeof(T), true, includeInactive, l);
-            if (l.Count == 0 && IsPlaceholderTree && EngineLoop.AddPlaceholderComponent(this, typeof(T)) is T c) l.Add(c);
+            if (l.Count == 0 && IsPlaceholderTree && !HasInChildren(typeof(T)) && EngineLoop.AddPlaceholderComponent(this, typeof(T)) is T c) l.Add(c);
             return l.ToArray();
         }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { var l = new List<Component>(); Collect(type, true, includeInactive, l); return l.ToArray(); }

@@ -81,12 +81,27 @@ namespace UnityEngine
 
         static readonly Dictionary<string, Type> s_kinds = new Dictionary<string, Type>();
 
+        // Prefabs whose component class has another name than the prefab, as its missing file would show.
+        static readonly Dictionary<string, string> s_named = new Dictionary<string, string> { ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem" };
+
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
         // the web settings dialog has none of the mobile sign-in buttons.
         static readonly Dictionary<string, string[]> s_absent = new Dictionary<string, string[]>
         {
             ["Dialogs/SettingsDialogWeb"] = new[] { "m_fb", "m_b_fb", "m_network", "m_ok_network", "m_b_ok_integration", "m_b_acheiv_gc", "m_b_acheiv_gp" },
         };
+
+        // Components a prefab's child carries that no field of the prefab names (the engine starts them as the child is
+        // shown), as its missing file would show: the clan dialog's list-and-search tab.
+        static readonly Dictionary<string, Dictionary<string, string>> s_carried = new Dictionary<string, Dictionary<string, string>>
+        {
+            ["Dialogs/CreateClanDialog"] = new Dictionary<string, string> { ["tabs_panels[1]"] = "ClanListPanel" },
+        };
+
+        internal static string Carried(GameObject go, string child)
+        {
+            return go.m_prefab != null && s_carried.TryGetValue(go.m_prefab, out var m) && m.TryGetValue(child, out var c) ? c : null;
+        }
 
         internal static bool Absent(GameObject go, string field)
         {
@@ -111,7 +126,7 @@ namespace UnityEngine
                     foreach (var t in types)
                     {
                         if (t == null || t.IsAbstract || t.ContainsGenericParameters || !asked.IsAssignableFrom(t)) continue;
-                        if (t.Name == name) byName = t;
+                        if (t.Name == name || s_named.TryGetValue(go.m_prefab, out var named) && t.Name == named) byName = t;
                         var m = t.GetMethod("get_prefab_path", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                         if (m == null || m.ReturnType != typeof(string)) continue;
                         try { if ((string)m.Invoke(null, null) == go.m_prefab) byPath = t; } catch (Exception) { }
