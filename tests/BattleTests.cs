@@ -14,7 +14,6 @@ namespace Tests
     {
         public BattleTests() { GameFixture.FreshServer(); }
 
-        static Dictionary<string, object> Stored(string uid) { lock (GameFixture.Server.Lock) return GameFixture.Server.State.Player(uid); }
 
         /// <summary>An attacker in the server's store before login: units (item id, count) in the items, the first campaign levels done.</summary>
         static Dictionary<string, object> Attacker(string uid, params long[] units)
@@ -67,7 +66,7 @@ namespace Tests
                 Deploy(player, "1", 2, 2, 3, 2, 4, 2, 2, 3, 2, 4, 2, 5);
                 Assert.Equal(StageMode.MODE_PVP_BATTLE, Config.mode);
                 Assert.Equal(14, ItemsManager.count_by_id(1));
-                Assert.True(GameFixture.RunUntil(player, () => Stored("d1").ContainsKey("attack_started")), "start_attack reached the server");
+                Assert.True(GameFixture.RunUntil(player, () => GameFixture.Stored("d1").ContainsKey("attack_started")), "start_attack reached the server");
                 player.realtime = false;
                 Assert.True(GameFixture.RunUntil(player, () => AttackManager.Instance.stolen_loot > 100, 120), "loot taken");
                 player.realtime = true;
@@ -75,8 +74,8 @@ namespace Tests
                 float percents = DestructionManager.percents, stolen = AttackManager.Instance.stolen_loot;
                 P.Click(P.Find("AlertDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("WinDialog")), "result shown");
-                Assert.True(GameFixture.RunUntil(player, () => State.L(Stored("d1")["attack_list"]).Count == 1), "end_attack reached the server");
-                var entry = State.M(State.L(Stored("d1")["attack_list"])[0]);
+                Assert.True(GameFixture.RunUntil(player, () => State.L(GameFixture.Stored("d1")["attack_list"]).Count == 1), "end_attack reached the server");
+                var entry = State.M(State.L(GameFixture.Stored("d1")["attack_list"])[0]);
                 Assert.Equal(target, State.S(State.M(entry["opponent"])["user_id"]));
                 Assert.Equal((long)percents, State.N(entry["destroyed"]));
                 Assert.Contains("1:6", State.S(entry["units"]));
@@ -121,14 +120,14 @@ namespace Tests
                 Assert.Equal(3, DestructionManager.stars);
                 P.Click(P.Find("WinDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.current_user.user_id == "d3"), "back home");
-                Assert.True(GameFixture.RunUntil(player, () => State.L(Stored("d3")["pve"]).Count == 4), "end_attack_pve reached the server");
-                var saved = State.M(State.L(Stored("d3")["pve"])[3]);
+                Assert.True(GameFixture.RunUntil(player, () => State.L(GameFixture.Stored("d3")["pve"]).Count == 4), "end_attack_pve reached the server");
+                var saved = State.M(State.L(GameFixture.Stored("d3")["pve"])[3]);
                 Assert.Equal(4L, State.N(saved["level_id"]));
                 Assert.Equal(3L, State.N(saved["stars"]));
                 Assert.Equal(1L, State.N(saved["completed"]));
                 Assert.True(stolen > 0);
                 Assert.Equal(Math.Min(2000, 1000 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
-                Assert.Equal((long)Config.app_user.money, State.N(State.User(Stored("d3"))["money"]));
+                Assert.Equal((long)Config.app_user.money, State.N(State.User(GameFixture.Stored("d3"))["money"]));
                 Assert.Equal(3, (int)PveManager.pve_by_id(4).stars);
             }
             finally { GameFixture.StopGame(); }
@@ -159,14 +158,14 @@ namespace Tests
                     && Config.object_manager.buildings.Count > 1), "the attacker's base in preview");
                 Assert.True(AttackListManager.all_defences()[0].Revenged);
                 Deploy(player, "1", 2, 2, 3, 2);
-                Assert.True(GameFixture.RunUntil(player, () => Stored("d4").ContainsKey("attack_started")), "start_attack reached the server");
+                Assert.True(GameFixture.RunUntil(player, () => GameFixture.Stored("d4").ContainsKey("attack_started")), "start_attack reached the server");
                 P.Click(P.Find("attack_units_panel/end_battle_btn"));
                 P.Click(P.Find("AlertDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("WinDialog")), "result shown");
                 player.Wait(1);
                 P.Click(P.Find("WinDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.current_user.user_id == "d4"), "back home");
-                var logs = State.L(Stored("d4")["attack_list"]).Select(State.M).ToList();
+                var logs = State.L(GameFixture.Stored("d4")["attack_list"]).Select(State.M).ToList();
                 Assert.Equal(1L, State.N(logs[0]["revenged"]));
                 Assert.Equal(2L, State.N(logs[1]["flag"]));
                 Assert.Equal(18, ItemsManager.count_by_id(1));
@@ -184,8 +183,8 @@ namespace Tests
                 player.realtime = false;
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("WinDialog"), 200), "the training ended by itself");
                 player.realtime = true;
-                Assert.True(GameFixture.RunUntil(player, () => State.L(Stored("d4")["attack_list"]).Count == 3), "end_training_attack reached the server");
-                Assert.Equal(3L, State.N(State.M(State.L(Stored("d4")["attack_list"])[2])["flag"]));
+                Assert.True(GameFixture.RunUntil(player, () => State.L(GameFixture.Stored("d4")["attack_list"]).Count == 3), "end_training_attack reached the server");
+                Assert.Equal(3L, State.N(State.M(State.L(GameFixture.Stored("d4")["attack_list"])[2])["flag"]));
                 Assert.Equal(18, ItemsManager.count_by_id(1));
                 P.Click(P.Find("WinDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.current_user.user_id == "d4"), "back home");
@@ -252,7 +251,7 @@ namespace Tests
                 P.Click(P.Find("chat_panel/btn_clan_chat"));
                 Assert.True(line.replay_btn.gameObject.activeInHierarchy, "the post is on screen");
                 P.Click(line.replay_btn.gameObject);
-                Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_REPLAY && P.Screen().Contains("replay_panel/replay_id: " + State.S(State.M(State.L(Stored("d5")["attack_list"])[0])["replay"]))), "shared replay plays");
+                Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_REPLAY && P.Screen().Contains("replay_panel/replay_id: " + State.S(State.M(State.L(GameFixture.Stored("d5")["attack_list"])[0])["replay"]))), "shared replay plays");
             }
             finally { GameFixture.StopGame(); }
         }
@@ -269,7 +268,7 @@ namespace Tests
                 Assert.DoesNotContain("AttackDialog", P.Screen());
                 lock (GameFixture.Server.Lock)
                 {
-                    var p = Stored("d6");
+                    var p = GameFixture.Stored("d6");
                     State.L(p["items"]).Add(State.D("item_id", 1L, "count", 20L));
                     State.User(p)["money"] = 40L; // the search costs 50 at HQ level 1
                 }
@@ -331,8 +330,8 @@ namespace Tests
                 Assert.True(DestructionManager.hq_destoyed);
                 Assert.Equal(3, DestructionManager.stars);
                 player.realtime = true;
-                Assert.True(GameFixture.RunUntil(player, () => State.L(Stored("d2t")["attack_list"]).Count == 1), "the battle ended by itself");
-                var entry = State.M(State.L(Stored("d2t")["attack_list"])[0]);
+                Assert.True(GameFixture.RunUntil(player, () => State.L(GameFixture.Stored("d2t")["attack_list"]).Count == 1), "the battle ended by itself");
+                var entry = State.M(State.L(GameFixture.Stored("d2t")["attack_list"])[0]);
                 Assert.Equal(100L, State.N(entry["destroyed"]));
                 Assert.Equal(3L, State.N(entry["stars"]));
             }

@@ -76,6 +76,9 @@ namespace Tests
             typeof(socialapi.DORDAVIOSocApi).GetField("_inited", all).SetValue(null, false);
         }
 
+        /// <summary>The player's record as the server stand-in holds it now.</summary>
+        public static System.Collections.Generic.Dictionary<string, object> Stored(string uid) { lock (Server.Lock) return Server.State.Player(uid); }
+
         public static void StopGame()
         {
             EngineLoop.Quit();

@@ -11,11 +11,6 @@ namespace Tests
     {
         public SessionTests() { GameFixture.FreshServer(); }
 
-        static Dictionary<string, object> ServerUser(string uid)
-        {
-            lock (GameFixture.Server.Lock) return GameServer.State.User(GameFixture.Server.State.Player(uid));
-        }
-
         static int Records(string uid, string what)
         {
             lock (GameFixture.Server.Lock)
@@ -137,7 +132,7 @@ namespace Tests
                 player.Wait(0.5f);
                 Host.Player.Find("ChangeNameDialog(Clone)/input").GetComponent<UIInput>().value = "Iron Tester";
                 Host.Player.Click(Host.Player.Find("save_btn"));
-                Assert.True(GameFixture.RunUntil(player, () => (string)ServerUser(uid)["name"] == "Iron Tester", 5), "name on the server");
+                Assert.True(GameFixture.RunUntil(player, () => (string)GameServer.State.User(GameFixture.Stored(uid))["name"] == "Iron Tester", 5), "name on the server");
 
                 // A new colour from the colour picker (the settings dialog's colour button).
                 Assert.IsType<SettingsDialog>(Top());
@@ -146,7 +141,7 @@ namespace Tests
                 Assert.IsType<ColorPickDialogMobile>(Top());
                 Host.Player.Click(Host.Player.Find("ColorItem/btn"));
                 int colour = SharedConfig.colors.Last();
-                Assert.True(GameFixture.RunUntil(player, () => GameServer.State.N(ServerUser(uid)["color"]) == colour, 10), "colour on the server");
+                Assert.True(GameFixture.RunUntil(player, () => GameServer.State.N(GameServer.State.User(GameFixture.Stored(uid))["color"]) == colour, 10), "colour on the server");
                 Host.Player.Click(Host.Player.Find("m_ok"));
                 Host.Player.Click(Host.Player.Find("close_btn"));
                 player.Wait(0.5f);

@@ -26,7 +26,6 @@ namespace Tests
             }
         }
 
-        static Dictionary<string, object> Player(string uid) { lock (GameFixture.Server.Lock) return GameFixture.Server.State.Player(uid); }
 
         static Host.Player Start(string uid)
         {
@@ -60,8 +59,8 @@ namespace Tests
                 Host.Player.Click(create.save_btn.gameObject);
                 Assert.True(GameFixture.RunUntil(player, () => Top<NoMoneyDialog>() != null, 3), "not enough money shown");
                 player.Wait(1);
-                Assert.Equal(0L, GS.N(GS.User(Player("soc_poor"))["clan_id"]));
-                Assert.Equal(1000L, GS.N(GS.User(Player("soc_poor"))["money"]));
+                Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["clan_id"]));
+                Assert.Equal(1000L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["money"]));
                 Assert.DoesNotContain(GameFixture.Server.State.Clans.Values.Select(GS.M), c => GS.S(c["name"]) == "Poor Folk");
             }
             finally { GameFixture.StopGame(); }
@@ -143,7 +142,7 @@ namespace Tests
                 player.Wait(0.2f);
                 var gold = UnityEngine.Object.FindObjectsOfType<DailyGiftDialogItem>().Single(i => i.gameObject.activeInHierarchy && i.gift_id == 2);
                 Host.Player.Click(gold.buy_btn.gameObject);
-                Assert.True(GameFixture.RunUntil(player, () => new[] { "1000001", "1000002" }.Sum(f => GS.L(Player(f)["inbox"]).Select(GS.M)
+                Assert.True(GameFixture.RunUntil(player, () => new[] { "1000001", "1000002" }.Sum(f => GS.L(GameFixture.Stored(f)["inbox"]).Select(GS.M)
                     .Count(m => GS.S(m["sender_id"]) == "soc_gift" && GS.N(m["type"]) == 1 && GS.S(m["data"]) == "2")) == 1, 8), "the gift reached the friend's inbox");
 
                 // Gifted today: neither the cell nor the friend's popup offers a gift any more.
@@ -183,7 +182,7 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER
                     && UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Length == 0, 5), "home again");
                 Assert.True(GameFixture.RunUntil(player, () =>
-                    GS.M(Player("soc_view").GetValueOrDefault("friend_picks"))?.ContainsKey("1000001") == true, 8), "the pick reached the server");
+                    GS.M(GameFixture.Stored("soc_view").GetValueOrDefault("friend_picks"))?.ContainsKey("1000001") == true, 8), "the pick reached the server");
             }
             finally { GameFixture.StopGame(); }
         }
@@ -215,10 +214,10 @@ namespace Tests
                 long money = (long)Config.app_user.money;
                 Host.Player.Click(gift.btn_accept.gameObject);
                 Host.Player.Click(invite.btn_reject.gameObject);
-                Assert.True(GameFixture.RunUntil(player, () => GS.L(Player("soc_inbox")["inbox"]).Count == 0, 10), "both messages gone on the server");
+                Assert.True(GameFixture.RunUntil(player, () => GS.L(GameFixture.Stored("soc_inbox")["inbox"]).Count == 0, 10), "both messages gone on the server");
                 Assert.Equal(money + 500, (long)Config.app_user.money); // the gift of money: 500 per HQ level
                 Assert.Empty(UnityEngine.Object.FindObjectsOfType<InboxListItem>());
-                Assert.Equal(0L, GS.N(GS.User(Player("soc_inbox"))["clan_id"])); // the rejected invite joined nothing
+                Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_inbox"))["clan_id"])); // the rejected invite joined nothing
             }
             finally { GameFixture.StopGame(); }
         }
@@ -267,9 +266,9 @@ namespace Tests
                 create.description_input.value = "We test";
                 Host.Player.Click(create.save_btn.gameObject);
                 Assert.True(GameFixture.RunUntil(player, () => Config.app_user.has_clan, 10), "clan joined as its master");
-                var clan = GameFixture.Server.State.ClanOf(Player("soc_clan"));
+                var clan = GameFixture.Server.State.ClanOf(GameFixture.Stored("soc_clan"));
                 Assert.Equal("Red Foxes", clan["name"]);
-                Assert.Equal(5000L, GS.N(GS.User(Player("soc_clan"))["money"]));
+                Assert.Equal(5000L, GS.N(GS.User(GameFixture.Stored("soc_clan"))["money"]));
                 Assert.Equal(5000L, (long)Config.app_user.money);
                 Assert.Equal(ClanUserBase.clan_posts.master, Config.app_user.ClanUser.PostValue);
 
@@ -280,7 +279,7 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Friends().Length == 2, 3), "friends listed");
                 Host.Player.Click(Friends().Single(i => i.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "Commander Rex")).show_user_popup.gameObject);
                 Host.Player.Click(Top<UserPopup>().buttons.Last(b => b.gameObject.activeSelf && b.functionName == "invite_clan").gameObject);
-                Assert.True(GameFixture.RunUntil(player, () => GS.L(Player("1000001")["inbox"]).Select(GS.M)
+                Assert.True(GameFixture.RunUntil(player, () => GS.L(GameFixture.Stored("1000001")["inbox"]).Select(GS.M)
                     .Any(m => GS.N(m["type"]) == 7 && GS.S(m["data"]) == GS.S(clan["id"])), 8), "the invite reached the friend");
 
                 // Alone in it, the master dissolves the clan from its info panel.
