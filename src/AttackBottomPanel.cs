@@ -34,7 +34,7 @@ public class AttackBottomPanel : BaseGuiElement
         res["units"] = UnitsCapacityManager.get_available_units().ToArray();
         // lifetime is sent only while view_time is within player_view_time.
         if (Config.current_user.view_time <= SharedConfig.player_view_time)
-            res["lifetime"] = Config.current_user.view_time;
+            res["lifetime"] = (int)Config.current_user.view_time;
         GenericBaseDialog<SelectSkillsDialog>.show_dialog(res);
     }
 }

@@ -251,6 +251,41 @@ namespace Tests
         }
 
         [Fact]
+        public void A_skill_selected_before_a_battle_is_saved_and_comes_back_at_the_next_login()
+        {
+            // Shokers at level 4: their first two skills (levels 3 and 4) are open; the first is selected.
+            var player = Start("army_skills", p =>
+            {
+                p["tutorial_done"] = true;
+                for (long l = 1; l <= 3; l++) L(p["pve"]).Add(D("level_id", l, "stars", 3L, "completed", 1L, "money", 0L, "friends", "")); // search opens after PvE 3
+                L(p["items"]).Add(D("item_id", 1L, "count", 10L)); // the 20 places an attack asks for below HQ 3
+                L(p["upgrades"]).Add(D("upgrade_id", 10000L, "level", 3L, "skill_index", 0L));
+            });
+            try
+            {
+                Click(player, "bottom_right_panel/btn_attack");
+                Assert.True(GameFixture.RunUntil(player, () => Dialog("AttackDialog")), "attack dialog");
+                Click(player, "AttackDialog(Clone)/find_user");
+                Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_PVP_PREVIEW && Config.current_user.user_id != "army_skills"), "preview");
+                player.Wait(0.5f);
+                Click(player, "attack_bottom_panel/select_skills");
+                Assert.True(Dialog("SelectSkillsDialog"));
+                player.Wait(1);
+                SelectSkillDialogSkillItem Skill(int i) => Cell<SelectSkillDialogSkillItem>(c => c.index == i).GetComponent<SelectSkillDialogSkillItem>();
+                Host.Player.Click(Skill(1).select_btn.gameObject);
+                Host.Player.Click(Skill(2).select_btn.gameObject); // needs level 5: locked
+                Click(player, "SelectSkillsDialog(Clone)/accept");
+                Assert.Equal(1, UpgradesManager.get_selected_skill_index(10000));
+                Assert.True(GameFixture.RunUntil(player, () => N(M(L(Player("army_skills")["upgrades"]).Single())["skill_index"]) == 1), "saved");
+            }
+            finally { GameFixture.StopGame(); }
+
+            player = Start("army_skills");
+            try { Assert.Equal(1, UpgradesManager.get_selected_skill_index(10000)); }
+            finally { GameFixture.StopGame(); }
+        }
+
+        [Fact]
         public void Units_and_a_hero_set_to_defend_are_saved_and_come_back()
         {
             var player = Start("army_def", p =>
