@@ -84,8 +84,7 @@ namespace Tests
                 // Task3: the defence beats the raid; reinforcements land; the first campaign level is won.
                 Assert.IsType<Task3>(TutorialManager.current_task);
                 Battle(player, () => Object.FindObjectOfType<Dropship>() != null);
-                Object.FindObjectOfType<Dropship>().SendMessage("ship_arrived");   // the drop_ship clip's animation event (the art is missing)
-                player.Wait(0.5f);
+                Assert.True(GameFixture.RunUntil(player, () => Object.FindObjectOfType<Dropship>() == null), "the drop ship landed and left");
                 Attack(player, 1);
                 Deploy(player, "8", 5, 16.5f, 24.5f);
                 Battle(player, () => Shows("WinDialog"));
@@ -142,6 +141,31 @@ namespace Tests
                 Config.request_queue.flush(true);
                 Assert.True(GameFixture.RunUntil(player, () => { lock (GameFixture.Server.Lock) { var p = GameFixture.Server.State.Player("newbie");
                     return (bool)p["tutorial_done"] && (string)GameServer.State.User(p)["name"] == "Newbie"; } }), "server: tutorial done, name kept");
+            }
+            finally { GameFixture.StopGame(); }
+        }
+
+        [Fact]
+        public void After_the_tutorial_the_third_campaign_level_runs_its_step_once_and_the_server_keeps_its_flag()
+        {
+            lock (GameFixture.Server.Lock)
+            {
+                var p = GameFixture.Server.State.NewPlayer("pve3", "Pve3", false);
+                p["tutorial_done"] = true;
+                GameServer.State.L(p["items"]).Add(GameServer.State.D("item_id", 1L, "count", 10L));
+                for (long l = 1; l <= 2; l++) GameServer.State.L(p["pve"]).Add(GameServer.State.D("level_id", l, "stars", 3L, "completed", 1L, "money", 0L, "friends", ""));
+            }
+            var player = GameFixture.StartGame("pve3");
+            try
+            {
+                Assert.True(GameFixture.RunUntil(player, () => Config.current_user != null && Config.current_user.user_id == "pve3" && Config.object_manager.buildings.Count > 0), "home");
+                Attack(player, 3);
+                Next(player);
+                Next(player);   // the level's two scenario lines, then its level1_start event queues PVE3StartTask
+                Assert.True(GameFixture.RunUntil(player, () => (Config.app_user.tutorial_flag & SharedConfig.tutorial_pve3_flag) != 0 && TutorialManager.current_task == null), "step ran and ended");
+                Assert.False(TutorialManager.tutorial_active);
+                Config.request_queue.flush(true);
+                Assert.True(GameFixture.RunUntil(player, () => { lock (GameFixture.Server.Lock) return (GameServer.State.N(GameServer.State.User(GameFixture.Server.State.Player("pve3"))["tutorial_flag"]) & SharedConfig.tutorial_pve3_flag) != 0; }), "server keeps the flag");
             }
             finally { GameFixture.StopGame(); }
         }

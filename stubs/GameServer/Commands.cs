@@ -35,7 +35,8 @@ public static class Commands
         ["set_name"] = c => c.U["name"] = c.Arg("name"),
         ["set_color"] = c => c.U["color"] = c.Num("color"),
         ["set_disable_shield"] = c => c.U["disable_shield"] = c.Num("disable_shield"),
-        ["update_tutorial_flag"] = c => { c.U["tutorial_flag"] = c.Num("tutorial_flag"); c.R["user"] = c.S.UserOut(c.P); },
+        // The client names its SharedConfig bit; the user keeps the bits set before.
+        ["update_tutorial_flag"] = c => { c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", c.Arg("tutorial_flag")); c.R["user"] = c.S.UserOut(c.P); },
         ["tutorial_complite"] = c => { c.P["tutorial_done"] = true; c.R["user"] = c.S.UserOut(c.P); },
         ["training_attack_tutorial_flag"] = c => c.P["training_tutorial_done"] = true,
         ["save_defence"] = c =>

@@ -84,9 +84,22 @@ namespace UnityEngine
         {
             m_queued.Clear();
             foreach (var s in m_states) s.enabled = false;
-            this[animation].Start();
+            var st = this[animation];
+            st.Start();
+            // A clip's events call the object's scripts as the clip plays (like SendMessage).
+            if (s_events.TryGetValue(animation, out var events))
+                foreach (var e in events)
+                    foreach (var mb in gameObject.GetComponents<MonoBehaviour>())
+                        if (EngineLoop.FindMethod(mb.GetType(), e.Item1, false) != null) EngineLoop.AddInvoke(mb, e.Item1, e.Item2 / Math.Max(st.speed, 0.01f), -1f);
             return true;
         }
+
+        // Events of missing clips (clip time in seconds), as their files would hold them: the drop ship lands, then
+        // leaves (Dropship's receivers). The times are a guess: the clip is missing art.
+        static readonly Dictionary<string, (string, float)[]> s_events = new Dictionary<string, (string, float)[]>
+        {
+            ["drop_ship"] = new[] { ("ship_arrived", 1f), ("animation_end", 2f) },
+        };
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public AnimationState CrossFadeQueued(string animation) { return CrossFadeQueued(animation, 0.3f); }
