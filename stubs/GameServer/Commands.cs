@@ -483,19 +483,17 @@ public static class Commands
     }
 
     const long RoleDev = 4;
-    // The gold of each pack (as the client's SharedConfig.goods shows it).
-    static readonly Dictionary<string, long> Goods = new() { ["gold_1"] = 100, ["gold_2"] = 550, ["gold_3"] = 1200, ["gold_4"] = 3200, ["tutorial_gold_pack"] = 50 };
-
-    /// <summary>Gold without payment: only the tutorial's free pack, or any pack for a developer (DevDialog "Add gold").</summary>
+    /// <summary>Gold without payment (a pack of the client's SharedConfig.goods): only the tutorial's free pack, or any pack for a developer (DevDialog "Add gold").</summary>
     static void AddGold(Ctx c)
     {
         string key = c.Arg("key") ?? "";
-        if (!Goods.TryGetValue(key, out var gold) || (key != "tutorial_gold_pack" && (N(c.U["role"]) & RoleDev) == 0))
+        if (!(GameData.Static<System.Collections.Hashtable>("SharedConfig", "goods")?[key] is System.Collections.Hashtable pack)
+            || (!Equals(pack["tutorial"], true) && (N(c.U["role"]) & RoleDev) == 0))
         {
             Record(c, "add_gold_refused");
             return;
         }
-        c.U["gold"] = N(c.U["gold"]) + gold;
+        ConfigReward(c, "goods", key);
         c.R["user"] = c.S.UserOut(c.P);
     }
 
