@@ -177,11 +177,22 @@ namespace Tests
                 MonoSingleton<EditorManager>.Instance.load_data("{\"field\":{\"width\":44,\"height\":44,\"content\":[{\"id\":1,\"class\":\"GallarHgTutorial\",\"x\":20,\"y\":20},{\"id\":2,\"class\":\"GallarGunTurret\",\"x\":14,\"y\":21}]}}");
                 player.Wait(0.5f);
                 Assert.Contains("GallarGunTurret@", Host.Player.Screen());
+                // Two turrets placed with the editor's own tools get ids after the loaded ones; save keeps every object.
+                Host.Player.Click(Host.Player.Find("editor_panel/buildings"));
+                player.Wait(0.5f);
+                Host.Player.Click(Host.Player.Find("button_defence"));
+                player.Wait(0.3f);
+                Host.Player.Click(Host.Player.Find("HumanGunTurretBuildsite/buy_btn"));
+                player.Wait(0.3f);
+                player.Tap(new Vector3(52, 0, 152));
+                player.Tap(new Vector3(152, 0, 152));
+                player.Wait(0.5f);
                 Application.ExternalCalls.Clear();
                 Host.Player.Click(Host.Player.Find("editor_panel/save"));
                 var saved = Application.ExternalCalls.Single(c => c.StartsWith("saveFile("));
                 Assert.Contains("GallarGunTurret", saved);
                 Assert.Contains("GallarHgTutorial", saved);
+                Assert.Equal(new[] { "1", "2", "3", "4" }, System.Text.RegularExpressions.Regex.Matches(saved, @"id\\"":(\d+)").Select(m => m.Groups[1].Value).OrderBy(v => v));
             }
             finally { Server.Devs.Remove(uid); GameFixture.StopGame(); }
         }
