@@ -5,7 +5,7 @@
  * for an orthographic camera), 1 the farthest (CAMERA_MAX_ZOOM / CAMERA_ORT_MAX_ZOOM). Positions
  * given to animate_move and friends carry the ground point in x/z and the target zoom in y.
  * CameraManager activates one rig at a time; the active rig is Config.field_camera and keeps its
- * look point inside the bounds it was activated with. Field drives it each frame through
+ * look point inside the bounds it was activated with and over the field's play area. Field drives it each frame through
  * process_camera (mouse wheel, moves, shake) and process_drag (dragging the ground with the mouse).
  */
 using System.Collections.Generic;
@@ -197,8 +197,9 @@ public class CameraController : MonoBehaviour
     {
         if (_has_bounds)
         {
-            pos.x = Mathf.Clamp(pos.x, _bounds.min.x, _bounds.max.x);
-            pos.z = Mathf.Clamp(pos.z, _bounds.min.z, _bounds.max.z);
+            float pad = SharedConfig.field_padding / 2 * Config.CELL_SIZE;
+            pos.x = Mathf.Clamp(pos.x, Mathf.Max(_bounds.min.x, pad), Mathf.Min(_bounds.max.x, SharedConfig.field_width * Config.CELL_SIZE - pad));
+            pos.z = Mathf.Clamp(pos.z, Mathf.Max(_bounds.min.z, pad), Mathf.Min(_bounds.max.z, SharedConfig.field_height * Config.CELL_SIZE - pad));
         }
         pos.y = _height;
         return pos;

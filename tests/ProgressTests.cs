@@ -237,9 +237,12 @@ namespace Tests
                 Assert.True(Config.field_camera.zoom < zoom);
                 player.Run("scroll -1");
                 Assert.True(Config.field_camera.zoom > zoom);
-                // Dragging far away stops at the bounds.
+                // Dragging far away stops over the field, both ways.
                 for (int i = 0; i < 6; i++) player.Drag(new Vector3(40, 0, 100), new Vector3(160, 0, 100));
-                Assert.True(CameraLook().x >= -95, "kept within bounds: " + CameraLook());
+                Assert.InRange(Config.field.get_current_center_coords().x, 0, 5);   // the field's edge, still on the field
+                for (int i = 0; i < 12; i++) player.Drag(new Vector3(160, 0, 160), new Vector3(40, 0, 40));
+                var far = Config.field.get_current_center_coords();
+                Assert.True(far.x > SharedConfig.field_width - 5 && far.x < SharedConfig.field_width && far.y > SharedConfig.field_height - 5 && far.y < SharedConfig.field_height, "on the field: " + far);
             }
             finally { GameFixture.StopGame(); }
         }
