@@ -4,7 +4,8 @@ using System.Collections;
 /// <summary>
 /// The game settings shared with the server: endpoints, field size, timings, prices, rewards and
 /// the statistics services. The endpoints can be pointed elsewhere through the environment
-/// variables GAME_SERVER_URL, CHAT_SERVER and GAME_SOCIAL_NETWORK.
+/// variables GAME_SERVER_URL, CHAT_SERVER and GAME_SOCIAL_NETWORK, and the gold sale's times set
+/// through GAME_GOLDS_ACTION_START and GAME_GOLDS_ACTION_END.
 /// </summary>
 public static class SharedConfig
 {
@@ -68,8 +69,8 @@ public static class SharedConfig
     public static int barracks_boost_time = 3600;
     public static float quest_complete_message_duration = 3f;
     public static int[] shield_time_after_attacked = { 12 * 3600, 16 * 3600 };
-    public static int golds_action_start_time = 0;
-    public static int golds_action_end_time = 0;
+    public static int golds_action_start_time = int.Parse(env("GAME_GOLDS_ACTION_START", "0"));
+    public static int golds_action_end_time = int.Parse(env("GAME_GOLDS_ACTION_END", "0"));
 
     // ---- user progress ----
     public static int[] levels = { 0, 30, 80, 160, 280, 450, 700, 1000, 1400, 1900, 2500, 3300, 4300, 5500, 7000, 9000, 11500, 14500, 18000, 22000,
