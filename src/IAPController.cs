@@ -1,12 +1,12 @@
-// Stand-in for the store's in-app billing (Google IAB): no store can be had here, so billing is
-// unsupported, no product is valid and every purchase ends unpaid.
+// Stand-in for the store's in-app billing (Google IAB): no store can be had here. The store knows
+// the game's products (SharedConfig.goods) and answers every purchase unpaid.
 using System;
 using System.Collections;
 
 /// <summary>
 /// In-app purchases. The game's flow: MobileNetwork subscribes onPurchaseCompleted and calls
 /// PurchaseConsumableProduct; the server answers with google_iab_purchase_payload and
-/// google_iab_purchases_rewarded. Without a store each purchase completes with false.
+/// google_iab_purchases_rewarded. Each purchase completes with false: it is never paid.
 /// </summary>
 public class IAPController : MonoSingleton<IAPController>
 {
@@ -33,12 +33,11 @@ public class IAPController : MonoSingleton<IAPController>
 			return;
 		}
 		IsInited = true;
-		IsBillingSupported = false;
-		RtsDebug.Log("In-app billing is not available in this build");
+		IsBillingSupported = true;
 	}
 
 	/// <summary>
-	/// Loads the store's product list (empty here) and then calls back.
+	/// Loads the store's product list (the game's goods) and then calls back.
 	/// </summary>
 	public void PrepareForUse(SimpleDelegate callback)
 	{
@@ -53,12 +52,15 @@ public class IAPController : MonoSingleton<IAPController>
 
 	public bool IsValidProduct(string product_id)
 	{
+		foreach (Hashtable good in SharedConfig.goods.Values)
+			if (good["id"].ToString() == product_id)
+				return true;
 		return false;
 	}
 
 	public void PurchaseConsumableProduct(string product_id)
 	{
-		RtsDebug.Log("Purchase of '" + product_id + "' refused: in-app billing is not available");
+		RtsDebug.Log("Purchase of '" + product_id + "' not paid");
 		complete_purchase(false);
 	}
 

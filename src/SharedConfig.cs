@@ -120,7 +120,7 @@ public static class SharedConfig
         "gold_2", good("gold_2", 550, "9.99", "12.99", 2),
         "gold_3", good("gold_3", 1200, "19.99", "24.99", 3),
         "gold_4", good("gold_4", 3200, "49.99", "59.99", 4),
-        "tutorial_gold_pack", h("id", "tutorial_gold_pack", "name", "golds_name_tutorial", "description", "golds_desc_tutorial", "shop_icon", "golds_1",
+        "tutorial_gold_pack", h("id", "tutorial_gold_pack", "name", "gold_common", "description", "gold_desc", "shop_icon", "golds_1",
             "currency_icon", "icon_gold", "price", "0", "old_price", "0", "tutorial", true, "hidden", true, "reward", reward("create", item("gold", 50))));
     public static Hashtable resource = h(
         "resource_10", h("name", "buy_10perc_resource_n", "description", "buy_10perc_resource_d", "shop_icon", "resource_1", "percent", 10),
@@ -241,8 +241,8 @@ public static class SharedConfig
 
     private static Hashtable good(string id, int gold, string price, string old_price, int icon)
     {
-        return h("id", id, "name", "golds_name_" + icon, "description", "golds_desc_" + icon, "shop_icon", "golds_" + icon,
-            "currency_icon", "icon_gold", "price", price, "old_price", old_price, "reward", reward("create", item("gold", gold)));
+        return h("id", id, "name", "gold_common", "description", "gold_desc", "shop_icon", "golds_" + icon,
+            "currency_icon", "icon_gold", "price", price, "old_price", old_price, "bonus", 0, "reward", reward("create", item("gold", gold)));
     }
 
     private static Hashtable worker(string name, int gold)

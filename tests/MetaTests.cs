@@ -17,6 +17,14 @@ namespace Tests
         readonly ITestOutputHelper o;
         public MetaTests(ITestOutputHelper o) { this.o = o; GameFixture.FreshServer(); }
 
+        // A gold sale through this class's games: the settings are read once, as the game starts.
+        static MetaTests()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Environment.SetEnvironmentVariable("GAME_GOLDS_ACTION_START", (now - 60).ToString());
+            Environment.SetEnvironmentVariable("GAME_GOLDS_ACTION_END", (now + 3600).ToString());
+        }
+
         static GameServer.State St => GameFixture.Server.State;
 
         /// <summary>A player record on the server, changed under the server's lock.</summary>
@@ -220,22 +228,28 @@ namespace Tests
         [Fact]
         public void Buying_gold_ends_unpaid_and_adds_no_gold()
         {
-            var player = Start("gold1");
+            SharedConfig.social_network = "mobile";
             try
             {
+                var player = Start("gold1");
+                string uid = Config.app_user.user_id;
                 int gold = (int)Config.app_user.gold;
+                // The gold sale set for this class runs: its timer shows, and the offers show the sale price beside the old one.
+                Assert.True(Host.Player.Find("resources_panel/gold_action_container").activeInHierarchy);
                 Click(player, "shop_panel/btn_shop");
                 Click(player, "ShopDialog(Clone)/button_premium");
-                Assert.True(GameFixture.RunUntil(player, () => Under<ShopDialogItem>("GoldsShopDialog(Clone)").Any()), "gold offers shown");
-                // No store product is valid: the offers are locked with the game's message, and a press buys nothing.
-                var offers = Under<ShopDialogItem>("GoldsShopDialog(Clone)").Where(i => i.lock_text.text == LanguageManager.get_key("gold_item_locked")).ToList();
-                Assert.NotEmpty(offers);
-                Host.Player.Click(offers[0].buy_btn.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => Under<GoldsBonusDialogItem>("GoldsShopDialog(Clone)").Any()), "gold offers shown");
+                var offer = Under<GoldsBonusDialogItem>("GoldsShopDialog(Clone)").Single(i => i.title.text == "100 Спайса");
+                Assert.Equal(("1.99", "2.99"), (offer.new_price.text, offer.cost.text));
+                // The store knows the offer: a press opens a transaction on the server, the store answers it not paid.
+                Host.Player.Click(offer.buy_btn.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => { lock (GameFixture.Server.Lock) return St.Player(uid).GetValueOrDefault("transactions") is List<object> t && t.Count == 1; }), "transaction created");
+                Assert.True(GameFixture.RunUntil(player, () => !Config.scene.disable_restart), "the store answered");
                 player.Wait(1);
                 Assert.Equal(gold, (int)Config.app_user.gold);
-                lock (GameFixture.Server.Lock) Assert.Equal((long)gold, GameServer.State.N(GameServer.State.User(St.Player("gold1"))["gold"]));
+                lock (GameFixture.Server.Lock) Assert.Equal((long)gold, GameServer.State.N(GameServer.State.User(St.Player(uid))["gold"]));
             }
-            finally { GameFixture.StopGame(); }
+            finally { SharedConfig.social_network = "no"; GameFixture.StopGame(); }
         }
 
         [Fact]

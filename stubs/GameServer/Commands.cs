@@ -332,10 +332,13 @@ public static class Commands
         },
 
         // ---- billing: never paid here ----
+        // A transaction for one of the game's goods is kept open (unpaid) for the store's purchase; nothing is added.
         ["create_transaction"] = c =>
         {
-            Record(c, "transaction_refused");
-            c.R["error"] = "billing is not available on this server; the transaction is not paid";
+            var goods = GameData.Static<System.Collections.Hashtable>("SharedConfig", "goods");
+            if (goods == null || !goods.Values.Cast<System.Collections.Hashtable>().Any(g => g["id"]?.ToString() == c.Arg("item"))) { c.R["error"] = "unknown item"; return; }
+            if (!(c.P.GetValueOrDefault("transactions") is List<object> ts)) c.P["transactions"] = ts = new List<object>();
+            ts.Add(D("id", (long)ts.Count + 1, "item", c.Arg("item"), "network", c.Arg("network"), "environment", c.Arg("environment"), "time", c.Tm, "paid", false));
         },
     };
 
