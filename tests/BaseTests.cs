@@ -64,8 +64,9 @@ namespace Tests
                 var site = At("HumanExtractorBuildsite", 15, 20);
                 Assert.Equal(700, (int)Config.app_user.money);
                 Assert.True(site.end_time > 50 && site.input == HumanExtractorBase._base_class.class_id, "building over its time: " + site.end_time);
-                // Finished with gold from its menu.
+                // Finished with gold from its menu; its title is its translated name.
                 player.Tap(Cell(16, 21));
+                Assert.Contains("ObjectTitle/title: Экстрактор", Host.Player.Screen());
                 int gold = CostsManager.get_gold_for_seconds_bld(site.end_time);
                 Host.Player.Click(Host.Player.Find("finish_build_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => At("HumanExtractor", 15, 20) != null), "finished");
