@@ -20,6 +20,7 @@ namespace Host
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
             // The signed-in player of this machine, as a web page's flashvars would hand it to NoNetwork.
             Config.viewer_id = Environment.GetEnvironmentVariable("GAME_USER_ID") ?? Environment.UserName;
+            Page.Open(Environment.GetEnvironmentVariable("GAME_SOCIAL_NETWORK"), Config.viewer_id);   // a web build's page (vk, ok, iframe)
             var player = new Player(MainScene.Build());
             player.Wait(1f);
             string line;

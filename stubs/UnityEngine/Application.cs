@@ -79,6 +79,8 @@ namespace UnityEngine
         static string s_dataPath;
         internal static LogCallback s_logCallback;
         public static List<string> ExternalCalls { get; } = new List<string>();
+        /// <summary>The web page the player sits in (the host sets it for a web build): it gets each ExternalCall by name with its arguments.</summary>
+        public static Action<string, object[]> ExternalPage { get; set; }
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
         public static bool isEditor { get { return false; } }
@@ -118,6 +120,7 @@ namespace UnityEngine
         public static void ExternalCall(string functionName, params object[] args)
         {
             Record(functionName + "(" + string.Join(", ", (args ?? new object[0]).Select(JsArg)) + ")");
+            ExternalPage?.Invoke(functionName, args ?? new object[0]);
         }
         public static void ExternalEval(string script) { Record("eval(" + JsArg(script) + ")"); }
         static void Record(string line)
@@ -151,6 +154,7 @@ namespace UnityEngine
         {
             s_logCallback = null; s_loadedLevel = "main"; s_pendingLevel = null; platform = RuntimePlatform.WindowsPlayer; targetFrameRate = -1; runInBackground = false;
             lock (ExternalCalls) ExternalCalls.Clear();
+            ExternalPage = null;
         }
     }
 
