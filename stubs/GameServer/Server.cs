@@ -79,6 +79,7 @@ public class Server
         string path = req.Url.AbsolutePath;
         if (req.HttpMethod == "GET")
         {
+            if (path == "/ok/fb.do") { Send(res, 200, Encoding.UTF8.GetBytes(OkApi.Answer(this, Protocol.ParseUrlEncoded(req.Url.Query.TrimStart('?')))), "application/json"); return; }
             var m = Regex.Match(path, @"^/replays/([A-Za-z0-9_\-]+\.rpl)$");
             string file = m.Success ? Path.Combine(ReplayDir, m.Groups[1].Value) : null;
             if (file != null && File.Exists(file)) Send(res, 200, File.ReadAllBytes(file), "application/octet-stream");
