@@ -51,9 +51,13 @@ public class IAPController : MonoSingleton<IAPController>
 		}
 	}
 
+	/// <summary>
+	/// No store product is valid; a web build (social_network "iframe") has no store but its page, whose payment box
+	/// sells the goods, so there they all stand.
+	/// </summary>
 	public bool IsValidProduct(string product_id)
 	{
-		return false;
+		return SharedConfig.social_network == "iframe";
 	}
 
 	public void PurchaseConsumableProduct(string product_id)

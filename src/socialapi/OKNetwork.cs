@@ -256,7 +256,7 @@ namespace socialapi
 		
 		private void onOrderSuccess(bool success)
 		{
-			if(currentOrderItem != null)
+			if(currentOrderItem != null && success)
 			{
 				(currentOrderItem["callback"] as SimpleDelegate)();
 			}
