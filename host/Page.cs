@@ -72,7 +72,8 @@ namespace Host
             later.Clear();
             foreach (var a in now) a();
             // VK's answers go to the API wrapper once it has told the page its path.
-            while (wrapper != null && vk_answers.Count > 0) GameObject.Find(wrapper).SendMessage("handle_responce", vk_answers.Dequeue().toJson());
+            var api = wrapper != null ? GameObject.Find(wrapper) : null;
+            while (api != null && vk_answers.Count > 0) api.SendMessage("handle_responce", vk_answers.Dequeue().toJson());
         }
 
         Hashtable Flashvars()
