@@ -20,7 +20,7 @@ namespace Host
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
             // The signed-in player of this machine, as a web page's flashvars would hand it to NoNetwork.
             Config.viewer_id = Environment.GetEnvironmentVariable("GAME_USER_ID") ?? Environment.UserName;
-            var player = new Player(MainScene.Build());
+            var player = new Player(PreloaderScene.Start());
             player.Wait(1f);
             string line;
             while (!EngineLoop.QuitRequested && (line = input.ReadLine()) != null)

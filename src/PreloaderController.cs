@@ -19,10 +19,15 @@ public class PreloaderController : MonoBehaviour
     public void Awake()
     {
         instance = this;
+        Config.bundles_manager = gameObject.AddComponent<MobileBundleManager>();
     }
 
     public void Start()
     {
+        // The request queue sends the social API's request params, so the API is inited first (Scene.init_api).
+        Hashtable vars = new Hashtable();
+        vars.Add("network", SharedConfig.social_network);
+        socialapi.DORDAVIOSocApi.init(vars);
         check_user();
     }
 

@@ -27,6 +27,7 @@ public static class Commands
         ["sync"] = c => { Record(c, "sync"); if ((bool)c.P["dirty"]) { c.R["user"] = c.S.UserOut(c.P); c.P["dirty"] = false; } },
         ["flush"] = c => { if ((bool)c.P["dirty"]) { c.R["user"] = c.S.UserOut(c.P); c.P["dirty"] = false; } },
         ["exit"] = c => Record(c, "exit"),
+        ["check_user"] = Accept,   // the preloader's check: the answer carries the server's version
         ["log_client_error"] = c => { Record(c, "client_error"); Console.WriteLine($"[client error] {c.Uid}: {c.Arg("error")}"); },
         ["track_session_event"] = Accept, ["user_mob_token"] = c => c.U["token"] = c.Arg("token"),
         ["try_integrate"] = c => Integrate(c, false), ["confirm_integrate"] = c => Integrate(c, true),

@@ -14,8 +14,9 @@ using Map = Dictionary<string, object>;
 
 public class Server
 {
-    /// <summary>The protocol version every answer carries; the client's SharedConfig.version must be at least this.</summary>
-    public const int Version = 1;
+    /// <summary>The game's version every answer carries (a newer one than the client's SharedConfig.version makes it ask for an
+    /// update), e.g. GAME_SERVER_VERSION=2; 1 by default.</summary>
+    public int Version = int.TryParse(Environment.GetEnvironmentVariable("GAME_SERVER_VERSION"), out var v) ? v : 1;
 
     public readonly int HttpPort, ChatPort;
     public readonly string StatePath, ReplayDir;
