@@ -5,6 +5,8 @@ public class BaseScene : MonoBehaviour
 {
     public virtual void restart_game()
     {
+        // The error dialog stops the time; the reloaded scene's start (Invoke init_api) runs in time again.
+        Time.timeScale = 1f;
         Application.LoadLevel(Application.loadedLevelName);
     }
 

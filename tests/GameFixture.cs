@@ -50,7 +50,7 @@ namespace Tests
             }
         }
 
-        /// <summary>A fresh engine with its own data folder, the host's main scene, and a player driving it.</summary>
+        /// <summary>A fresh engine with its own data folder, the host's first scene (the preloader on mobile), and a player driving it.</summary>
         public static Host.Player StartGame(string user_id)
         {
             Monitor.Enter(sync);
@@ -59,7 +59,7 @@ namespace Tests
             UnityEngine.Random.seed = 1;   // the same rolls each run, so a battle's outcome repeats
             Application.SetDataPath(Path.Combine(Dir, user_id));
             Config.viewer_id = user_id;
-            return new Host.Player(Host.MainScene.Build());
+            return new Host.Player(Host.PreloaderScene.Start());
         }
 
         /// <summary>What a new process would start with: the game's statics that a quit or an earlier start leave set.</summary>
@@ -74,6 +74,7 @@ namespace Tests
                         if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>)) b.GetField("_instance", all).SetValue(null, null);
             foreach (var f in typeof(StatisticsManager).GetFields(all)) if (f.FieldType == typeof(bool) && !f.IsLiteral) f.SetValue(null, false);
             typeof(socialapi.DORDAVIOSocApi).GetField("_inited", all).SetValue(null, false);
+            typeof(MobileBundleManager).GetField("is_loaded", all).SetValue(null, false);
         }
 
         /// <summary>The player's record as the server stand-in holds it now.</summary>
