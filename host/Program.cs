@@ -21,7 +21,7 @@ namespace Host
             // The signed-in player of this machine, as a web page's flashvars would hand it to NoNetwork.
             Config.viewer_id = Environment.GetEnvironmentVariable("GAME_USER_ID") ?? Environment.UserName;
             Page.Open(Environment.GetEnvironmentVariable("GAME_SOCIAL_NETWORK"), Config.viewer_id);   // a web build's page (vk, ok, iframe)
-            var player = new Player(MainScene.Build());
+            var player = new Player(PreloaderScene.Start());
             player.Wait(1f);
             string line;
             while (!EngineLoop.QuitRequested && (line = input.ReadLine()) != null)
