@@ -242,11 +242,19 @@ namespace Tests
                 Assert.False(lab.producing);
                 Assert.InRange((int)Config.app_user.gold, 500 - gold - 1, 500 - gold + 1);
                 Assert.True(GameFixture.RunUntil(player, () => L(Player("army_lab")["upgrades"]).Count == 1 && N(ServerUser("army_lab")["money"]) == 10000));
+                // The research's exp (the square root of its time) takes the player to level 3.
+                Assert.Equal(CostsManager.get_exp_for_seconds(21600), (int)Config.app_user.exp);
+                Assert.Equal(3, (int)Config.app_user.level);
             }
             finally { GameFixture.StopGame(); }
 
             player = Start("army_lab");
-            try { Assert.Equal(2, UpgradesManager.get_unit_level(Shoppables.get_by_id(1))); }
+            try
+            {
+                Assert.Equal(2, UpgradesManager.get_unit_level(Shoppables.get_by_id(1)));
+                Assert.Equal(CostsManager.get_exp_for_seconds(21600), (int)Config.app_user.exp);
+                Assert.Equal(3, (int)Config.app_user.level);
+            }
             finally { GameFixture.StopGame(); }
         }
 

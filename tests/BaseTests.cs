@@ -71,6 +71,10 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => At("HumanExtractor", 15, 20) != null), "finished");
                 Assert.Equal(500 - gold, (int)Config.app_user.gold);
                 Assert.True(GameFixture.RunUntil(player, () => ServerField("b1").Any(o => (string)o["class"] == "HumanExtractor")), "server knows");
+                // The build's exp (the square root of its time) is the server's too: no "exp error" at the next answer.
+                Assert.Equal(CostsManager.get_exp_for_seconds(HumanExtractorBase._base_class.stage_length), (int)Config.app_user.exp);
+                Config.request_queue.flush(true);
+                player.Wait(1);
             }
             finally { GameFixture.StopGame(); }
             player = Start("b1");
@@ -78,6 +82,8 @@ namespace Tests
             {
                 Assert.NotNull(At("HumanExtractor", 15, 20));
                 Assert.Equal(700, (int)Config.app_user.money);
+                Assert.Equal(CostsManager.get_exp_for_seconds(HumanExtractorBase._base_class.stage_length), (int)Config.app_user.exp);
+                lock (GameFixture.Server.Lock) Assert.DoesNotContain(GameFixture.Server.State.Records.Select(GameServer.State.M), r => (string)r["what"] == "client_error" && r["error"].ToString().StartsWith("exp error"));
             }
             finally { GameFixture.StopGame(); }
         }
@@ -106,27 +112,37 @@ namespace Tests
             finally { GameFixture.StopGame(); }
         }
 
-        /// <summary>A player whose server record holds the given money (set before the first login).</summary>
+        /// <summary>A player whose server record holds the given money and room for it (set before the first login).</summary>
         static void Seed(string user, long money)
         {
             lock (GameFixture.Server.Lock)
-                GameServer.State.User(GameFixture.Server.State.Player(user) ?? GameFixture.Server.State.NewPlayer(user, null, false))["money"] = money;
+            {
+                var u = GameServer.State.User(GameFixture.Server.State.Player(user) ?? GameFixture.Server.State.NewPlayer(user, null, false));
+                u["money"] = money;
+                u["max_money"] = money;
+            }
+        }
+
+        static void UpgradeHq(Host.Player player)
+        {
+            player.Tap(Cell(22.5f, 22.5f));
+            Host.Player.Click(Host.Player.Find("upgrade_btn"));
+            player.Wait(0.3f);
+            Host.Player.Click(Host.Player.Find("buy_btn"));
+            player.Wait(0.5f);
         }
 
         [Fact]
-        public void Upgrade_a_building_cancel_it_and_lack_the_money()
+        public void Upgrade_a_building_cancel_it_finish_it_and_lack_the_money()
         {
-            Seed("b3", 2500);
+            Seed("b3", 4500);
+            lock (GameFixture.Server.Lock) { var u = GameServer.State.User(GameFixture.Server.State.Player("b3")); u["level"] = 7L; u["exp"] = 700L; } // level 3 asks for level 7
             var player = Start("b3");
             try
             {
                 var hq = At("HumanHg", 20, 20);
-                player.Tap(Cell(22.5f, 22.5f));
-                Host.Player.Click(Host.Player.Find("upgrade_btn"));
-                player.Wait(0.3f);
-                Host.Player.Click(Host.Player.Find("buy_btn"));
-                player.Wait(0.5f);
-                Assert.Equal(500, (int)Config.app_user.money);
+                UpgradeHq(player);
+                Assert.Equal(2500, (int)Config.app_user.money);
                 Assert.True(hq.input == HumanHgLevel2Base._base_class.class_id && hq.end_time > 50, "upgrading");
                 // Cancelled from its menu after the game's warning: the level-2 price comes back as its data says (1000).
                 player.Tap(Cell(22.5f, 22.5f));
@@ -134,18 +150,28 @@ namespace Tests
                 player.Wait(0.3f);
                 Host.Player.Click(Host.Player.Find("ok_btn"));
                 player.Wait(0.5f);
-                Assert.Equal(1500, (int)Config.app_user.money);
+                Assert.Equal(3500, (int)Config.app_user.money);
                 Assert.Equal(0, hq.input);
-                // 1500 is short of 2000: the game's own dialog opens and nothing changes.
+                // Upgraded again and finished with gold: the headquarters is level 2, and so is the player's hq_level.
+                UpgradeHq(player);
                 player.Tap(Cell(22.5f, 22.5f));
-                Host.Player.Click(Host.Player.Find("upgrade_btn"));
-                player.Wait(0.3f);
-                Host.Player.Click(Host.Player.Find("buy_btn"));
-                player.Wait(0.5f);
+                Host.Player.Click(Host.Player.Find("finish_build_btn"));
+                Assert.True(GameFixture.RunUntil(player, () => At("HumanHgLevel2", 20, 20) != null), "level 2");
+                Config.request_queue.flush(true);
+                Assert.True(GameFixture.RunUntil(player, () => Config.app_user.hq_level == 2), "hq_level from the server");
+                // 1500 is short of level 3's 10000: the game's own dialog opens and nothing changes.
+                UpgradeHq(player);
                 Assert.Contains("NoMoneyDialog", Host.Player.Screen());
                 Assert.Equal(1500, (int)Config.app_user.money);
-                Assert.Equal(0, hq.input);
+                Assert.Equal(0, At("HumanHgLevel2", 20, 20).input);
                 Assert.True(GameFixture.RunUntil(player, () => { lock (GameFixture.Server.Lock) return Convert.ToInt64(GameServer.State.User(GameFixture.Server.State.Player("b3"))["money"]) == 1500; }), "server agrees");
+            }
+            finally { GameFixture.StopGame(); }
+            player = Start("b3");
+            try
+            {
+                Assert.NotNull(At("HumanHgLevel2", 20, 20));
+                Assert.Equal(2, (int)Config.app_user.hq_level);
             }
             finally { GameFixture.StopGame(); }
         }
@@ -154,6 +180,7 @@ namespace Tests
         public void Clear_an_obstacle_and_sell_a_building()
         {
             var player = Start("b4");
+            int gold;
             try
             {
                 var bush = Objects().First(o => o.base_class.item_name == "Bush");
@@ -163,7 +190,7 @@ namespace Tests
                 // Clearing costs its data's 500 and takes its time; finished with gold, it goes and gives its 1 gold.
                 Assert.Equal(500, (int)Config.app_user.money);
                 Assert.True(bush.end_time > 10, "clearing over its time");
-                int gold = (int)Config.app_user.gold;
+                gold = (int)Config.app_user.gold;
                 player.Tap(Cell(bush.x + 1, bush.y + 1));
                 player.Wait(0.3f);
                 Host.Player.Click(Host.Player.Find("finish_build_btn"));
@@ -177,7 +204,21 @@ namespace Tests
                 Assert.DoesNotContain(Objects(), o => o.base_class.item_name == "Flower");
                 Assert.True(GameFixture.RunUntil(player, () => flower == null), "its model is gone from the scene");
                 Assert.Contains(ServerField("b4"), o => (string)o["class"] == "Flower");
+                // A mushroom's gold is rolled with the seed the client and the server share: after a restart it is still there.
+                Config.field.set_tool("none");
+                var mushroom = Objects().First(o => o.base_class.item_name == "Mushroom1");
+                player.Tap(Cell(mushroom.x + 0.5f, mushroom.y + 0.5f));
+                Host.Player.Click(Host.Player.Find("remove_btn"));
+                player.Wait(0.3f);
+                player.Tap(Cell(mushroom.x + 0.5f, mushroom.y + 0.5f));
+                player.Wait(0.3f);
+                Host.Player.Click(Host.Player.Find("finish_build_btn"));
+                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => (string)o["class"] == "Mushroom1")), "server knows");
+                gold = (int)Config.app_user.gold;
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("b4");
+            try { Assert.Equal(gold, (int)Config.app_user.gold); }
             finally { GameFixture.StopGame(); }
         }
     }

@@ -44,6 +44,7 @@ namespace Tests
             const string uid = "quest1";
             const long cleaner = 34; // achievement "remove 5 obstacles"; an earlier session left it at 4
             lock (Server.Lock) GameServer.State.L(ServerPlayer(uid)["quests"]).Add(GameServer.State.D("id", cleaner, "c1", 4L, "c2", 0L, "c3", 0L, "c4", 0L, "c5", 0L, "complited", 0L));
+            long gold = 0;
             var player = GameFixture.StartGame(uid);
             try
             {
@@ -67,7 +68,7 @@ namespace Tests
                 // The achievements list offers its reward: 3 gold.
                 Host.Player.Click(Host.Player.Find("shop_panel/btn_achievments"));
                 player.Wait(0.5f);
-                long gold = Config.app_user.gold;
+                gold = Config.app_user.gold;
                 Host.Player.Click(Host.Player.Find("get_reward_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => QuestManager.is_quest_finished((int)cleaner)), "reward taken");
                 Assert.Equal(gold + 3, (long)Config.app_user.gold);
@@ -76,6 +77,16 @@ namespace Tests
                 Config.request_queue.flush(true);
                 Assert.True(GameFixture.RunUntil(player, () => ServerQuest(uid, cleaner) is Map q && GameServer.State.N(q["complited"]) == 2), "server: achievement rewarded");
                 Assert.NotNull(ServerQuest(uid, BuildBranch1QuestBase._base_class.class_id));
+                gold = Config.app_user.gold;
+            }
+            finally { GameFixture.StopGame(); }
+            // The reward is the server's too: it is there at the next login.
+            player = GameFixture.StartGame(uid);
+            try
+            {
+                Loaded(player);
+                Assert.Equal(gold, (long)Config.app_user.gold);
+                Assert.True(QuestManager.is_quest_finished((int)cleaner));
             }
             finally { GameFixture.StopGame(); }
         }

@@ -90,7 +90,7 @@ public static class Army
     /// <summary>A unit made (the client sends it once its time is up and the camps have room) or a research done.</summary>
     public static void Tick(Ctx c) => With(c, o =>
     {
-        if (Lab(o)) { Research(c, o); return; }
+        if (Lab(o)) { Research(c, o, true); return; }
         if (!Factory(o)) return;
         var q = Queue(o);
         if (q.Count == 0) return;
@@ -101,18 +101,25 @@ public static class Army
         SetQueue(o, q, c.Tm, true);
     });
 
-    static void Research(Ctx c, Map o)
+    /// <summary>A research done, with the exp of the level's time (UpgradesLaboratoryBase.process_local_tick/finish_produce).</summary>
+    static void Research(Ctx c, Map o, bool tick)
     {
         if (string.IsNullOrEmpty(S(o.GetValueOrDefault("extra_input")))) return;
-        var u = Upgrade(c.P, N(o["extra_input"]), true);
+        long id = N(o["extra_input"]);
+        var up = GameData.Call<object>("UpgradesList", "get_by_id", (int)id);
+        var old = Upgrade(c.P, id, false);
+        int level = old != null ? (int)N(old["level"]) + 1 : 1;
+        if (tick && old != null && level >= GameData.Get<int>(up, "max_level")) level = GameData.Get<int>(up, "max_level") - 1;
+        var u = Upgrade(c.P, id, true);
         u["level"] = N(u["level"]) + 1;
+        Commands.Exp(c, (int)(up?.GetType().GetMethod("get_total_stage_length").Invoke(up, new object[] { level }) ?? 0));
         o["extra_input"] = ""; o["end_time"] = 0L; o.Remove("end_time_at");
     }
 
     /// <summary>Finishing with gold: a research ends; a factory's queue goes into the camps as far as their free room goes.</summary>
     public static void FinishProduce(Ctx c) => With(c, o =>
     {
-        if (Lab(o)) { Research(c, o); return; }
+        if (Lab(o)) { Research(c, o, false); return; }
         if (!Factory(o) || !c.A.ContainsKey("free_count")) return;
         long free = c.Num("free_count");
         var q = Queue(o);

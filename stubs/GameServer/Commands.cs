@@ -77,7 +77,7 @@ public static class Commands
             if (c.Num("upgrade") == 0) Content(c.P).Remove(o);
             else { o["input"] = 0L; o["end_time"] = 0L; }
         }),
-        ["finish_build"] = c => { PayGold(c); if (!Cleared(c)) WithObject(c, Finish); }, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it
+        ["finish_build"] = c => { PayGold(c); if (!Cleared(c)) WithObject(c, o => Finish(c, o)); }, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it
         ["heal_hero"] = Army.HealHero,
         ["finish_produce"] = c =>
         {
@@ -91,7 +91,7 @@ public static class Commands
             c.U["gold"] = Math.Max(0, N(c.U["gold"]) - GameData.Get<int>(next, "cost_gold"));
             Upgrade(o, next, c.Tm);
         }),
-        ["try_upgrade"] = c => WithObject(c, Finish), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
+        ["try_upgrade"] = c => WithObject(c, o => Finish(c, o)), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
         ["pick"] = c => WithObject(c, o =>
         {
             if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
@@ -135,7 +135,15 @@ public static class Commands
             q[k] = c.Arg("inc_type") == "set" ? Math.Max(N(q[k]), c.Num("count")) : N(q[k]) + c.Num("count");
         },
         ["quest_complete"] = c => { var q = Quest(c); if (N(q["complited"]) == 0) q["complited"] = 1L; },
-        ["quest_reward"] = c => Quest(c)["complited"] = 2L,
+        // QuestBase.process_local_quest_reward: a completed quest pays its "complete" reward.
+        ["quest_reward"] = c =>
+        {
+            var q = Quest(c);
+            if (N(q["complited"]) != 1) return;
+            q["complited"] = 2L;
+            var bc = GameData.Static<Array>("QuestsList", "quests_list")?.Cast<object>().FirstOrDefault(b => GameData.Get<int>(b, "class_id") == c.Num("quest_id"));
+            Reward(c, GameData.RewardDrop(GameData.Get<object>(bc, "rewards"), "complete", c));
+        },
         ["quest_skip"] = c => Quest(c)["complited"] = 2L,
         ["upgrade_hero"] = Army.UpgradeHero, ["lvlup_hero"] = Accept, ["powerup_hero"] = Army.PowerupHero,
         ["create_hero"] = c =>
@@ -360,18 +368,26 @@ public static class Commands
     }
 
     /// <summary>An object's class reward for an action (boost, charge...) times count, on the user: costs are negative.</summary>
-    static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action), count);
+    static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action, c), count);
 
-    /// <summary>A reward's user resources as the client's RewardManager.apply_drop adds them (money capped by max_money).</summary>
-    static void Reward(Ctx c, Dictionary<string, long> drop, long count = 1)
+    /// <summary>A reward as the client's RewardManager.apply_drop adds it: user resources (money capped by max_money),
+    /// other names as items; then the levels the exp reaches (User.check_level_up on SharedConfig.levels).</summary>
+    public static void Reward(Ctx c, Dictionary<string, long> drop, long count = 1)
     {
         foreach (var kv in drop)
         {
             if (kv.Key == "shield_time") { var t = M(c.P["times"]); t["shield_end"] = Math.Max(Now, F(t["shield_end"])) + kv.Value * count; }
-            else if (c.U.ContainsKey(kv.Key) && kv.Key != "level" && kv.Key != "hq_level") c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value * count);
+            else if (kv.Key == "level" || kv.Key == "hq_level") continue;
+            else if (c.U.ContainsKey(kv.Key)) c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value * count);
+            else if (GameData.Class(kv.Key) is object bc) Army.AddItem(c.P, GameData.Get<int>(bc, "class_id"), kv.Value * count);
         }
         c.U["money"] = Math.Min(N(c.U["money"]), N(c.U["max_money"]));
+        var levels = GameData.Static<int[]>("SharedConfig", "levels") ?? new int[0];
+        while (N(c.U["level"]) < levels.Length && N(c.U["exp"]) >= levels[N(c.U["level"])]) c.U["level"] = N(c.U["level"]) + 1;
     }
+
+    /// <summary>The exp the client adds for a build or a research of so many seconds (CostsManager.get_exp_for_seconds).</summary>
+    public static void Exp(Ctx c, int seconds) => Reward(c, new Dictionary<string, long> { ["exp"] = GameData.Call<int>("CostsManager", "get_exp_for_seconds", seconds) });
 
     /// <summary>The "create" reward of an entry of the game's SharedConfig table (shields, workers, inventory_slots).</summary>
     static void ConfigReward(Ctx c, string table, string key)
@@ -541,12 +557,20 @@ public static class Commands
         else { o["class"] = GameData.Get<string>(next, "item_name"); o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at"); }
     }
 
-    /// <summary>A building whose construction is done (or finished with gold) becomes the class it was building.</summary>
-    static void Finish(Map o)
+    /// <summary>A building whose construction is done (or finished with gold) becomes the class it was building, with
+    /// that class's "upgrade" reward and the exp of its build time (BuildingBase.process_local_try_upgrade); a headquarters
+    /// sets the player's hq_level.</summary>
+    static void Finish(Ctx c, Map o)
     {
         if (N(o.GetValueOrDefault("input")) == 0) return;
         var next = GameData.Class(GameData.Get<string>(GameData.Class(S(o["class"])), "produce"));
-        if (next != null) o["class"] = GameData.Get<string>(next, "item_name");
+        if (next != null)
+        {
+            o["class"] = GameData.Get<string>(next, "item_name");
+            Reward(c, GameData.Drop(next, "upgrade", c));
+            Exp(c, GameData.Get<int>(next, "stage_length"));
+            if (GameData.Is(S(o["class"]), "HeadquarterBase")) { c.U["hq_level"] = (long)GameData.Get<int>(next, "level"); c.P["dirty"] = true; }
+        }
         o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at");
     }
 

@@ -51,21 +51,33 @@ public static class GameData
         return false;
     }
 
-    /// <summary>The fixed amounts an action of a class's reward table gives (costs are negative): "create_0" -> {money: -50}.</summary>
-    public static Dictionary<string, long> Drop(object bc, string action) => RewardDrop(bc?.GetType().GetProperty("costs")?.GetValue(bc), action);
+    /// <summary>The fixed amounts an action of a class's reward table gives (costs are negative): "create_0" -> {money: -50};
+    /// with the command, its rolled amounts too, rolled as the client rolled them.</summary>
+    public static Dictionary<string, long> Drop(object bc, string action, Ctx c = null) => RewardDrop(bc?.GetType().GetProperty("costs")?.GetValue(bc), action, c);
 
-    /// <summary>The same for a RewardData of the game's config (SharedConfig.shields[key]["reward"]...).</summary>
-    public static Dictionary<string, long> RewardDrop(object costs, string action)
+    /// <summary>The same for a RewardData of the game's config (SharedConfig.shields[key]["reward"]...). A rolled roll
+    /// (RewardRoll.process_drop) takes RewardManager.random_in_interval(0, roll) at the seed the command carries.</summary>
+    public static Dictionary<string, long> RewardDrop(object costs, string action, Ctx c = null)
     {
         var r = new Dictionary<string, long>();
         var act = costs?.GetType().GetMethod("get_action").Invoke(costs, new object[] { action });
         if (act?.GetType().GetField("rolls").GetValue(act) is not Array rolls) return r;
         foreach (var roll in rolls)
         {
-            if (Convert.ToInt32(roll.GetType().GetField("_roll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(roll)) != 0) continue;
+            int n = Convert.ToInt32(roll.GetType().GetField("_roll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(roll));
+            if (n != 0)
+            {
+                if (c == null) continue;
+                int rand = Math.Abs(unchecked((512516 + (int)State.N(c.U["id"])) * c.Seed++ + 12345) & 251251689) % (n + 1);
+                foreach (var it in (Array)roll.GetType().GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(roll))
+                    if (rand >= Field(it, "min") && rand <= Field(it, "max")) r[(string)it.GetType().GetField("item_name").GetValue(it)] = Field(it, "q");
+                continue;
+            }
             foreach (System.Collections.DictionaryEntry e in (System.Collections.Hashtable)roll.GetType().GetMethod("process_drop").Invoke(roll, null))
                 r[e.Key.ToString()] = r.GetValueOrDefault(e.Key.ToString()) + Convert.ToInt64(e.Value);
         }
         return r;
     }
+
+    static int Field(object item, string field) => (int)item.GetType().GetField(field).GetValue(item);
 }

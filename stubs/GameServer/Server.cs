@@ -176,7 +176,7 @@ public class Server
     void Run(string command, Dictionary<string, string> args, Map player, Map resp, byte[] binary, bool turbo, bool isNew)
     {
         var c = new Ctx { Server = this, S = State, P = player, A = args, R = resp, Binary = binary, Turbo = turbo, IsNew = isNew,
-            Tm = args.TryGetValue("tm", out var tm) ? State.F(tm) : State.Now };
+            Tm = args.TryGetValue("tm", out var tm) ? State.F(tm) : State.Now, Seed = (int)State.N(args.GetValueOrDefault("seed")) };
         try
         {
             if (turbo && args.ContainsKey("force_buy_money")) Commands.BuyMoney(c, c.Num("force_buy_money"));
@@ -201,6 +201,8 @@ public class Ctx
     public byte[] Binary;
     public bool Turbo, IsNew;
     public double Tm;
+    /// <summary>The client's reward seed when it ran the command (RewardManager.seed), moved on by each roll.</summary>
+    public int Seed;
 
     public string Arg(string k) => A.GetValueOrDefault(k);
     public long Num(string k) => State.N(A.GetValueOrDefault(k));
