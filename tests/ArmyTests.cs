@@ -329,6 +329,7 @@ namespace Tests
             {
                 Assert.Equal(2, DefenceUnitsManager.defence_count);
                 Assert.False(string.IsNullOrEmpty(HeroesManager.user_heroes().Single().Defence));
+                Assert.Equal(1, ItemsManager.count_by_id(1)); // the two defenders are out of the camp
             }
             finally { GameFixture.StopGame(); }
         }

@@ -88,6 +88,10 @@ namespace Tests
                 Assert.Equal(Math.Min(2000, 950 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
             }
             finally { GameFixture.StopGame(); }
+            // The units spent in the battle stay spent after a restart.
+            player = Start("d1");
+            try { Assert.Equal(14, ItemsManager.count_by_id(1)); }
+            finally { GameFixture.StopGame(); }
         }
 
         [Fact]

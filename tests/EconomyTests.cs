@@ -49,8 +49,9 @@ namespace Tests
         [Fact]
         public void Collect_and_boost_an_extractor()
         {
-            Player("eco1", State.D("class", "HumanExtractorLevel5", "x", 25L, "y", 20L, "end_time", -600L));
+            Player("eco1", State.D("class", "HumanExtractorLevel5", "x", 25L, "y", 20L, "end_time", -600L), State.D("class", "HumanExtractorLevel4", "x", 30L, "y", 20L, "end_time", -3600L));
             var player = GameFixture.StartGame("eco1");
+            int rest;
             try
             {
                 var ex = (ExtractorBase)Start(player, "HumanExtractorLevel5");
@@ -70,7 +71,19 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => ex.boosted), "boosted");
                 Assert.Equal(496, (int)Config.app_user.gold);
                 Assert.True(GameFixture.RunUntil(player, () => ServerUser("eco1", "money") == money && ServerUser("eco1", "gold") == 496 && ServerObject("eco1", "HumanExtractorLevel5").ContainsKey("extra_input"), 10), "reached the server");
+
+                // An extractor holding more than the storages' room: what they cannot take stays in it.
+                var ex4 = (ExtractorBase)Obj("HumanExtractorLevel4");
+                rest = ex4.get_current_fill() - (int)(2000 - money);   // an hour at 2000
+                player.Tap(ex4.object_transform.position);
+                Assert.True(GameFixture.RunUntil(player, () => Config.app_user.money == 2000), "collected up to the storages' room");
+                Assert.InRange(ex4.get_current_fill(), rest - 2, rest + 2);
+                Config.request_queue.flush(true);
+                Assert.True(GameFixture.RunUntil(player, () => ServerUser("eco1", "money") == 2000), "server knows");
             }
+            finally { GameFixture.StopGame(); }
+            player = GameFixture.StartGame("eco1");
+            try { Assert.InRange(((ExtractorBase)Start(player, "HumanExtractorLevel4")).get_current_fill(), rest - 2, rest + 5); }
             finally { GameFixture.StopGame(); }
         }
 

@@ -136,6 +136,12 @@ namespace Tests
                     Assert.Equal("chatmate", r["second_user_id"]);
                     Assert.Equal("hi clan from mate", r["message"]);
                 }
+                // The ban holds: the mate's next post reaches nobody.
+                mate.Send("{\"cmd\":\"post\",\"chanel\":\"common\",\"text\":\"after the ban\"}");
+                Click(player, "chat_panel/btn_common_chat");
+                player.Wait(1);
+                Assert.Contains("common_chat_panel/ChatLine/text: hi from mate", Host.Player.Screen());
+                Assert.DoesNotContain("after the ban", Host.Player.Screen());
             }
             finally { GameFixture.StopGame(); }
         }

@@ -124,13 +124,15 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => GameServer.State.F(GameServer.State.M(ServerPlayer(uid)["times"])["bonus_1"]) > GameServer.State.Now - 60), "server: gift taken");
             }
             finally { GameFixture.StopGame(); }
-            // The same day again: no bonus.
+            // The same day again: no bonus; the gift's money and the day's gold are kept.
             player = GameFixture.StartGame(uid);
             try
             {
                 Loaded(player);
                 player.Wait(1);
                 Assert.False(Shows("DailyBonusDialog"));
+                Assert.Equal(1500, (long)Config.app_user.money);
+                Assert.Equal(503, (long)Config.app_user.gold);
             }
             finally { GameFixture.StopGame(); }
         }

@@ -44,7 +44,7 @@ namespace Tests
         static T Top<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
 
         [Fact]
-        public void Clan_creation_short_of_the_price_shows_no_money_and_creates_nothing()
+        public void Clan_creation_short_of_the_price_shows_no_money_and_is_paid_with_gold()
         {
             Seed("soc_poor", 1000, ("HumanClanHall", 12, 20));
             var player = Start("soc_poor");
@@ -62,6 +62,20 @@ namespace Tests
                 Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["clan_id"]));
                 Assert.Equal(1000L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["money"]));
                 Assert.DoesNotContain(GameFixture.Server.State.Clans.Values.Select(GS.M), c => GS.S(c["name"]) == "Poor Folk");
+                // The dialog buys the missing 39 000 with gold: the clan is made and paid.
+                int gold = 500 - CostsManager.get_gold_for_money(39000);
+                Host.Player.Click(Top<NoMoneyDialog>().buy_btn.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => Config.app_user.clan_id > 0, 5), "clan created");
+                Assert.Equal(gold, (int)Config.app_user.gold);
+                Assert.Equal(0, (int)Config.app_user.money);
+            }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_poor");
+            try
+            {
+                Assert.True(Config.app_user.clan_id > 0);
+                Assert.Equal(500 - CostsManager.get_gold_for_money(39000), (int)Config.app_user.gold);
+                Assert.Equal(0, (int)Config.app_user.money);
             }
             finally { GameFixture.StopGame(); }
         }

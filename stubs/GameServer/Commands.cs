@@ -14,9 +14,10 @@ public static class Commands
     // Guesses of the client's SharedConfig timers: preview countdown before an attack starts, and
     // a view countdown long enough for User.is_view_user.
     const double PreviewTime = 30, ViewTime = 86400;
-    // The client's SharedConfig.create_clan_price (its create_clan goes to the server unpaid) and its gift kinds (friend_gifts).
-    const long CreateClanPrice = 40000;
+    // The client's gift kinds (friend_gifts).
     static readonly string[] GiftKinds = { "1", "2" };
+    // How long a moderator's chat ban lasts: the server's own rule (the client sends none, only shows the end time).
+    const long ChatBanTime = 86400;
     static long Day => (long)(Now / 86400);
     static readonly Random Rnd = new Random(1);   // the same picks each run
 
@@ -32,16 +33,27 @@ public static class Commands
         ["try_integrate"] = c => Integrate(c, false), ["confirm_integrate"] = c => Integrate(c, true),
 
         // ---- own user ----
-        ["set_name"] = c => c.U["name"] = c.Arg("name"),
+        // TurboProcessor.process_local_set_name: a rename that is not the first one uses up SharedConfig.change_name_flag.
+        ["set_name"] = c =>
+        {
+            long flag = GameData.Static<int>("SharedConfig", "change_name_flag");
+            if (S(c.U["name"]) == c.Arg("name") || (N(c.U["tutorial_flag"]) & flag) > 0) return;
+            if (c.Num("first") == 0) c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | flag;
+            c.U["name"] = c.Arg("name");
+        },
         ["set_color"] = c => c.U["color"] = c.Num("color"),
         ["set_disable_shield"] = c => c.U["disable_shield"] = c.Num("disable_shield"),
         // The client names its SharedConfig bit; the user keeps the bits set before.
         ["update_tutorial_flag"] = c => { c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", c.Arg("tutorial_flag")); c.R["user"] = c.S.UserOut(c.P); },
         ["tutorial_complite"] = c => { c.P["tutorial_done"] = true; c.R["user"] = c.S.UserOut(c.P); },
-        ["training_attack_tutorial_flag"] = c => c.P["training_tutorial_done"] = true,
+        ["training_attack_tutorial_flag"] = c => c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", "training_attack_tutorial_flag"),
         ["save_defence"] = c =>
         {
             string u = c.Arg("units");
+            // The client took each defender out of the camps as it placed it and put it back as it took it away
+            // (TurboProcessor.process_local_deploy_unit, revert_unit, revert_defence; none of them is sent).
+            foreach (var d in (S(c.U["defence_units"]) ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Army.AddItem(c.P, N(d.Split(':')[0]), 1);
+            foreach (var d in (u ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Army.AddItem(c.P, N(d.Split(':')[0]), -1);
             c.U["defence_units"] = string.IsNullOrEmpty(u) ? null : u;
             Army.SaveHeroes(c);
             c.R["user"] = c.S.UserOut(c.P);
@@ -49,10 +61,14 @@ public static class Commands
         ["update_selected_skills"] = Army.SelectSkills,
         ["buy_money"] = c => { if (BuyMoney(c, c.Num("money"))) c.R["user"] = c.S.UserOut(c.P); },
         ["buy_inventory_slots"] = c => ConfigReward(c, "inventory_slots", "inventory_" + N(c.U["inventory_size"])),
+        // TurboProcessor.process_local_pick_daily_bonus: a field gift due after its interval pays its SharedConfig.daily_bonuses reward.
         ["pick_daily_bonus"] = c =>
         {
             var k = c.Arg("key") ?? "";
-            if (k.StartsWith("bonus_")) M(c.P["times"])[k] = c.Tm;
+            if (!(GameData.Static<System.Collections.Hashtable>("SharedConfig", "daily_bonuses")?[k] is System.Collections.Hashtable b)
+                || c.Tm - F(M(c.P["times"]).GetValueOrDefault(k)) <= N(b["interval"])) return;
+            M(c.P["times"])[k] = c.Tm;
+            Reward(c, GameData.RewardDrop(b["reward"], "pick", c));
         },
         ["cheat_action"] = Cheat,
         ["fix_field_objects"] = Accept, ["fix_capacity"] = Accept,
@@ -95,9 +111,16 @@ public static class Commands
         ["pick"] = c => WithObject(c, o =>
         {
             if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
-            // The output starts again from the pick (what the storages could not hold stays on the client only).
-            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + Math.Max(0, c.Num("count")));
-            o["end_time"] = 0L; o["end_time_at"] = c.Tm;
+            // ExtractorBase.process_local_pick: what the storages could not hold stays in the extractor (its fill,
+            // get_current_fill, counts from end_time and the boost).
+            var bc = GameData.Class(S(o["class"]));
+            float rate = GameData.Get<int>(bc, "output_perhour") / 3600f, elapsed = -(float)Math.Ceiling(F(o["end_time"]) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)));
+            float boost = (float)(N(o.GetValueOrDefault("extra_input")) - c.Tm);
+            boost = Math.Max(0, Math.Min(boost > 0 ? 86400 - boost : Math.Max(0, elapsed + boost), elapsed));
+            long fill = Math.Min(GameData.Get<int>(bc, "capacity"), (int)(elapsed * rate) + (int)(boost * rate)), count = Math.Max(0, c.Num("count"));
+            float rest = fill - count;
+            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + count);
+            o["end_time"] = -(long)(int)((rest - Math.Clamp(boost * rate, 0, rest / 2)) / rate); o["end_time_at"] = c.Tm;
         }),
         ["friend_pick"] = c =>
         {
@@ -105,6 +128,9 @@ public static class Commands
             var picks = M(c.P.GetValueOrDefault("friend_picks")) ?? new Map();
             c.P["friend_picks"] = picks;
             picks[f] = Day;
+            // ExtractorBase.process_local_friend_pick: SharedConfig.friend_pick's money for the player's HQ level, while the storages have room.
+            if (N(c.U["money"]) < N(c.U["max_money"]) && GameData.Static<System.Collections.Hashtable>("SharedConfig", "friend_pick")?["level" + N(c.U["hq_level"])] is System.Collections.Hashtable fp)
+                Reward(c, GameData.RewardDrop(fp["reward"], "pick", c));
         },
         ["boost"] = c => WithObject(c, o => { if (GameData.Is(S(o["class"]), "UnitsFactoryBase")) Army.Boost(c); else { Pay(c, o, "boost"); o["extra_input"] = S((long)c.Tm + 86400); } }),
         ["charge"] = c => WithObject(c, o => { Pay(c, o, "charge", Math.Max(0, c.Num("count"))); o["output"] = N(o.GetValueOrDefault("output")) + Math.Max(0, c.Num("count")); }),
@@ -122,7 +148,7 @@ public static class Commands
         {
             foreach (var kv in M(Json.Parse(c.Arg("items") ?? "{}")) ?? new Map())
                 RemoveItem(c, GameData.Get<int>(GameData.Class(kv.Key), "class_id"), N(kv.Value));
-        }, ["use_item"] = Accept,
+        }, ["use_item"] = c => RemoveItem(c, c.Num("item_id"), c.A.ContainsKey("item_count") ? c.Num("item_count") : 1),
         ["remove_item"] = c => RemoveItem(c, c.Num("item_id"), c.Num("count")), ["levelup"] = Accept,
         // Quests: the client's own record (QuestBase.to_json_data) kept as it changes, given back at login.
         ["quest_accept"] = c => Quest(c),
@@ -176,7 +202,13 @@ public static class Commands
             }
         },
         // The friend's base is already on the client's screen (training starts from its view): only the target is noted.
-        ["training_attack"] = c => { c.U["last_training_time"] = (long)Now; c.P["target"] = c.Arg("attacked_user_id"); },
+        // A second training the same day costs SharedConfig.extra_train_cost (TurboProcessor.process_local_training_attack).
+        ["training_attack"] = c =>
+        {
+            if (N(c.U.GetValueOrDefault("last_training_time")) / 86400 >= (long)Now / 86400)
+                Reward(c, GameData.RewardDrop(GameData.Static<System.Collections.Hashtable>("SharedConfig", "extra_train_cost")?["reward"], "buy_extra_training", c));
+            c.U["last_training_time"] = (long)Now; c.P["target"] = c.Arg("attacked_user_id");
+        },
         ["revenge_user"] = c =>
         {
             var log = L(c.P["attack_list"]).Select(M).FirstOrDefault(a => N(a["id"]) == c.Num("id"));
@@ -236,7 +268,15 @@ public static class Commands
         ["get_tops_data"] = Tops,
         ["get_tournament"] = Tournament,
         ["get_clan_tournament"] = ClanTournament,
-        ["chat_ban"] = c => Record(c, "chat_ban"),
+        ["chat_ban"] = c =>
+        {
+            Record(c, "chat_ban");
+            // Only a moderator (Role.role_moderator, the client's UserPopup shows the button for it) bans.
+            if ((N(c.U["role"]) & 2) == 0 || !(c.S.Player(c.Arg("second_user_id")) is Map t)) return;
+            User(t)["chat_ban_time"] = (long)Now + ChatBanTime;
+            User(t)["chat_ban_reason"] = 0L;
+            t["dirty"] = true;
+        },
         ["chat_claim"] = c => Record(c, "chat_claim"),
 
         // ---- clans ----
@@ -258,8 +298,10 @@ public static class Commands
         ["create_clan"] = c =>
         {
             if (c.S.ClanOf(c.P) != null) { c.R["error"] = "already in a clan"; return; }
-            if (N(c.U["money"]) < CreateClanPrice) { c.R["error"] = "not enough money"; return; }
-            c.U["money"] = N(c.U["money"]) - CreateClanPrice;
+            // The client's SharedConfig.create_clan_price (its create_clan goes to the server unpaid).
+            var price = GameData.RewardDrop(GameData.Static<System.Collections.Hashtable>("SharedConfig", "create_clan_price")?["reward"], "create");
+            if (N(c.U["money"]) + price.GetValueOrDefault("money") < 0) { c.R["error"] = "not enough money"; return; }
+            Reward(c, price);
             long id = N(c.S.Root.GetValueOrDefault("next_clan_id") ?? 1L);
             c.S.Root["next_clan_id"] = id + 1;
             var cl = D("id", id, "name", c.Arg("name") ?? "Clan", "description", c.Arg("description") ?? "", "icon", c.Num("icon"),
@@ -357,7 +399,13 @@ public static class Commands
         Record(c, confirm ? "confirm_integrate" : "try_integrate");
         bool Mine(object x) => S(M(x)["type"]) == type && S(M(x)["account"]) == acc;
         var other = c.S.Players.Values.Select(M).FirstOrDefault(p => p != c.P && p.TryGetValue("integrations", out var l) && L(l).Any(Mine));
-        if (other != null && !confirm) { c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", c.S.Card(other)); return; }
+        if (other != null && !confirm)
+        {
+            var card = c.S.Card(other);
+            foreach (var k in new[] { "hq_level", "money", "gold" }) card[k] = User(other)[k];   // IntegrationChangeDialogItem.from_hash
+            c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", card);
+            return;
+        }
         if (other != null) L(other["integrations"]).RemoveAll(Mine);
         if (!c.P.ContainsKey("integrations")) c.P["integrations"] = new List<object>();
         var mine = L(c.P["integrations"]);
@@ -422,14 +470,14 @@ public static class Commands
     }
 
     /// <summary>Money bought with gold at the client's rate (CostsManager.get_gold_for_money on SharedConfig.gold_to_money).</summary>
-    public static bool BuyMoney(Ctx c, long money)
+    public static bool BuyMoney(Ctx c, long money, bool cap = true)
     {
         money = Math.Max(0, money);
         var rate = GameData.Static<float[]>("SharedConfig", "gold_to_money") ?? new[] { 100f };
         long gold = (long)Math.Ceiling(money / rate[Math.Clamp((int)N(c.U["hq_level"]) - 1, 0, rate.Length - 1)]);
         if (gold > N(c.U["gold"])) { c.R["error"] = "not enough gold"; return false; }
         c.U["gold"] = N(c.U["gold"]) - gold;
-        c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + money);
+        c.U["money"] = cap ? Math.Min(N(c.U["max_money"]), N(c.U["money"]) + money) : N(c.U["money"]) + money;
         return true;
     }
 
@@ -478,23 +526,20 @@ public static class Commands
         if (p.TryGetValue("integrations", out var linked)) c.R["integrations"] = Copy(linked);
     }
 
-    // The login bonus of each day in a row (as the client's SharedConfig.everyday_bonus shows it): money or gold.
-    static readonly (string what, long amount)[] EverydayBonus = { ("money", 1000), ("money", 2500), ("gold", 3), ("money", 5000), ("gold", 10) };
-
     /// <summary>
     /// The first login of a (UTC) day after the player's first one: the day after the last login goes one day
     /// further in the row (day 5 repeats), a longer absence starts again at day 1. The bonus is paid here and the
-    /// client is told the day (current_day_bonus).
+    /// client is told the day (current_day_bonus); the days and their rewards are the client's SharedConfig.everyday_bonus.
     /// </summary>
     static void DailyBonus(Ctx c)
     {
         long today = (long)(Now / 86400), last = N(c.P.GetValueOrDefault("last_login_day"));
         c.P["last_login_day"] = today;
         if (last == 0 || last >= today || (c.Server.Tutorial && !(bool)c.P["tutorial_done"])) return;
-        long day = last == today - 1 ? Math.Min(EverydayBonus.Length, N(c.P.GetValueOrDefault("bonus_day")) + 1) : 1;
+        var bonus = GameData.Static<System.Collections.Hashtable>("SharedConfig", "everyday_bonus");
+        long day = last == today - 1 ? Math.Min(bonus.Count, N(c.P.GetValueOrDefault("bonus_day")) + 1) : 1;
         c.P["bonus_day"] = day;
-        var (what, amount) = EverydayBonus[day - 1];
-        c.U[what] = what == "money" ? Math.Min(N(c.U["max_money"]), N(c.U["money"]) + amount) : N(c.U["gold"]) + amount;
+        Reward(c, GameData.RewardDrop((bonus[day.ToString()] as System.Collections.Hashtable)?["reward"], "pick", c));
         c.R["current_day_bonus"] = day;
     }
 
@@ -713,6 +758,9 @@ public static class Commands
         if (!accept) return;
         long type = N(m["type"]);
         var sender = c.S.Player(S(m["sender_id"]));
+        // InboxManager.accept_gift_inbox: a gift pays its SharedConfig.friend_gifts reward (money by the player's HQ level).
+        if (type == 1 && GameData.Static<System.Collections.Hashtable>("SharedConfig", "friend_gifts")?[S(m["data"])] is System.Collections.Hashtable g)
+            Reward(c, GameData.RewardDrop(g["reward"], S(g["type"]) == "money" ? "level" + N(c.U["hq_level"]) : "pick", c));
         if (type == 7 && c.S.ClanOf(c.P) == null && c.S.Clan(N(m["data"])) is Map cl) Join(c.S, c.P, cl, "member", 0);
         if (type == 6 && sender != null && c.S.ClanOf(c.P) is Map mycl)
         {

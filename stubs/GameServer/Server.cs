@@ -179,8 +179,11 @@ public class Server
             Tm = args.TryGetValue("tm", out var tm) ? State.F(tm) : State.Now, Seed = (int)State.N(args.GetValueOrDefault("seed")) };
         try
         {
-            if (turbo && args.ContainsKey("force_buy_money")) Commands.BuyMoney(c, c.Num("force_buy_money"));
+            // NoMoneyDialog buys the missing money with gold for a batched or a directly sent command (create, create_hero, create_clan).
+            // As TurboProcessor.prepare_turbo_cmd, the money is added before the command spends it, and capped only after.
+            bool force = args.ContainsKey("force_buy_money") && Commands.BuyMoney(c, c.Num("force_buy_money"), false);
             if (Commands.Table.TryGetValue(command, out var h)) h(c);
+            if (force) c.U["money"] = Math.Min(State.N(c.U["money"]), State.N(c.U["max_money"]));
             else Console.WriteLine($"[server] unknown command '{command}' accepted ({string.Join(", ", args.Keys.Where(k => k != "sig"))})");
         }
         catch (Exception e)
