@@ -99,6 +99,7 @@ namespace Tests
         {
             Attacker("d3", 1, 20, 2, 10);
             var player = Start("d3");
+            int left, scrolls;
             try
             {
                 P.Click(P.Find("bottom_right_panel/btn_attack"));
@@ -133,6 +134,17 @@ namespace Tests
                 Assert.Equal(Math.Min(2000, 1000 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
                 Assert.Equal((long)Config.app_user.money, State.N(State.User(GameFixture.Stored("d3"))["money"]));
                 Assert.Equal(3, (int)PveManager.pve_by_id(4).stars);
+                left = (int)PveManager.pve_by_id(4).avaliable_money;
+                scrolls = ItemsManager.count_by_id(CourageScrollBase._base_class.class_id);
+                Assert.True(scrolls > 0, "the level's 3-star drop");
+            }
+            finally { GameFixture.StopGame(); }
+            // What is left in the level and the drop hold after a restart.
+            player = Start("d3");
+            try
+            {
+                Assert.Equal(left, (int)PveManager.pve_by_id(4).avaliable_money);
+                Assert.Equal(scrolls, ItemsManager.count_by_id(CourageScrollBase._base_class.class_id));
             }
             finally { GameFixture.StopGame(); }
         }

@@ -669,7 +669,7 @@ public static class Commands
         var entry = L(c.P["pve"]).Select(M).FirstOrDefault(x => N(x["level_id"]) == level);
         var bot = c.S.NewPlayerData("pve_" + level, "pve_" + level);
         User(bot)["level_id"] = level;
-        User(bot)["money"] = entry != null ? N(entry["money"]) : 1000L;
+        User(bot)["money"] = entry != null ? N(entry["money"]) : N(PveLevel(level)?["money"]);
         c.S.FieldObject(bot, "GallarHgTutorial", 20, 20);
         c.S.FieldObject(bot, "GallarGunTurret", 16, 21);
         c.S.FieldObject(bot, "GallarExtractor", 25, 21);
@@ -679,6 +679,10 @@ public static class Commands
         c.R["field"] = FieldOut(bot);
         c.R["current_user_heroes"] = new List<object>();
     }
+
+    /// <summary>A campaign level of the game's PveData by its id.</summary>
+    static System.Collections.Hashtable PveLevel(long id) =>
+        GameData.Static<System.Collections.Hashtable>("PveData", "data")?.Values.Cast<System.Collections.Hashtable>().FirstOrDefault(l => N(l["id"]) == id);
 
     static long Stars(long destroyed, long hq) =>
         (destroyed >= 50 || hq == 1 ? 1 : 0) + (destroyed >= 50 && hq == 1 ? 1 : 0) + (destroyed >= 100 ? 1 : 0);
@@ -710,6 +714,13 @@ public static class Commands
             c.U["count_battles"] = N(c.U.GetValueOrDefault("count_battles")) + 1;
             var mine = M(M(c.S.ClanOf(c.P)?["members"])?.GetValueOrDefault(c.Uid));
             if (mine != null) mine["donate_data"] = "";
+            HeroExp(c, N(target == null ? 1L : User(target)["hq_level"]), stars, win);
+            // The client's TournamentManager.add_user_value for the running tournament's type.
+            var tt = S(GameData.Static<System.Collections.Hashtable>("SharedConfig", "tournaments")?.Values.Cast<System.Collections.Hashtable>()
+                .FirstOrDefault(t => N(t["id"]) == N(ActiveTournament()["id"]))?["type"]);
+            long tv = tt == "money" ? stolen : !win ? 0 : tt == "rating" ? delta : tt == "win" ? 1
+                : tt == "points" ? Math.Max(0, (N(target == null ? 1L : User(target)["hq_level"]) + 2 - N(c.U["hq_level"])) * (stars + 2)) : 0;
+            c.P["tournament_value"] = N(c.P.GetValueOrDefault("tournament_value")) + tv;
             if (target != null && !fake)
             {
                 var tu = User(target);
@@ -728,6 +739,18 @@ public static class Commands
         c.R["last_attack"] = new Map(mineLog);
     }
 
+    /// <summary>A won battle's exp for each hero that fought (user_heroes "hero_id:damage"), as the client's WinDialog shows it:
+    /// CostsManager.get_hero_exp_for_pvp on the defender's HQ level, its roll taken at the command's seed, doubled in the heroweek event.</summary>
+    static void HeroExp(Ctx c, long hq, long stars, bool win)
+    {
+        if (!win || hq < 1) return;
+        int roll = Math.Abs(unchecked((512516 + (int)N(c.U["id"])) * c.Seed + 12345) & 251251689) % (int)hq + 1;
+        long exp = (long)Math.Ceiling(hq * 0.5f + roll * stars / 3f);
+        if (M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("heroweek")) is Map hw && F(hw["start_time"]) <= Now && Now < F(hw["end_time"])) exp *= 2;
+        foreach (var part in (c.Arg("user_heroes") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+            if (L(c.P["heroes"]).Select(M).FirstOrDefault(h => N(h["hero_id"]) == N(part.Split(':')[0])) is Map h) h["exp"] = N(h["exp"]) + exp;
+    }
+
     static string Safe(string s) => new string((s ?? "x").Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '-').ToArray());
 
     static Map Log(Ctx c, Map opponent, long flag, long destroyed, long stars, long stolen, long rating, string replay, bool win) =>
@@ -741,10 +764,22 @@ public static class Commands
         c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + stolen);
         var list = L(c.P["pve"]);
         var e = list.Select(M).FirstOrDefault(x => N(x["level_id"]) == level);
-        if (e == null) list.Add(e = D("level_id", level, "stars", 0L, "completed", 0L, "money", 0L, "friends", ""));
+        // TurboProcessor.process_local_end_attack_pve: a level not played yet holds its PveData money; a first
+        // 3-star result gives its group's SharedConfig.items_drop_config drop (or the "pick" one in the relic_abundance event).
+        var pd = PveLevel(level);
+        if (e == null) list.Add(e = D("level_id", level, "stars", 0L, "completed", 0L, "money", N(pd?["money"]), "friends", "", "group", pd?["group"]));
         e["money"] = Math.Max(0, N(e["money"]) - stolen);
         if (percents >= 50 || hq == 1) e["completed"] = 1L;
-        e["stars"] = Math.Max(N(e["stars"]), Stars(percents, hq));
+        long stars = Stars(percents, hq);
+        if (stars == 3 && N(e["stars"]) < 3)
+        {
+            var drop = GameData.Static<System.Collections.Hashtable>("SharedConfig", "items_drop_config")?["reward"];
+            var got = GameData.RewardDrop(drop, S(pd?["group"]), c);
+            if (got.Count == 0 && M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("relic_abundance")) is Map ra && F(ra["start_time"]) <= Now && Now < F(ra["end_time"]))
+                got = GameData.RewardDrop(drop, "pick", c);
+            Reward(c, got);
+        }
+        e["stars"] = Math.Max(N(e["stars"]), stars);
         c.P.Remove("target");
     }
 
