@@ -221,6 +221,17 @@ namespace Tests
                 Assert.Equal(unit.size + "/10", line.help_label.text);
             }
             finally { GameFixture.StopGame(); }
+            // After a restart: the hall still waits, the unit is still given, the mate's call shows the donation.
+            player = Start("help1");
+            try
+            {
+                Assert.True(UnityEngine.Object.FindObjectsOfType<ClanHallBuildingBase>().Single().end_time > 0, "the hall still waits");
+                Assert.Equal(2, ItemsManager.count_by_id(unit.class_id));
+                Click(player, "chat_panel/btn_toggle_chat");
+                Click(player, "chat_panel/btn_clan_chat");
+                Assert.True(GameFixture.RunUntil(player, () => Under<ChatLine>("chat_panel/clan_chat_panel").Any(l => l.user_id == "helpmate" && l.help_label.text == unit.size + "/10")), "the donation shows");
+            }
+            finally { GameFixture.StopGame(); }
         }
 
         [Fact]

@@ -158,7 +158,7 @@ public static class Army
         var bc = GameData.Call<object>("Shoppables", "get_by_id", (int)N(h["hero_id"]));
         Pay(c, GameData.Drop(GameData.Call<object>("UpgradesList", "get_by_id", GameData.Get<int>(bc, "upgrade_id")), "create_" + (N(h["level"]) - 1)));
         // HeroesManager.process_local_upgrade_hero: the hero's exp is set to its level's threshold (HeroItem.get_exp_for_level).
-        var exps = (int[])bc.GetType().GetMethod("get_param").MakeGenericMethod(typeof(int[])).Invoke(bc, new object[] { "_levels", null });
+        var exps = GameData.Param<int[]>(bc, "_levels");
         if (exps != null && exps.Length > 0) h["exp"] = (long)exps[Math.Min(N(h["level"]), exps.Length - 1)];
         h["level"] = N(h["level"]) + 1;
     }

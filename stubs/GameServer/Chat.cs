@@ -19,6 +19,8 @@ internal class Chat
     readonly Server _srv;
     readonly List<Conn> _conns = new List<Conn>();
     readonly Dictionary<string, List<Map>> _posts = new Dictionary<string, List<Map>>();
+    // The donations to the kept help posts, sent again with the posts (ChatManager reads a message's "events").
+    readonly Dictionary<string, List<Map>> _events = new Dictionary<string, List<Map>>();
     long _postId;
     TcpListener _listener;
 
@@ -85,6 +87,7 @@ internal class Chat
     }
 
     List<Map> Channel(string ch) => _posts.TryGetValue(ch, out var l) ? l : _posts[ch] = new List<Map>();
+    List<Map> Events(string ch) => _events.TryGetValue(ch, out var l) ? l : _events[ch] = new List<Map>();
 
     void Handle(Conn conn, Map msg)
     {
@@ -94,7 +97,7 @@ internal class Chat
             conn.Uid = S(msg.GetValueOrDefault("user_id"));
             conn.Clan = ClanChannel(conn.Uid);
             Send(conn, D("chanel", "common", "posts", Channel("common").ToList(), "events", new List<object>(), "old", true));
-            if (conn.Clan != null) Send(conn, D("chanel", conn.Clan, "posts", Channel(conn.Clan).ToList(), "events", new List<object>(), "old", true));
+            if (conn.Clan != null) Send(conn, D("chanel", conn.Clan, "posts", Channel(conn.Clan).ToList(), "events", Events(conn.Clan).ToList(), "old", true));
             return;
         }
         if (conn.Uid == null) return;
@@ -115,7 +118,6 @@ internal class Chat
                 var help = NewPost(player, "help", S(msg.GetValueOrDefault("text")) ?? "");
                 help["capacity"] = N(msg.GetValueOrDefault("capacity"));
                 help["current_capacity"] = N(msg.GetValueOrDefault("current_capacity"));
-                help["donate_data"] = new Map();
                 Post(conn.Clan, help);
                 break;
             case "clan_action":
@@ -131,7 +133,7 @@ internal class Chat
                 if (ch != conn.Clan)
                 {
                     conn.Clan = ch;
-                    if (ch != null) Send(conn, D("chanel", ch, "posts", Channel(ch).ToList(), "events", new List<object>(), "old", true));
+                    if (ch != null) Send(conn, D("chanel", ch, "posts", Channel(ch).ToList(), "events", Events(ch).ToList(), "old", true));
                 }
                 break;
             }
@@ -141,14 +143,12 @@ internal class Chat
                 long postId = N(msg.GetValueOrDefault("post_id")), size = Math.Max(1, N(msg.GetValueOrDefault("size")));
                 var post = Channel(conn.Clan).FirstOrDefault(x => N(x["post_id"]) == postId && S(x["type"]) == "help");
                 if (post == null || S(post["user_id"]) == conn.Uid) return;
-                long cur = N(post["current_capacity"]), cap = N(post["capacity"]);
+                // The post keeps the room filled when it was made; its donations come as events (ChatLine adds them up).
+                long cur = N(post["current_capacity"]) + Events(conn.Clan).Where(e => N(e["post_id"]) == postId).Sum(e => N(e["size"])), cap = N(post["capacity"]);
                 if (cur + size > cap) return;
-                post["current_capacity"] = cur + size;
-                var dd = M(post["donate_data"]);
-                if (!dd.TryGetValue(conn.Uid, out var mine)) dd[conn.Uid] = mine = new List<object>();
                 long item = N(msg.GetValueOrDefault("item_id")), level = N(msg.GetValueOrDefault("level"));
-                L(mine).Add(new List<object> { item, level });
                 var ev = D("post_id", postId, "user_id", conn.Uid, "item_id", item, "level", level, "size", size, "time", (long)Now);
+                Events(conn.Clan).Add(ev);
                 Broadcast(conn.Clan, D("chanel", conn.Clan, "posts", new List<object>(), "events", new List<object> { ev }));
                 break;
             }
@@ -171,7 +171,7 @@ internal class Chat
     {
         var list = Channel(ch);
         list.Add(post);
-        if (list.Count > Keep) list.RemoveAt(0);
+        if (list.Count > Keep) { Events(ch).RemoveAll(e => N(e["post_id"]) == N(list[0]["post_id"])); list.RemoveAt(0); }
         Broadcast(ch, D("chanel", ch, "posts", new List<object> { post }, "events", new List<object>()));
     }
 

@@ -98,6 +98,7 @@ public static class Commands
         ["finish_produce"] = c =>
         {
             PayGold(c);
+            WithObject(c, o => { if (GameData.Is(S(o["class"]), "ClanHallBuildingBase")) { o["end_time"] = 0L; o.Remove("end_time_at"); } });
             Army.FinishProduce(c);
         },
         ["upgrade"] = c => WithObject(c, o =>
@@ -110,6 +111,9 @@ public static class Commands
         ["try_upgrade"] = c => WithObject(c, o => Finish(c, o)), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
         ["pick"] = c => WithObject(c, o =>
         {
+            // ClanHallBuildingBase.process_local_pick: the call for help starts the hall's wait (_restart_time).
+            if (GameData.Is(S(o["class"]), "ClanHallBuildingBase") && F(o.GetValueOrDefault("end_time")) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)) <= 0)
+            { o["end_time"] = (long)GameData.Param<int>(GameData.Class(S(o["class"])), "_restart_time"); o["end_time_at"] = c.Tm; }
             if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
             // ExtractorBase.process_local_pick: what the storages could not hold stays in the extractor (its fill,
             // get_current_fill, counts from end_time and the boost).
@@ -374,6 +378,7 @@ public static class Commands
             var mine = M(members.GetValueOrDefault(c.Uid));
             var theirs = M(members.GetValueOrDefault(c.Arg("second_user_id")));
             if (mine == null || theirs == null) return;
+            Army.AddItem(c.P, c.Num("item_id"), -1);   // the donor's unit leaves its camps (TurboProcessor.process_local_donate_unit)
             mine["troops_send"] = N(mine["troops_send"]) + 1;
             theirs["troops_recieved"] = N(theirs["troops_recieved"]) + 1;
             string d = S(theirs["donate_data"]);

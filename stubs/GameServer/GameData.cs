@@ -29,6 +29,9 @@ public static class GameData
     /// <summary>A property of a Baseclass (cost_money, cost_gold, produce, stage_length, level, class_id, item_name...).</summary>
     public static T Get<T>(object bc, string prop) => bc == null ? default : (T)bc.GetType().GetProperty(prop).GetValue(bc);
 
+    /// <summary>A class's own data value (Baseclass.get_param: "_restart_time", "_levels"...), or default when unknown.</summary>
+    public static T Param<T>(object bc, string key) => bc == null ? default : (T)bc.GetType().GetMethod("get_param").MakeGenericMethod(typeof(T)).Invoke(bc, new object[] { key, default(T) });
+
     /// <summary>A static method of a game class (Shoppables.get_by_id, UpgradesList.get_by_id...), or default when unknown.</summary>
     public static T Call<T>(string type, string method, params object[] args)
     {
