@@ -181,6 +181,7 @@ namespace Tests
                 var u = User(p); u["money"] = 12000L; u["max_money"] = 20000L; u["gold"] = 500L;
                 L(p["heroes"]).Add(D("hero_id", 270L, "level", 1L, "exp", 10L, "time", 300L, "defence", "", "flag", 0L, "powerup", 0L, "upgrades_spent", 0L, "name", "Rex"));
             });
+            int exp;
             try
             {
                 var hero = HeroesManager.user_heroes().Single();
@@ -214,7 +215,11 @@ namespace Tests
                     return N(h["level"]) == 2 && N(h["time"]) == 0 && N(h["powerup"]) == 1 && N(ServerUser("army_hero2")["money"]) == 12000 - cost
                         && N(ServerUser("army_hero2")["gold"]) == gold - 49;
                 }), "the server has the hero's new state");
+                exp = hero.Exp;   // set to level 2's threshold by the level-up
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("army_hero2");
+            try { Assert.Equal((2, exp), (HeroesManager.user_heroes().Single().Level, HeroesManager.user_heroes().Single().Exp)); }
             finally { GameFixture.StopGame(); }
         }
 

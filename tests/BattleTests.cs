@@ -207,6 +207,10 @@ namespace Tests
                 Assert.Equal(18, ItemsManager.count_by_id(1));
             }
             finally { GameFixture.StopGame(); }
+            // After a restart the hint is not shown again: its flag is the server's.
+            player = Start("d4");
+            try { Assert.True((Config.app_user.tutorial_flag & SharedConfig.training_attack_tutorial_flag) > 0, "training hint seen"); }
+            finally { GameFixture.StopGame(); }
         }
 
         [Fact]

@@ -151,6 +151,7 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, Loaded));
                 Assert.True(Config.sound_muted && Config.music_muted && !SettingsManager.show_damage_float_text);
                 Assert.Equal("Iron Tester", Config.app_user.name);
+                Assert.True((Config.app_user.tutorial_flag & SharedConfig.change_name_flag) > 0, "the one rename is used");
                 Assert.Equal(colour, (int)Config.app_user.color);
                 Host.Player.Click(Host.Player.Find("screen_panel/settings"));
                 player.Wait(0.5f);

@@ -172,6 +172,7 @@ namespace Tests
         public void Friend_base_is_visited_from_the_friends_rating_its_extractor_collected_then_home()
         {
             var player = Start("soc_view");
+            long money;
             try
             {
                 player.Wait(0.1f);
@@ -186,7 +187,7 @@ namespace Tests
                     && UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Length == 1, 5), "friend's base shown");
                 var ex = UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Single();
                 Assert.True(GameFixture.RunUntil(player, () => ex.icon != null && ex.icon.activeSelf, 2), "a friend's extractor offers its bonus");
-                long money = (long)Config.app_user.money;
+                money = (long)Config.app_user.money;
                 player.Tap(ex.object_transform.position);
                 Assert.Equal(money + 200, (long)Config.app_user.money); // friend_pick: 200 per HQ level
                 player.Tap(ex.object_transform.position);
@@ -197,7 +198,11 @@ namespace Tests
                     && UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Length == 0, 5), "home again");
                 Assert.True(GameFixture.RunUntil(player, () =>
                     GS.M(GameFixture.Stored("soc_view").GetValueOrDefault("friend_picks"))?.ContainsKey("1000001") == true, 8), "the pick reached the server");
+                money += 200;
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_view");
+            try { Assert.Equal(money, (long)Config.app_user.money); }
             finally { GameFixture.StopGame(); }
         }
 
@@ -233,6 +238,9 @@ namespace Tests
                 Assert.Empty(UnityEngine.Object.FindObjectsOfType<InboxListItem>());
                 Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_inbox"))["clan_id"])); // the rejected invite joined nothing
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_inbox");
+            try { Assert.Equal(1500L, (long)Config.app_user.money); } // the gift's money is kept
             finally { GameFixture.StopGame(); }
         }
 
