@@ -166,7 +166,7 @@ public static class Army
     public static void HealHero(Ctx c)
     {
         c.U["gold"] = Math.Max(0, N(c.U["gold"]) - Math.Max(0, c.Num("gold")));
-        if (Hero(c) is Map h) h["time"] = 0L;
+        if (Hero(c) is Map h) { h["time"] = 0L; h.Remove("time_at"); }
     }
 
     /// <summary>A power-up attempt (HeroesManager.process_local_powerup_hero): relics bought with gold if asked, one attempt's

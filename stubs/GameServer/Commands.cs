@@ -494,7 +494,14 @@ public static class Commands
         if (c.S.Records.Count > 500) c.S.Records.RemoveAt(0);
     }
 
-    static List<object> Copy(object list) => L(list).Select(x => x is Map m ? (object)new Map(m) : x).ToList();
+    /// <summary>A list as sent; a hero's rest stored with its moment (time_at) counts down from then.</summary>
+    static List<object> Copy(object list) => L(list).Select(x =>
+    {
+        if (!(x is Map m)) return x;
+        var r = new Map(m);
+        if (r.Remove("time_at", out var at)) r["time"] = Math.Max(0, (long)(F(r["time"]) - (Now - F(at))));
+        return (object)r;
+    }).ToList();
 
     static void Login(Ctx c)
     {
@@ -719,7 +726,7 @@ public static class Commands
             c.U["count_battles"] = N(c.U.GetValueOrDefault("count_battles")) + 1;
             var mine = M(M(c.S.ClanOf(c.P)?["members"])?.GetValueOrDefault(c.Uid));
             if (mine != null) mine["donate_data"] = "";
-            HeroExp(c, N(target == null ? 1L : User(target)["hq_level"]), stars, win);
+            HeroesAfterBattle(c, N(target == null ? 1L : User(target)["hq_level"]), stars, win);
             // The client's TournamentManager.add_user_value for the running tournament's type.
             var tt = S(GameData.Static<System.Collections.Hashtable>("SharedConfig", "tournaments")?.Values.Cast<System.Collections.Hashtable>()
                 .FirstOrDefault(t => N(t["id"]) == N(ActiveTournament()["id"]))?["type"]);
@@ -744,16 +751,25 @@ public static class Commands
         c.R["last_attack"] = new Map(mineLog);
     }
 
-    /// <summary>A won battle's exp for each hero that fought (user_heroes "hero_id:damage"), as the client's WinDialog shows it:
-    /// CostsManager.get_hero_exp_for_pvp on the defender's HQ level, its roll taken at the command's seed, doubled in the heroweek event.</summary>
-    static void HeroExp(Ctx c, long hq, long stars, bool win)
+    /// <summary>The heroes that fought (user_heroes "hero_id:damage"): a won attack's exp as the client's WinDialog shows it
+    /// (CostsManager.get_hero_exp_for_pvp on the defender's HQ level, its roll taken at the command's seed, doubled in the
+    /// heroweek event), and a rest of 6 s for each hit point lost (AltarBase shows the rest against hitpoints × 6).</summary>
+    static void HeroesAfterBattle(Ctx c, long hq, long stars, bool win)
     {
-        if (!win || hq < 1) return;
-        int roll = Math.Abs(unchecked((512516 + (int)N(c.U["id"])) * c.Seed + 12345) & 251251689) % (int)hq + 1;
-        long exp = (long)Math.Ceiling(hq * 0.5f + roll * stars / 3f);
-        if (M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("heroweek")) is Map hw && F(hw["start_time"]) <= Now && Now < F(hw["end_time"])) exp *= 2;
+        long exp = 0;
+        if (win && hq > 0)
+        {
+            int roll = Math.Abs(unchecked((512516 + (int)N(c.U["id"])) * c.Seed + 12345) & 251251689) % (int)hq + 1;
+            exp = (long)Math.Ceiling(hq * 0.5f + roll * stars / 3f);
+            if (M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("heroweek")) is Map hw && F(hw["start_time"]) <= Now && Now < F(hw["end_time"])) exp *= 2;
+        }
         foreach (var part in (c.Arg("user_heroes") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
-            if (L(c.P["heroes"]).Select(M).FirstOrDefault(h => N(h["hero_id"]) == N(part.Split(':')[0])) is Map h) h["exp"] = N(h["exp"]) + exp;
+        {
+            var kv = part.Split(':');
+            if (!(L(c.P["heroes"]).Select(M).FirstOrDefault(h => N(h["hero_id"]) == N(kv[0])) is Map h)) continue;
+            h["exp"] = N(h["exp"]) + exp;
+            if (kv.Length > 1 && F(kv[1]) > 0) { h["time"] = (long)(F(kv[1]) * 6); h["time_at"] = Now; }
+        }
     }
 
     static string Safe(string s) => new string((s ?? "x").Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '-').ToArray());
@@ -785,6 +801,7 @@ public static class Commands
             Reward(c, got);
         }
         e["stars"] = Math.Max(N(e["stars"]), stars);
+        HeroesAfterBattle(c, 0, stars, false);
         c.P.Remove("target");
     }
 
