@@ -46,7 +46,7 @@ public static class Commands
         // The client names its SharedConfig bit; the user keeps the bits set before.
         ["update_tutorial_flag"] = c => { c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", c.Arg("tutorial_flag")); c.R["user"] = c.S.UserOut(c.P); },
         ["tutorial_complite"] = c => { c.P["tutorial_done"] = true; c.R["user"] = c.S.UserOut(c.P); },
-        ["training_attack_tutorial_flag"] = c => c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", "training_attack_tutorial_flag"),
+        ["training_attack_tutorial_flag"] = c => { long flag = GameData.Static<int>("SharedConfig", "training_attack_tutorial_flag"); c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | flag; },
         ["save_defence"] = c =>
         {
             string u = c.Arg("units");

@@ -183,8 +183,8 @@ public class Server
             // As TurboProcessor.prepare_turbo_cmd, the money is added before the command spends it, and capped only after.
             bool force = args.ContainsKey("force_buy_money") && Commands.BuyMoney(c, c.Num("force_buy_money"), false);
             if (Commands.Table.TryGetValue(command, out var h)) h(c);
-            if (force) c.U["money"] = Math.Min(State.N(c.U["money"]), State.N(c.U["max_money"]));
             else Console.WriteLine($"[server] unknown command '{command}' accepted ({string.Join(", ", args.Keys.Where(k => k != "sig"))})");
+            if (force) c.U["money"] = Math.Min(State.N(c.U["money"]), State.N(c.U["max_money"]));
         }
         catch (Exception e)
         {
