@@ -181,6 +181,7 @@ namespace Tests
                 var u = User(p); u["money"] = 12000L; u["max_money"] = 20000L; u["gold"] = 500L;
                 L(p["heroes"]).Add(D("hero_id", 270L, "level", 1L, "exp", 10L, "time", 300L, "defence", "", "flag", 0L, "powerup", 0L, "upgrades_spent", 0L, "name", "Rex"));
             });
+            int exp;
             try
             {
                 var hero = HeroesManager.user_heroes().Single();
@@ -214,7 +215,11 @@ namespace Tests
                     return N(h["level"]) == 2 && N(h["time"]) == 0 && N(h["powerup"]) == 1 && N(ServerUser("army_hero2")["money"]) == 12000 - cost
                         && N(ServerUser("army_hero2")["gold"]) == gold - 49;
                 }), "the server has the hero's new state");
+                exp = hero.Exp;   // set to level 2's threshold by the level-up
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("army_hero2");
+            try { Assert.Equal((2, exp), (HeroesManager.user_heroes().Single().Level, HeroesManager.user_heroes().Single().Exp)); }
             finally { GameFixture.StopGame(); }
         }
 
@@ -242,11 +247,19 @@ namespace Tests
                 Assert.False(lab.producing);
                 Assert.InRange((int)Config.app_user.gold, 500 - gold - 1, 500 - gold + 1);
                 Assert.True(GameFixture.RunUntil(player, () => L(Player("army_lab")["upgrades"]).Count == 1 && N(ServerUser("army_lab")["money"]) == 10000));
+                // The research's exp (the square root of its time) takes the player to level 3.
+                Assert.Equal(CostsManager.get_exp_for_seconds(21600), (int)Config.app_user.exp);
+                Assert.Equal(3, (int)Config.app_user.level);
             }
             finally { GameFixture.StopGame(); }
 
             player = Start("army_lab");
-            try { Assert.Equal(2, UpgradesManager.get_unit_level(Shoppables.get_by_id(1))); }
+            try
+            {
+                Assert.Equal(2, UpgradesManager.get_unit_level(Shoppables.get_by_id(1)));
+                Assert.Equal(CostsManager.get_exp_for_seconds(21600), (int)Config.app_user.exp);
+                Assert.Equal(3, (int)Config.app_user.level);
+            }
             finally { GameFixture.StopGame(); }
         }
 
@@ -321,6 +334,7 @@ namespace Tests
             {
                 Assert.Equal(2, DefenceUnitsManager.defence_count);
                 Assert.False(string.IsNullOrEmpty(HeroesManager.user_heroes().Single().Defence));
+                Assert.Equal(1, ItemsManager.count_by_id(1)); // the two defenders are out of the camp
             }
             finally { GameFixture.StopGame(); }
         }

@@ -88,6 +88,10 @@ namespace Tests
                 Assert.Equal(Math.Min(2000, 950 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
             }
             finally { GameFixture.StopGame(); }
+            // The units spent in the battle stay spent after a restart.
+            player = Start("d1");
+            try { Assert.Equal(14, ItemsManager.count_by_id(1)); }
+            finally { GameFixture.StopGame(); }
         }
 
         [Fact]
@@ -95,6 +99,7 @@ namespace Tests
         {
             Attacker("d3", 1, 20, 2, 10);
             var player = Start("d3");
+            int left, scrolls;
             try
             {
                 P.Click(P.Find("bottom_right_panel/btn_attack"));
@@ -129,6 +134,17 @@ namespace Tests
                 Assert.Equal(Math.Min(2000, 1000 + Mathf.RoundToInt(stolen)), (int)Config.app_user.money);
                 Assert.Equal((long)Config.app_user.money, State.N(State.User(GameFixture.Stored("d3"))["money"]));
                 Assert.Equal(3, (int)PveManager.pve_by_id(4).stars);
+                left = (int)PveManager.pve_by_id(4).avaliable_money;
+                scrolls = ItemsManager.count_by_id(CourageScrollBase._base_class.class_id);
+                Assert.True(scrolls > 0, "the level's 3-star drop");
+            }
+            finally { GameFixture.StopGame(); }
+            // What is left in the level and the drop hold after a restart.
+            player = Start("d3");
+            try
+            {
+                Assert.Equal(left, (int)PveManager.pve_by_id(4).avaliable_money);
+                Assert.Equal(scrolls, ItemsManager.count_by_id(CourageScrollBase._base_class.class_id));
             }
             finally { GameFixture.StopGame(); }
         }
@@ -190,6 +206,10 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.current_user.user_id == "d4"), "back home");
                 Assert.Equal(18, ItemsManager.count_by_id(1));
             }
+            finally { GameFixture.StopGame(); }
+            // After a restart the hint is not shown again: its flag is the server's.
+            player = Start("d4");
+            try { Assert.True((Config.app_user.tutorial_flag & SharedConfig.training_attack_tutorial_flag) > 0, "training hint seen"); }
             finally { GameFixture.StopGame(); }
         }
 

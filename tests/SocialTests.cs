@@ -44,7 +44,7 @@ namespace Tests
         static T Top<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
 
         [Fact]
-        public void Clan_creation_short_of_the_price_shows_no_money_and_creates_nothing()
+        public void Clan_creation_short_of_the_price_shows_no_money_and_is_paid_with_gold()
         {
             Seed("soc_poor", 1000, ("HumanClanHall", 12, 20));
             var player = Start("soc_poor");
@@ -62,6 +62,20 @@ namespace Tests
                 Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["clan_id"]));
                 Assert.Equal(1000L, GS.N(GS.User(GameFixture.Stored("soc_poor"))["money"]));
                 Assert.DoesNotContain(GameFixture.Server.State.Clans.Values.Select(GS.M), c => GS.S(c["name"]) == "Poor Folk");
+                // The dialog buys the missing 39 000 with gold: the clan is made and paid.
+                int gold = 500 - CostsManager.get_gold_for_money(39000);
+                Host.Player.Click(Top<NoMoneyDialog>().buy_btn.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => Config.app_user.clan_id > 0, 5), "clan created");
+                Assert.Equal(gold, (int)Config.app_user.gold);
+                Assert.Equal(0, (int)Config.app_user.money);
+            }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_poor");
+            try
+            {
+                Assert.True(Config.app_user.clan_id > 0);
+                Assert.Equal(500 - CostsManager.get_gold_for_money(39000), (int)Config.app_user.gold);
+                Assert.Equal(0, (int)Config.app_user.money);
             }
             finally { GameFixture.StopGame(); }
         }
@@ -158,6 +172,7 @@ namespace Tests
         public void Friend_base_is_visited_from_the_friends_rating_its_extractor_collected_then_home()
         {
             var player = Start("soc_view");
+            long money;
             try
             {
                 player.Wait(0.1f);
@@ -172,7 +187,7 @@ namespace Tests
                     && UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Length == 1, 5), "friend's base shown");
                 var ex = UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Single();
                 Assert.True(GameFixture.RunUntil(player, () => ex.icon != null && ex.icon.activeSelf, 2), "a friend's extractor offers its bonus");
-                long money = (long)Config.app_user.money;
+                money = (long)Config.app_user.money;
                 player.Tap(ex.object_transform.position);
                 Assert.Equal(money + 200, (long)Config.app_user.money); // friend_pick: 200 per HQ level
                 player.Tap(ex.object_transform.position);
@@ -183,7 +198,11 @@ namespace Tests
                     && UnityEngine.Object.FindObjectsOfType<ExtractorBase>().Length == 0, 5), "home again");
                 Assert.True(GameFixture.RunUntil(player, () =>
                     GS.M(GameFixture.Stored("soc_view").GetValueOrDefault("friend_picks"))?.ContainsKey("1000001") == true, 8), "the pick reached the server");
+                money += 200;
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_view");
+            try { Assert.Equal(money, (long)Config.app_user.money); }
             finally { GameFixture.StopGame(); }
         }
 
@@ -219,6 +238,9 @@ namespace Tests
                 Assert.Empty(UnityEngine.Object.FindObjectsOfType<InboxListItem>());
                 Assert.Equal(0L, GS.N(GS.User(GameFixture.Stored("soc_inbox"))["clan_id"])); // the rejected invite joined nothing
             }
+            finally { GameFixture.StopGame(); }
+            player = Start("soc_inbox");
+            try { Assert.Equal(1500L, (long)Config.app_user.money); } // the gift's money is kept
             finally { GameFixture.StopGame(); }
         }
 

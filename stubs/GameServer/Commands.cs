@@ -14,9 +14,10 @@ public static class Commands
     // Guesses of the client's SharedConfig timers: preview countdown before an attack starts, and
     // a view countdown long enough for User.is_view_user.
     const double PreviewTime = 30, ViewTime = 86400;
-    // The client's SharedConfig.create_clan_price (its create_clan goes to the server unpaid) and its gift kinds (friend_gifts).
-    const long CreateClanPrice = 40000;
+    // The client's gift kinds (friend_gifts).
     static readonly string[] GiftKinds = { "1", "2" };
+    // How long a moderator's chat ban lasts: the server's own rule (the client sends none, only shows the end time).
+    const long ChatBanTime = 86400;
     static long Day => (long)(Now / 86400);
     static readonly Random Rnd = new Random(1);   // the same picks each run
 
@@ -33,16 +34,27 @@ public static class Commands
         ["try_integrate"] = c => Integrate(c, false), ["confirm_integrate"] = c => Integrate(c, true),
 
         // ---- own user ----
-        ["set_name"] = c => c.U["name"] = c.Arg("name"),
+        // TurboProcessor.process_local_set_name: a rename that is not the first one uses up SharedConfig.change_name_flag.
+        ["set_name"] = c =>
+        {
+            long flag = GameData.Static<int>("SharedConfig", "change_name_flag");
+            if (S(c.U["name"]) == c.Arg("name") || (N(c.U["tutorial_flag"]) & flag) > 0) return;
+            if (c.Num("first") == 0) c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | flag;
+            c.U["name"] = c.Arg("name");
+        },
         ["set_color"] = c => c.U["color"] = c.Num("color"),
         ["set_disable_shield"] = c => c.U["disable_shield"] = c.Num("disable_shield"),
         // The client names its SharedConfig bit; the user keeps the bits set before.
         ["update_tutorial_flag"] = c => { c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | GameData.Static<int>("SharedConfig", c.Arg("tutorial_flag")); c.R["user"] = c.S.UserOut(c.P); },
         ["tutorial_complite"] = c => { c.P["tutorial_done"] = true; c.R["user"] = c.S.UserOut(c.P); },
-        ["training_attack_tutorial_flag"] = c => c.P["training_tutorial_done"] = true,
+        ["training_attack_tutorial_flag"] = c => { long flag = GameData.Static<int>("SharedConfig", "training_attack_tutorial_flag"); c.U["tutorial_flag"] = N(c.U["tutorial_flag"]) | flag; },
         ["save_defence"] = c =>
         {
             string u = c.Arg("units");
+            // The client took each defender out of the camps as it placed it and put it back as it took it away
+            // (TurboProcessor.process_local_deploy_unit, revert_unit, revert_defence; none of them is sent).
+            foreach (var d in (S(c.U["defence_units"]) ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Army.AddItem(c.P, N(d.Split(':')[0]), 1);
+            foreach (var d in (u ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Army.AddItem(c.P, N(d.Split(':')[0]), -1);
             c.U["defence_units"] = string.IsNullOrEmpty(u) ? null : u;
             Army.SaveHeroes(c);
             c.R["user"] = c.S.UserOut(c.P);
@@ -50,10 +62,14 @@ public static class Commands
         ["update_selected_skills"] = Army.SelectSkills,
         ["buy_money"] = c => { if (BuyMoney(c, c.Num("money"))) c.R["user"] = c.S.UserOut(c.P); },
         ["buy_inventory_slots"] = c => ConfigReward(c, "inventory_slots", "inventory_" + N(c.U["inventory_size"])),
+        // TurboProcessor.process_local_pick_daily_bonus: a field gift due after its interval pays its SharedConfig.daily_bonuses reward.
         ["pick_daily_bonus"] = c =>
         {
             var k = c.Arg("key") ?? "";
-            if (k.StartsWith("bonus_")) M(c.P["times"])[k] = c.Tm;
+            if (!(GameData.Static<System.Collections.Hashtable>("SharedConfig", "daily_bonuses")?[k] is System.Collections.Hashtable b)
+                || c.Tm - F(M(c.P["times"]).GetValueOrDefault(k)) <= N(b["interval"])) return;
+            M(c.P["times"])[k] = c.Tm;
+            Reward(c, GameData.RewardDrop(b["reward"], "pick", c));
         },
         ["cheat_action"] = Cheat,
         ["fix_field_objects"] = Accept, ["fix_capacity"] = Accept,
@@ -78,11 +94,12 @@ public static class Commands
             if (c.Num("upgrade") == 0) Content(c.P).Remove(o);
             else { o["input"] = 0L; o["end_time"] = 0L; }
         }),
-        ["finish_build"] = c => { PayGold(c); if (!Cleared(c)) WithObject(c, Finish); }, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it
+        ["finish_build"] = c => { PayGold(c); if (!Cleared(c)) WithObject(c, o => Finish(c, o)); }, ["speedup"] = c => c.U["gold"] = 0L, // the client spends all gold on it
         ["heal_hero"] = Army.HealHero,
         ["finish_produce"] = c =>
         {
             PayGold(c);
+            WithObject(c, o => { if (GameData.Is(S(o["class"]), "ClanHallBuildingBase")) { o["end_time"] = 0L; o.Remove("end_time_at"); } });
             Army.FinishProduce(c);
         },
         ["upgrade"] = c => WithObject(c, o =>
@@ -92,13 +109,23 @@ public static class Commands
             c.U["gold"] = Math.Max(0, N(c.U["gold"]) - GameData.Get<int>(next, "cost_gold"));
             Upgrade(o, next, c.Tm);
         }),
-        ["try_upgrade"] = c => WithObject(c, Finish), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
+        ["try_upgrade"] = c => WithObject(c, o => Finish(c, o)), ["tick"] = c => { if (!Cleared(c)) Army.Tick(c); },
         ["pick"] = c => WithObject(c, o =>
         {
+            // ClanHallBuildingBase.process_local_pick: the call for help starts the hall's wait (_restart_time).
+            if (GameData.Is(S(o["class"]), "ClanHallBuildingBase") && F(o.GetValueOrDefault("end_time")) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)) <= 0)
+            { o["end_time"] = (long)GameData.Param<int>(GameData.Class(S(o["class"])), "_restart_time"); o["end_time_at"] = c.Tm; }
             if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
-            // The output starts again from the pick (what the storages could not hold stays on the client only).
-            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + Math.Max(0, c.Num("count")));
-            o["end_time"] = 0L; o["end_time_at"] = c.Tm;
+            // ExtractorBase.process_local_pick: what the storages could not hold stays in the extractor (its fill,
+            // get_current_fill, counts from end_time and the boost).
+            var bc = GameData.Class(S(o["class"]));
+            float rate = GameData.Get<int>(bc, "output_perhour") / 3600f, elapsed = -(float)Math.Ceiling(F(o["end_time"]) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)));
+            float boost = (float)(N(o.GetValueOrDefault("extra_input")) - c.Tm);
+            boost = Math.Max(0, Math.Min(boost > 0 ? 86400 - boost : Math.Max(0, elapsed + boost), elapsed));
+            long fill = Math.Min(GameData.Get<int>(bc, "capacity"), (int)(elapsed * rate) + (int)(boost * rate)), count = Math.Max(0, c.Num("count"));
+            float rest = fill - count;
+            c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + count);
+            o["end_time"] = -(long)(int)((rest - Math.Clamp(boost * rate, 0, rest / 2)) / rate); o["end_time_at"] = c.Tm;
         }),
         ["friend_pick"] = c =>
         {
@@ -106,6 +133,9 @@ public static class Commands
             var picks = M(c.P.GetValueOrDefault("friend_picks")) ?? new Map();
             c.P["friend_picks"] = picks;
             picks[f] = Day;
+            // ExtractorBase.process_local_friend_pick: SharedConfig.friend_pick's money for the player's HQ level, while the storages have room.
+            if (N(c.U["money"]) < N(c.U["max_money"]) && GameData.Static<System.Collections.Hashtable>("SharedConfig", "friend_pick")?["level" + N(c.U["hq_level"])] is System.Collections.Hashtable fp)
+                Reward(c, GameData.RewardDrop(fp["reward"], "pick", c));
         },
         ["boost"] = c => WithObject(c, o => { if (GameData.Is(S(o["class"]), "UnitsFactoryBase")) Army.Boost(c); else { Pay(c, o, "boost"); o["extra_input"] = S((long)c.Tm + 86400); } }),
         ["charge"] = c => WithObject(c, o => { Pay(c, o, "charge", Math.Max(0, c.Num("count"))); o["output"] = N(o.GetValueOrDefault("output")) + Math.Max(0, c.Num("count")); }),
@@ -123,7 +153,7 @@ public static class Commands
         {
             foreach (var kv in M(Json.Parse(c.Arg("items") ?? "{}")) ?? new Map())
                 RemoveItem(c, GameData.Get<int>(GameData.Class(kv.Key), "class_id"), N(kv.Value));
-        }, ["use_item"] = Accept,
+        }, ["use_item"] = c => RemoveItem(c, c.Num("item_id"), c.A.ContainsKey("item_count") ? c.Num("item_count") : 1),
         ["remove_item"] = c => RemoveItem(c, c.Num("item_id"), c.Num("count")), ["levelup"] = Accept,
         // Quests: the client's own record (QuestBase.to_json_data) kept as it changes, given back at login.
         ["quest_accept"] = c => Quest(c),
@@ -136,7 +166,15 @@ public static class Commands
             q[k] = c.Arg("inc_type") == "set" ? Math.Max(N(q[k]), c.Num("count")) : N(q[k]) + c.Num("count");
         },
         ["quest_complete"] = c => { var q = Quest(c); if (N(q["complited"]) == 0) q["complited"] = 1L; },
-        ["quest_reward"] = c => Quest(c)["complited"] = 2L,
+        // QuestBase.process_local_quest_reward: a completed quest pays its "complete" reward.
+        ["quest_reward"] = c =>
+        {
+            var q = Quest(c);
+            if (N(q["complited"]) != 1) return;
+            q["complited"] = 2L;
+            var bc = GameData.Static<Array>("QuestsList", "quests_list")?.Cast<object>().FirstOrDefault(b => GameData.Get<int>(b, "class_id") == c.Num("quest_id"));
+            Reward(c, GameData.RewardDrop(GameData.Get<object>(bc, "rewards"), "complete", c));
+        },
         ["quest_skip"] = c => Quest(c)["complited"] = 2L,
         ["upgrade_hero"] = Army.UpgradeHero, ["lvlup_hero"] = Accept, ["powerup_hero"] = Army.PowerupHero,
         ["create_hero"] = c =>
@@ -169,7 +207,13 @@ public static class Commands
             }
         },
         // The friend's base is already on the client's screen (training starts from its view): only the target is noted.
-        ["training_attack"] = c => { c.U["last_training_time"] = (long)Now; c.P["target"] = c.Arg("attacked_user_id"); },
+        // A second training the same day costs SharedConfig.extra_train_cost (TurboProcessor.process_local_training_attack).
+        ["training_attack"] = c =>
+        {
+            if (N(c.U.GetValueOrDefault("last_training_time")) / 86400 >= (long)Now / 86400)
+                Reward(c, GameData.RewardDrop(GameData.Static<System.Collections.Hashtable>("SharedConfig", "extra_train_cost")?["reward"], "buy_extra_training", c));
+            c.U["last_training_time"] = (long)Now; c.P["target"] = c.Arg("attacked_user_id");
+        },
         ["revenge_user"] = c =>
         {
             var log = L(c.P["attack_list"]).Select(M).FirstOrDefault(a => N(a["id"]) == c.Num("id"));
@@ -229,7 +273,15 @@ public static class Commands
         ["get_tops_data"] = Tops,
         ["get_tournament"] = Tournament,
         ["get_clan_tournament"] = ClanTournament,
-        ["chat_ban"] = c => Record(c, "chat_ban"),
+        ["chat_ban"] = c =>
+        {
+            Record(c, "chat_ban");
+            // Only a moderator (Role.role_moderator, the client's UserPopup shows the button for it) bans.
+            if ((N(c.U["role"]) & 2) == 0 || !(c.S.Player(c.Arg("second_user_id")) is Map t)) return;
+            User(t)["chat_ban_time"] = (long)Now + ChatBanTime;
+            User(t)["chat_ban_reason"] = 0L;
+            t["dirty"] = true;
+        },
         ["chat_claim"] = c => Record(c, "chat_claim"),
 
         // ---- clans ----
@@ -251,8 +303,10 @@ public static class Commands
         ["create_clan"] = c =>
         {
             if (c.S.ClanOf(c.P) != null) { c.R["error"] = "already in a clan"; return; }
-            if (N(c.U["money"]) < CreateClanPrice) { c.R["error"] = "not enough money"; return; }
-            c.U["money"] = N(c.U["money"]) - CreateClanPrice;
+            // The client's SharedConfig.create_clan_price (its create_clan goes to the server unpaid).
+            var price = GameData.RewardDrop(GameData.Static<System.Collections.Hashtable>("SharedConfig", "create_clan_price")?["reward"], "create");
+            if (N(c.U["money"]) + price.GetValueOrDefault("money") < 0) { c.R["error"] = "not enough money"; return; }
+            Reward(c, price);
             long id = N(c.S.Root.GetValueOrDefault("next_clan_id") ?? 1L);
             c.S.Root["next_clan_id"] = id + 1;
             var cl = D("id", id, "name", c.Arg("name") ?? "Clan", "description", c.Arg("description") ?? "", "icon", c.Num("icon"),
@@ -325,6 +379,7 @@ public static class Commands
             var mine = M(members.GetValueOrDefault(c.Uid));
             var theirs = M(members.GetValueOrDefault(c.Arg("second_user_id")));
             if (mine == null || theirs == null) return;
+            Army.AddItem(c.P, c.Num("item_id"), -1);   // the donor's unit leaves its camps (TurboProcessor.process_local_donate_unit)
             mine["troops_send"] = N(mine["troops_send"]) + 1;
             theirs["troops_recieved"] = N(theirs["troops_recieved"]) + 1;
             string d = S(theirs["donate_data"]);
@@ -353,7 +408,13 @@ public static class Commands
         Record(c, confirm ? "confirm_integrate" : "try_integrate");
         bool Mine(object x) => S(M(x)["type"]) == type && S(M(x)["account"]) == acc;
         var other = c.S.Players.Values.Select(M).FirstOrDefault(p => p != c.P && p.TryGetValue("integrations", out var l) && L(l).Any(Mine));
-        if (other != null && !confirm) { c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", c.S.Card(other)); return; }
+        if (other != null && !confirm)
+        {
+            var card = c.S.Card(other);
+            foreach (var k in new[] { "hq_level", "money", "gold" }) card[k] = User(other)[k];   // IntegrationChangeDialogItem.from_hash
+            c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", card);
+            return;
+        }
         if (other != null) L(other["integrations"]).RemoveAll(Mine);
         if (!c.P.ContainsKey("integrations")) c.P["integrations"] = new List<object>();
         var mine = L(c.P["integrations"]);
@@ -364,18 +425,26 @@ public static class Commands
     }
 
     /// <summary>An object's class reward for an action (boost, charge...) times count, on the user: costs are negative.</summary>
-    static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action), count);
+    static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action, c), count);
 
-    /// <summary>A reward's user resources as the client's RewardManager.apply_drop adds them (money capped by max_money).</summary>
-    static void Reward(Ctx c, Dictionary<string, long> drop, long count = 1)
+    /// <summary>A reward as the client's RewardManager.apply_drop adds it: user resources (money capped by max_money),
+    /// other names as items; then the levels the exp reaches (User.check_level_up on SharedConfig.levels).</summary>
+    public static void Reward(Ctx c, Dictionary<string, long> drop, long count = 1)
     {
         foreach (var kv in drop)
         {
             if (kv.Key == "shield_time") { var t = M(c.P["times"]); t["shield_end"] = Math.Max(Now, F(t["shield_end"])) + kv.Value * count; }
-            else if (c.U.ContainsKey(kv.Key) && kv.Key != "level" && kv.Key != "hq_level") c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value * count);
+            else if (kv.Key == "level" || kv.Key == "hq_level") continue;
+            else if (c.U.ContainsKey(kv.Key)) c.U[kv.Key] = Math.Max(0, N(c.U[kv.Key]) + kv.Value * count);
+            else if (GameData.Class(kv.Key) is object bc) Army.AddItem(c.P, GameData.Get<int>(bc, "class_id"), kv.Value * count);
         }
         c.U["money"] = Math.Min(N(c.U["money"]), N(c.U["max_money"]));
+        var levels = GameData.Static<int[]>("SharedConfig", "levels") ?? new int[0];
+        while (N(c.U["level"]) < levels.Length && N(c.U["exp"]) >= levels[N(c.U["level"])]) c.U["level"] = N(c.U["level"]) + 1;
     }
+
+    /// <summary>The exp the client adds for a build or a research of so many seconds (CostsManager.get_exp_for_seconds).</summary>
+    public static void Exp(Ctx c, int seconds) => Reward(c, new Dictionary<string, long> { ["exp"] = GameData.Call<int>("CostsManager", "get_exp_for_seconds", seconds) });
 
     /// <summary>The "create" reward of an entry of the game's SharedConfig table (shields, workers, inventory_slots).</summary>
     static void ConfigReward(Ctx c, string table, string key)
@@ -410,14 +479,14 @@ public static class Commands
     }
 
     /// <summary>Money bought with gold at the client's rate (CostsManager.get_gold_for_money on SharedConfig.gold_to_money).</summary>
-    public static bool BuyMoney(Ctx c, long money)
+    public static bool BuyMoney(Ctx c, long money, bool cap = true)
     {
         money = Math.Max(0, money);
         var rate = GameData.Static<float[]>("SharedConfig", "gold_to_money") ?? new[] { 100f };
         long gold = (long)Math.Ceiling(money / rate[Math.Clamp((int)N(c.U["hq_level"]) - 1, 0, rate.Length - 1)]);
         if (gold > N(c.U["gold"])) { c.R["error"] = "not enough gold"; return false; }
         c.U["gold"] = N(c.U["gold"]) - gold;
-        c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + money);
+        c.U["money"] = cap ? Math.Min(N(c.U["max_money"]), N(c.U["money"]) + money) : N(c.U["money"]) + money;
         return true;
     }
 
@@ -429,7 +498,14 @@ public static class Commands
         if (c.S.Records.Count > 500) c.S.Records.RemoveAt(0);
     }
 
-    static List<object> Copy(object list) => L(list).Select(x => x is Map m ? (object)new Map(m) : x).ToList();
+    /// <summary>A list as sent; a hero's rest stored with its moment (time_at) counts down from then.</summary>
+    static List<object> Copy(object list) => L(list).Select(x =>
+    {
+        if (!(x is Map m)) return x;
+        var r = new Map(m);
+        if (r.Remove("time_at", out var at)) r["time"] = Math.Max(0, (long)(F(r["time"]) - (Now - F(at))));
+        return (object)r;
+    }).ToList();
 
     static void Login(Ctx c)
     {
@@ -466,23 +542,20 @@ public static class Commands
         if (p.TryGetValue("integrations", out var linked)) c.R["integrations"] = Copy(linked);
     }
 
-    // The login bonus of each day in a row (as the client's SharedConfig.everyday_bonus shows it): money or gold.
-    static readonly (string what, long amount)[] EverydayBonus = { ("money", 1000), ("money", 2500), ("gold", 3), ("money", 5000), ("gold", 10) };
-
     /// <summary>
     /// The first login of a (UTC) day after the player's first one: the day after the last login goes one day
     /// further in the row (day 5 repeats), a longer absence starts again at day 1. The bonus is paid here and the
-    /// client is told the day (current_day_bonus).
+    /// client is told the day (current_day_bonus); the days and their rewards are the client's SharedConfig.everyday_bonus.
     /// </summary>
     static void DailyBonus(Ctx c)
     {
         long today = (long)(Now / 86400), last = N(c.P.GetValueOrDefault("last_login_day"));
         c.P["last_login_day"] = today;
         if (last == 0 || last >= today || (c.Server.Tutorial && !(bool)c.P["tutorial_done"])) return;
-        long day = last == today - 1 ? Math.Min(EverydayBonus.Length, N(c.P.GetValueOrDefault("bonus_day")) + 1) : 1;
+        var bonus = GameData.Static<System.Collections.Hashtable>("SharedConfig", "everyday_bonus");
+        long day = last == today - 1 ? Math.Min(bonus.Count, N(c.P.GetValueOrDefault("bonus_day")) + 1) : 1;
         c.P["bonus_day"] = day;
-        var (what, amount) = EverydayBonus[day - 1];
-        c.U[what] = what == "money" ? Math.Min(N(c.U["max_money"]), N(c.U["money"]) + amount) : N(c.U["gold"]) + amount;
+        Reward(c, GameData.RewardDrop((bonus[day.ToString()] as System.Collections.Hashtable)?["reward"], "pick", c));
         c.R["current_day_bonus"] = day;
     }
 
@@ -545,12 +618,20 @@ public static class Commands
         else { o["class"] = GameData.Get<string>(next, "item_name"); o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at"); }
     }
 
-    /// <summary>A building whose construction is done (or finished with gold) becomes the class it was building.</summary>
-    static void Finish(Map o)
+    /// <summary>A building whose construction is done (or finished with gold) becomes the class it was building, with
+    /// that class's "upgrade" reward and the exp of its build time (BuildingBase.process_local_try_upgrade); a headquarters
+    /// sets the player's hq_level.</summary>
+    static void Finish(Ctx c, Map o)
     {
         if (N(o.GetValueOrDefault("input")) == 0) return;
         var next = GameData.Class(GameData.Get<string>(GameData.Class(S(o["class"])), "produce"));
-        if (next != null) o["class"] = GameData.Get<string>(next, "item_name");
+        if (next != null)
+        {
+            o["class"] = GameData.Get<string>(next, "item_name");
+            Reward(c, GameData.Drop(next, "upgrade", c));
+            Exp(c, GameData.Get<int>(next, "stage_length"));
+            if (GameData.Is(S(o["class"]), "HeadquarterBase")) { c.U["hq_level"] = (long)GameData.Get<int>(next, "level"); c.P["dirty"] = true; }
+        }
         o["input"] = 0L; o["end_time"] = 0L; o.Remove("end_time_at");
     }
 
@@ -604,7 +685,7 @@ public static class Commands
         var entry = L(c.P["pve"]).Select(M).FirstOrDefault(x => N(x["level_id"]) == level);
         var bot = c.S.NewPlayerData("pve_" + level, "pve_" + level);
         User(bot)["level_id"] = level;
-        User(bot)["money"] = entry != null ? N(entry["money"]) : 1000L;
+        User(bot)["money"] = entry != null ? N(entry["money"]) : N(PveLevel(level)?["money"]);
         c.S.FieldObject(bot, "GallarHgTutorial", 20, 20);
         c.S.FieldObject(bot, "GallarGunTurret", 16, 21);
         c.S.FieldObject(bot, "GallarExtractor", 25, 21);
@@ -614,6 +695,10 @@ public static class Commands
         c.R["field"] = FieldOut(bot);
         c.R["current_user_heroes"] = new List<object>();
     }
+
+    /// <summary>A campaign level of the game's PveData by its id.</summary>
+    static System.Collections.Hashtable PveLevel(long id) =>
+        GameData.Static<System.Collections.Hashtable>("PveData", "data")?.Values.Cast<System.Collections.Hashtable>().FirstOrDefault(l => N(l["id"]) == id);
 
     static long Stars(long destroyed, long hq) =>
         (destroyed >= 50 || hq == 1 ? 1 : 0) + (destroyed >= 50 && hq == 1 ? 1 : 0) + (destroyed >= 100 ? 1 : 0);
@@ -645,6 +730,13 @@ public static class Commands
             c.U["count_battles"] = N(c.U.GetValueOrDefault("count_battles")) + 1;
             var mine = M(M(c.S.ClanOf(c.P)?["members"])?.GetValueOrDefault(c.Uid));
             if (mine != null) mine["donate_data"] = "";
+            HeroesAfterBattle(c, N(target == null ? 1L : User(target)["hq_level"]), stars, win);
+            // The client's TournamentManager.add_user_value for the running tournament's type.
+            var tt = S(GameData.Static<System.Collections.Hashtable>("SharedConfig", "tournaments")?.Values.Cast<System.Collections.Hashtable>()
+                .FirstOrDefault(t => N(t["id"]) == N(ActiveTournament()["id"]))?["type"]);
+            long tv = tt == "money" ? stolen : !win ? 0 : tt == "rating" ? delta : tt == "win" ? 1
+                : tt == "points" ? Math.Max(0, (N(target == null ? 1L : User(target)["hq_level"]) + 2 - N(c.U["hq_level"])) * (stars + 2)) : 0;
+            c.P["tournament_value"] = N(c.P.GetValueOrDefault("tournament_value")) + tv;
             if (target != null && !fake)
             {
                 var tu = User(target);
@@ -663,6 +755,27 @@ public static class Commands
         c.R["last_attack"] = new Map(mineLog);
     }
 
+    /// <summary>The heroes that fought (user_heroes "hero_id:damage"): a won attack's exp as the client's WinDialog shows it
+    /// (CostsManager.get_hero_exp_for_pvp on the defender's HQ level, its roll taken at the command's seed, doubled in the
+    /// heroweek event), and a rest of 6 s for each hit point lost (AltarBase shows the rest against hitpoints × 6).</summary>
+    static void HeroesAfterBattle(Ctx c, long hq, long stars, bool win)
+    {
+        long exp = 0;
+        if (win && hq > 0)
+        {
+            int roll = Math.Abs(unchecked((512516 + (int)N(c.U["id"])) * c.Seed + 12345) & 251251689) % (int)hq + 1;
+            exp = (long)Math.Ceiling(hq * 0.5f + roll * stars / 3f);
+            if (M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("heroweek")) is Map hw && F(hw["start_time"]) <= Now && Now < F(hw["end_time"])) exp *= 2;
+        }
+        foreach (var part in (c.Arg("user_heroes") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+        {
+            var kv = part.Split(':');
+            if (!(L(c.P["heroes"]).Select(M).FirstOrDefault(h => N(h["hero_id"]) == N(kv[0])) is Map h)) continue;
+            h["exp"] = N(h["exp"]) + exp;
+            if (kv.Length > 1 && F(kv[1]) > 0) { h["time"] = (long)(F(kv[1]) * 6); h["time_at"] = Now; }
+        }
+    }
+
     static string Safe(string s) => new string((s ?? "x").Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '-').ToArray());
 
     static Map Log(Ctx c, Map opponent, long flag, long destroyed, long stars, long stolen, long rating, string replay, bool win) =>
@@ -676,10 +789,23 @@ public static class Commands
         c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + stolen);
         var list = L(c.P["pve"]);
         var e = list.Select(M).FirstOrDefault(x => N(x["level_id"]) == level);
-        if (e == null) list.Add(e = D("level_id", level, "stars", 0L, "completed", 0L, "money", 0L, "friends", ""));
+        // TurboProcessor.process_local_end_attack_pve: a level not played yet holds its PveData money; a first
+        // 3-star result gives its group's SharedConfig.items_drop_config drop (or the "pick" one in the relic_abundance event).
+        var pd = PveLevel(level);
+        if (e == null) list.Add(e = D("level_id", level, "stars", 0L, "completed", 0L, "money", N(pd?["money"]), "friends", "", "group", pd?["group"]));
         e["money"] = Math.Max(0, N(e["money"]) - stolen);
         if (percents >= 50 || hq == 1) e["completed"] = 1L;
-        e["stars"] = Math.Max(N(e["stars"]), Stars(percents, hq));
+        long stars = Stars(percents, hq);
+        if (stars == 3 && N(e["stars"]) < 3)
+        {
+            var drop = GameData.Static<System.Collections.Hashtable>("SharedConfig", "items_drop_config")?["reward"];
+            var got = GameData.RewardDrop(drop, S(pd?["group"]), c);
+            if (got.Count == 0 && M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("relic_abundance")) is Map ra && F(ra["start_time"]) <= Now && Now < F(ra["end_time"]))
+                got = GameData.RewardDrop(drop, "pick", c);
+            Reward(c, got);
+        }
+        e["stars"] = Math.Max(N(e["stars"]), stars);
+        HeroesAfterBattle(c, 0, stars, false);
         c.P.Remove("target");
     }
 
@@ -693,6 +819,9 @@ public static class Commands
         if (!accept) return;
         long type = N(m["type"]);
         var sender = c.S.Player(S(m["sender_id"]));
+        // InboxManager.accept_gift_inbox: a gift pays its SharedConfig.friend_gifts reward (money by the player's HQ level).
+        if (type == 1 && GameData.Static<System.Collections.Hashtable>("SharedConfig", "friend_gifts")?[S(m["data"])] is System.Collections.Hashtable g)
+            Reward(c, GameData.RewardDrop(g["reward"], S(g["type"]) == "money" ? "level" + N(c.U["hq_level"]) : "pick", c));
         if (type == 7 && c.S.ClanOf(c.P) == null && c.S.Clan(N(m["data"])) is Map cl) Join(c.S, c.P, cl, "member", 0);
         if (type == 6 && sender != null && c.S.ClanOf(c.P) is Map mycl)
         {
