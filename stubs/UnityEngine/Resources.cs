@@ -82,7 +82,10 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> s_kinds = new Dictionary<string, Type>();
 
         // Prefabs whose component class has another name than the prefab, as its missing file would show.
-        static readonly Dictionary<string, string> s_named = new Dictionary<string, string> { ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem" };
+        static readonly Dictionary<string, string> s_named = new Dictionary<string, string>
+        {
+            ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/Drop/default"] = "DropObjectGui",
+        };
 
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
         // the web settings dialog has none of the mobile sign-in buttons.
