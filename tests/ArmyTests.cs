@@ -227,6 +227,7 @@ namespace Tests
                 var shoker = Shoppables.get_by_id(1);
                 Open(player, Lab, "research_btn");
                 Assert.True(Dialog("UnitSelectDialog"));
+                Assert.Equal(StringHelper.format_cost(50000, " "), UnitCell("HumanShoker").GetComponent<UnitsDialogItem>().cost.text); // the research's price
                 Press(player, UnitCell("HumanShoker"));
                 Assert.True(GameFixture.RunUntil(player, () => Dialog("UnitInfoDialog"), 2));
                 Click(player, "UnitInfoDialog(Clone)/buy_btn");

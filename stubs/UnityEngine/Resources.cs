@@ -84,7 +84,7 @@ namespace UnityEngine
         // Prefabs whose component class has another name than the prefab, as its missing file would show.
         static readonly Dictionary<string, string> s_named = new Dictionary<string, string>
         {
-            ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/Drop/default"] = "DropObjectGui",
+            ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/Drop/default"] = "DropObjectGui", ["UIItems/UpgradeUnitCell"] = "UnitUpgradeItem",
         };
 
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
