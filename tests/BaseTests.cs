@@ -64,6 +64,8 @@ namespace Tests
                 var site = At("HumanExtractorBuildsite", 15, 20);
                 Assert.Equal(700, (int)Config.app_user.money);
                 Assert.True(site.end_time > 50 && site.input == HumanExtractorBase._base_class.class_id, "building over its time: " + site.end_time);
+                player.Wait(5.5f);   // the welder's sparks fly from the scaffold's points
+                Assert.DoesNotContain("ErrorDialog", Host.Player.Screen());
                 // Finished with gold from its menu.
                 player.Tap(Cell(16, 21));
                 int gold = CostsManager.get_gold_for_seconds_bld(site.end_time);

@@ -64,7 +64,11 @@ namespace UnityEngine
                 else type = typeof(GameObject);
             }
             Object o;
-            if (type == typeof(GameObject)) { o = Prefab(name); ((GameObject)o).m_prefab = path; }
+            if (type == typeof(GameObject))
+            {
+                o = Prefab(name); ((GameObject)o).m_prefab = path;
+                if (s_held.TryGetValue(path, out var held)) foreach (var child in held) ((GameObject)o).transform.Find(child);
+            }
             else if (type == typeof(TextAsset)) o = text == null ? null : new TextAsset(text);
             else if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
             else if (type == typeof(Texture) || type == typeof(Texture2D)) o = new Texture2D(2, 2);
@@ -85,6 +89,12 @@ namespace UnityEngine
         static readonly Dictionary<string, string> s_named = new Dictionary<string, string>
         {
             ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/Drop/default"] = "DropObjectGui", ["UIItems/UpgradeUnitCell"] = "UnitUpgradeItem",
+        };
+
+        // Children a prefab holds that the code reads by path, as its missing file would show: the scaffold's spark points.
+        static readonly Dictionary<string, string[]> s_held = new Dictionary<string, string[]>
+        {
+            ["Prefubs/Buildings/Human/scaffold"] = new[] { "sparks/point1", "sparks/point2", "sparks/point3", "sparks/point4" },
         };
 
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
