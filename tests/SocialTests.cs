@@ -54,7 +54,6 @@ namespace Tests
                 Host.Player.Click(Host.Player.Find("clan_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Top<ClanDialog>() != null, 3), "clan dialog open");
                 var create = Top<ClanDialog>().create_clan_panel;
-                create.name_input.label = create.name_lbl;
                 create.name_input.value = "Poor Folk";
                 Host.Player.Click(create.save_btn.gameObject);
                 Assert.True(GameFixture.RunUntil(player, () => Top<NoMoneyDialog>() != null, 3), "not enough money shown");
@@ -259,9 +258,6 @@ namespace Tests
                 Host.Player.Click(Host.Player.Find("clan_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Top<ClanDialog>() != null, 3), "clan dialog open");
                 var create = Top<ClanDialog>().create_clan_panel;
-                // As the missing prefab links them: each input shows its text in the label the panel reads.
-                create.name_input.label = create.name_lbl;
-                create.description_input.label = create.description_lbl;
                 create.name_input.value = "Red Foxes";
                 create.description_input.value = "We test";
                 Host.Player.Click(create.save_btn.gameObject);

@@ -237,6 +237,7 @@ namespace UnityEngine
                     }
                     if (cur is Object uo ? Object.Alive(uo) : cur != null) continue;
                     if (!isArr && BackReference(c.transform.parent, et) is Component up) { f.SetValue(c, up); continue; }
+                    if (!isArr && Placeholders.InputLabel(c, f.Name) is UILabel own) { f.SetValue(c, own); continue; }
                     if (!isArr) { if (PlaceholderChild(c, f.Name, et, depth) is object v) f.SetValue(c, v); continue; }
                     // An array (tab buttons, popup buttons, stars...) gets PlaceholderArrayLength blank elements named field[i].
                     var arr = Array.CreateInstance(et, Concrete(et) != null || et == typeof(GameObject) || et == typeof(Transform) ? PlaceholderArrayLength : 0);

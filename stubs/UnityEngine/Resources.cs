@@ -111,6 +111,17 @@ namespace UnityEngine
             ["Dialogs/CreateClanDialog"] = new Dictionary<string, string> { ["tabs_panels[1]"] = "ClanListPanel" },
         };
 
+        // Label fields that are an input's own label in the prefab (the clan panel reads the typed text there): field → its input.
+        static readonly Dictionary<string, string> s_input_labels = new Dictionary<string, string>
+        {
+            ["CreateClanPanel.name_lbl"] = "name_input", ["CreateClanPanel.description_lbl"] = "description_input",
+        };
+
+        internal static UILabel InputLabel(Component c, string field)
+        {
+            return s_input_labels.TryGetValue(c.GetType().Name + "." + field, out var input) && c.GetType().GetField(input)?.GetValue(c) is UIInput i ? i.label : null;
+        }
+
         internal static string Carried(GameObject go, string child)
         {
             return go.m_prefab != null && s_carried.TryGetValue(go.m_prefab, out var m) && m.TryGetValue(child, out var c) ? c : null;
