@@ -48,7 +48,13 @@ namespace Prime31
 
     public static class FacebookCombo
     {
-        static bool session;
+        // The SDK keeps its session on the device across restarts: a file in the app's data folder.
+        static string SessionFile { get { return System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "facebook-session"); } }
+        static bool session
+        {
+            get { return System.IO.File.Exists(SessionFile); }
+            set { if (value) System.IO.File.WriteAllText(SessionFile, LocalPlayer.id); else System.IO.File.Delete(SessionFile); }
+        }
 
         public static void init() { StandInLog.soc("[Social:Facebook]", "init"); }
 
