@@ -93,8 +93,15 @@ namespace Host
             roots.Add(field);
             Set(field, "Field", "highlight_cell", Make("highlight_cell", null, "HighlightCell").GetComponent(T("HighlightCell")));   // the scene's build-spot marker, hidden until the tutorial shows it
             var cameras = Make("CameraManager", null, "CameraManager");
-            var controllers = Array.CreateInstance(T("CameraController"), 1);
-            controllers.SetValue(cam.GetComponent(T("CameraController")), 0);
+            var controllers = Array.CreateInstance(T("CameraController"), 5);   // the scene's five camera rigs; the manager shows one at a time
+            for (int i = 0; i < 5; i++)
+            {
+                var rig = i == 0 ? cam : Make("Camera " + (i + 1), null, "UnityEngine.Camera", "CameraController");
+                rig.tag = "MainCamera";
+                rig.transform.position = cam.transform.position;
+                Set(rig, "CameraController", "camera_name", "camera " + (i + 1));
+                controllers.SetValue(rig.GetComponent(T("CameraController")), i);
+            }
             Set(cameras, "CameraManager", "cameras", controllers);
             roots.Add(cameras);
             roots.Add(Make("WallManager", null, "UnityEngine.MeshFilter", "WallManager"));

@@ -121,6 +121,8 @@ namespace Tests
                 Assert.Equal(LanguageManager.get_key("text_off"), Label("m_b_audio"));
                 string fast = Label("m_b_graph_quality");
                 Assert.NotEqual(best, fast);
+                Host.Player.Click(Host.Player.Find("m_b_cam"));   // the next of the scene's camera rigs
+                Assert.Equal("camera 2", Label("m_b_cam"));
 
                 // A new name: an empty one is refused with an alert, a real one reaches the server.
                 Host.Player.Click(Host.Player.Find("m_b_change_name"));
@@ -136,7 +138,7 @@ namespace Tests
 
                 // A new colour from the colour picker (the settings dialog's colour button).
                 Assert.IsType<SettingsDialog>(Top());
-                Top().gameObject.SendMessage("color");
+                Host.Player.Click(Host.Player.Find("m_b_color"));
                 player.Wait(0.5f);
                 Assert.IsType<ColorPickDialogMobile>(Top());
                 Host.Player.Click(Host.Player.Find("ColorItem/btn"));

@@ -68,6 +68,11 @@ namespace UnityEngine
             {
                 o = Prefab(name); ((GameObject)o).m_prefab = path;
                 if (s_held.TryGetValue(path, out var held)) foreach (var child in held) ((GameObject)o).transform.Find(child);
+                if (s_buttons.TryGetValue(path, out var b))
+                {
+                    var button = ((GameObject)o).transform.Find(b[0]).gameObject.AddComponent<UIButtonMessage>();
+                    button.target = (GameObject)o; button.functionName = b[1];
+                }
             }
             else if (type == typeof(TextAsset)) o = text == null ? null : new TextAsset(text);
             else if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
@@ -95,6 +100,12 @@ namespace UnityEngine
         static readonly Dictionary<string, string[]> s_held = new Dictionary<string, string[]>
         {
             ["Prefubs/Buildings/Human/scaffold"] = new[] { "sparks/point1", "sparks/point2", "sparks/point3", "sparks/point4" },
+        };
+
+        // Buttons a prefab holds that no field names, wired to a method of its dialog (name, method): the settings' colour button.
+        static readonly Dictionary<string, string[]> s_buttons = new Dictionary<string, string[]>
+        {
+            ["Dialogs/SettingsDialogWeb"] = new[] { "m_b_color", "color" }, ["Dialogs/SettingsDialogMobile"] = new[] { "m_b_color", "color" },
         };
 
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
