@@ -75,9 +75,11 @@ namespace Host
             return found.gameObject;
         }
 
+        /// <summary>A finger's click: pressed, held over a few frames, released.</summary>
         public static void Click(GameObject go)
         {
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            for (int i = 0; i < 3; i++) { EngineLoop.Frame(FRAME); Thread.Sleep((int)(FRAME * 1000)); }
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         }

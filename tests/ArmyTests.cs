@@ -55,14 +55,7 @@ namespace Tests
 
         static void Click(Host.Player player, string name) { Host.Player.Click(Host.Player.Find(name)); player.Wait(0.3f); }
 
-        /// <summary>A press held a moment and let go (the unit cells act on the press, not on a click).</summary>
-        static void Press(Host.Player player, GameObject go)
-        {
-            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            player.Wait(0.06f);
-            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-            player.Wait(0.1f);
-        }
+        static void Press(Host.Player player, GameObject go) { Host.Player.Click(go); player.Wait(0.1f); }
 
         static IEnumerable<Transform> Tree(Transform t) => new[] { t }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => Tree(t.GetChild(i))));
 

@@ -116,7 +116,7 @@ namespace Tests
                 player.Wait(2.5f);
                 Click(player, "train_btn");
                 var cell = Object.FindObjectsOfType<UnitsDialogItem>().First(c => c.baseclass != null && c.baseclass.item_name == "HumanShoker").gameObject;
-                for (int i = 0; i < 10; i++) { cell.SendMessage("OnPress", true); player.Wait(0.06f); cell.SendMessage("OnPress", false); player.Wait(0.1f); }
+                for (int i = 0; i < 10; i++) { Host.Player.Click(cell); player.Wait(0.1f); }
                 Click(player, "end_btn", 1.5f);
                 Next(player);
                 Attack(player, 2);
