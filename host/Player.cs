@@ -51,7 +51,7 @@ namespace Host
                 case "submit": Find(a[1]).GetComponent<UIInput>().Submit(); Wait(FRAME * 3); break;
                 case "screen": Console.Write(Screen()); break;
                 case "quit": EngineLoop.Quit(); return false;
-                default: Console.WriteLine("? actions: wait S | click NAME|PATH | tap X Z | drag X1 Z1 X2 Z2 | key KEYCODE | scroll D | type NAME TEXT | submit NAME | screen | quit"); break;
+                default: Console.WriteLine("? actions: wait S | click NAME|PATH[#N|=TEXT] | tap X Z | drag X1 Z1 X2 Z2 | key KEYCODE | scroll D | type NAME TEXT | submit NAME | screen | quit"); break;
             }
             return true;
         }
@@ -65,14 +65,27 @@ namespace Host
 
         static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
 
-        /// <summary>An active object by name or path suffix; the newest one wins (the top dialog).</summary>
+        /// <summary>An active object by name or path suffix; the newest one wins (the top dialog). Of several:
+        /// NAME#N is the N-th (from 1, in the order `screen` lists them), NAME=TEXT the one (or the one in the cell) showing TEXT in its labels.</summary>
         public static GameObject Find(string name)
         {
-            var found = EngineLoop.Roots.Where(r => r.activeInHierarchy).SelectMany(r => All(r.transform))
+            int eq = name.IndexOf('='), hash = name.LastIndexOf('#'), nth = 0;
+            string text = eq > 0 ? name.Substring(eq + 1) : null;
+            if (text != null) name = name.Substring(0, eq);
+            else if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
+            var all = EngineLoop.Roots.Where(r => r.activeInHierarchy).SelectMany(r => All(r.transform))
                 .Where(t => t.gameObject.activeInHierarchy && (t.name == name || PathOf(t).EndsWith("/" + name) || PathOf(t) == name))
-                .LastOrDefault();
+                .ToList();
+            if (text != null)   // the one showing the text, else the button of the cell that shows it
+                all = all.Any(t => Shows(t, text)) ? all.Where(t => Shows(t, text)).ToList() : all.Where(t => t.parent != null && Shows(t.parent, text)).ToList();
+            var found = nth > 0 ? all.ElementAtOrDefault(nth - 1) : all.LastOrDefault();
             if (found == null) throw new Exception("nothing active is named " + name);
             return found.gameObject;
+        }
+
+        static bool Shows(Transform t, string text)
+        {
+            return All(t).Any(c => c.gameObject.activeInHierarchy && c.gameObject.GetComponents<UILabel>().Any(l => l.enabled && l.text != null && l.text.Contains(text)));
         }
 
         /// <summary>A finger's click: pressed, held over a few frames, released.</summary>
