@@ -110,13 +110,15 @@ namespace Host
             Wait(FRAME * 3);
         }
 
+        /// <summary>A finger drawn over the screen from one world point to another, as they lay on the screen at its start.</summary>
         public void Drag(Vector3 from, Vector3 to)
         {
-            Input.SetMousePosition(ToScreen(from));
+            Vector3 a = ToScreen(from), b = ToScreen(to);
+            Input.SetMousePosition(a);
             Wait(FRAME);
             Input.SetMouseButton(0, true);
             Wait(0.3f);   // held past the field's click limit (0.25 s), so the game reads a drag, not a tap
-            for (int i = 1; i <= 10; i++) { Input.SetMousePosition(ToScreen(Vector3.Lerp(from, to, i / 10f))); Wait(FRAME); }
+            for (int i = 1; i <= 10; i++) { Input.SetMousePosition(Vector3.Lerp(a, b, i / 10f)); Wait(FRAME); }
             Input.SetMouseButton(0, false);
             Wait(FRAME * 3);
         }

@@ -101,6 +101,10 @@ namespace Tests
                 player.Drag(Cell(30.5f, 14.5f), Cell(28.5f, 22.5f));
                 Assert.True(GameFixture.RunUntil(player, () => ServerField("b2").Any(o => (string)o["class"] == "HumanHg" && Convert.ToInt64(o["x"]) == 26)), "server knows");
                 Assert.Equal((26, 20), (hq.x, hq.y));
+                // The free field dragged 5 cells: the view follows the finger by those 25 units.
+                var view = Camera.main.transform.position;
+                player.Drag(Cell(10.5f, 30.5f), Cell(15.5f, 30.5f));
+                Assert.InRange((Camera.main.transform.position - view).magnitude, 20f, 30f);
             }
             finally { GameFixture.StopGame(); }
             player = Start("b2");
