@@ -49,9 +49,14 @@ namespace Host
                     field.value = a.Length > 2 ? a[2] : "";
                     break;
                 case "submit": Find(a[1]).GetComponent<UIInput>().Submit(); Wait(FRAME * 3); break;
+                case "send":   // a web page's SendMessage(object, method, text), the text read from a file
+                    var m = line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+                    (GameObject.Find(m[1]) ?? throw new Exception("nothing active is named " + m[1])).SendMessage(m[2], System.IO.File.ReadAllText(m[3]));
+                    Wait(FRAME * 3);
+                    break;
                 case "screen": Console.Write(Screen()); break;
                 case "quit": EngineLoop.Quit(); return false;
-                default: Console.WriteLine("? actions: wait S | click NAME|PATH[#N|=TEXT] | tap X Z | drag X1 Z1 X2 Z2 | key KEYCODE | scroll D | type NAME TEXT | submit NAME | screen | quit"); break;
+                default: Console.WriteLine("? actions: wait S | click NAME|PATH[#N|=TEXT] | tap X Z | drag X1 Z1 X2 Z2 | key KEYCODE | scroll D | type NAME TEXT | submit NAME | send OBJECT METHOD FILE | screen | quit"); break;
             }
             return true;
         }

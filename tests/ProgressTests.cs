@@ -174,7 +174,9 @@ namespace Tests
                 Assert.Equal(StageMode.MODE_PVE_EDITOR, Config.mode);
                 Assert.True(Host.Player.Find("editor_panel").activeInHierarchy);
                 Assert.Equal(0, Config.object_manager.buildings.Count);
-                MonoSingleton<EditorManager>.Instance.load_data("{\"field\":{\"width\":44,\"height\":44,\"content\":[{\"id\":1,\"class\":\"GallarHgTutorial\",\"x\":20,\"y\":20},{\"id\":2,\"class\":\"GallarGunTurret\",\"x\":14,\"y\":21}]}}");
+                var level = System.IO.Path.Combine(GameFixture.Dir, "level.json");
+                System.IO.File.WriteAllText(level, "{\"field\":{\"width\":44,\"height\":44,\"content\":[{\"id\":1,\"class\":\"GallarHgTutorial\",\"x\":20,\"y\":20},{\"id\":2,\"class\":\"GallarGunTurret\",\"x\":14,\"y\":21}]}}");
+                player.Run("send Singletons load_data " + level);   // the page's SendMessage with the file's text
                 player.Wait(0.5f);
                 Assert.Contains("GallarGunTurret@", Host.Player.Screen());
                 Application.ExternalCalls.Clear();
