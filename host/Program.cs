@@ -32,6 +32,7 @@ namespace Host
                 catch (Exception e) { Console.WriteLine("! " + e.Message); }
             }
             if (!EngineLoop.QuitRequested) EngineLoop.Quit();
+            for (int i = 0; i < 250 && WWW.InFlight > 0; i++) Thread.Sleep(20);   // the game's exit request, with its batched commands, goes out
             return 0;
         }
     }

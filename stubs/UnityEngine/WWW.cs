@@ -96,10 +96,15 @@ namespace UnityEngine
         }
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return LoadFromCacheOrDownload(url, version); }
 
+        static int s_inFlight;
+        /// <summary>For the host: requests still under way (a quitting player's process lets them go out, as a device's does).</summary>
+        public static int InFlight { get { return s_inFlight; } }
+
         void Start(string u, byte[] post, Dictionary<string, string> headers)
         {
             url = u;
             var token = m_cancel.Token;
+            Interlocked.Increment(ref s_inFlight);
             Task.Run(async () =>
             {
                 try
@@ -134,7 +139,7 @@ namespace UnityEngine
                 }
                 catch (OperationCanceledException) when (token.IsCancellationRequested) { m_error = "Aborted"; }
                 catch (Exception e) { m_error = e.InnerException?.Message ?? e.Message; }
-                finally { m_done = true; }
+                finally { m_done = true; Interlocked.Decrement(ref s_inFlight); }
             });
         }
 
