@@ -173,16 +173,18 @@ namespace Tests
                 player.Tap(Cell(bush.x + 1, bush.y + 1));
                 player.Wait(0.3f);
                 Host.Player.Click(Host.Player.Find("finish_build_btn"));
-                Assert.True(GameFixture.RunUntil(player, () => !Objects().Any(o => o.base_class.item_name == "Bush")), "cleared");
+                // This bush, by its id: the login's random prop (PropsManager) may be another bush.
+                Assert.True(GameFixture.RunUntil(player, () => !Objects().Any(o => o.id == bush.id)), "cleared");
                 Assert.Equal(gold + 1, (int)Config.app_user.gold);
-                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => (string)o["class"] == "Bush")), "server knows");
+                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => Convert.ToInt64(o["id"]) == bush.id)), "server knows");
                 // The sell tool takes a building and its model off the field, on the client only.
                 Config.field.set_tool("sell");
                 var flower = Objects().First(o => o.base_class.item_name == "Flower");
+                int flower_id = flower.id;
                 player.Tap(Cell(flower.x + 1, flower.y + 1));
-                Assert.DoesNotContain(Objects(), o => o.base_class.item_name == "Flower");
+                Assert.DoesNotContain(Objects(), o => o.id == flower_id);
                 Assert.True(GameFixture.RunUntil(player, () => flower == null), "its model is gone from the scene");
-                Assert.Contains(ServerField("b4"), o => (string)o["class"] == "Flower");
+                Assert.Contains(ServerField("b4"), o => Convert.ToInt64(o["id"]) == flower_id);
             }
             finally { GameFixture.StopGame(); }
         }
