@@ -71,8 +71,8 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => AttackManager.Instance.stolen_loot > 100, 120), "loot taken");
                 player.realtime = true;
                 P.Click(P.Find("attack_units_panel/end_battle_btn"));
+                P.Click(P.Find("AlertDialog(Clone)/ok_btn"));   // the battle goes on until the finger lets go
                 float percents = DestructionManager.percents, stolen = AttackManager.Instance.stolen_loot;
-                P.Click(P.Find("AlertDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("WinDialog")), "result shown");
                 Assert.True(GameFixture.RunUntil(player, () => State.L(GameFixture.Stored("d1")["attack_list"]).Count == 1), "end_attack reached the server");
                 var entry = State.M(State.L(GameFixture.Stored("d1")["attack_list"])[0]);

@@ -235,6 +235,7 @@ namespace Tests
                 Host.Player.Click(Host.Player.Find("clan_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Top<ClanDialog>() != null, 3), "clan dialog open");
                 Host.Player.Click(Top<ClanDialog>().tabs_btns[1].gameObject);
+                player.Wait(0.1f);   // the tab's first frame (its panel's Start) before typing
                 ClanListItem[] Listed() => UnityEngine.Object.FindObjectsOfType<ClanListItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
                 Assert.True(GameFixture.RunUntil(player, () => Listed().Select(i => i.clan_name.text).OrderBy(n => n).SequenceEqual(new[] { "Iron Wolves", "Red Foxes" }), 5), "clans listed");
                 player.Run("type search_input wolves");
