@@ -64,6 +64,8 @@ namespace Tests
                 var site = At("HumanExtractorBuildsite", 15, 20);
                 Assert.Equal(700, (int)Config.app_user.money);
                 Assert.True(site.end_time > 50 && site.input == HumanExtractorBase._base_class.class_id, "building over its time: " + site.end_time);
+                player.Wait(5.5f);   // the welder's sparks fly from the scaffold's points
+                Assert.DoesNotContain("ErrorDialog", Host.Player.Screen());
                 // Finished with gold from its menu; its title is its translated name.
                 player.Tap(Cell(16, 21));
                 Assert.Contains("ObjectTitle/title: Экстрактор", Host.Player.Screen());
@@ -106,6 +108,10 @@ namespace Tests
                 player.Drag(Cell(30.5f, 14.5f), Cell(28.5f, 22.5f));
                 Assert.True(GameFixture.RunUntil(player, () => ServerField("b2").Any(o => (string)o["class"] == "HumanHg" && Convert.ToInt64(o["x"]) == 26)), "server knows");
                 Assert.Equal((26, 20), (hq.x, hq.y));
+                // The free field dragged 5 cells: the view follows the finger by those 25 units.
+                var view = Camera.main.transform.position;
+                player.Drag(Cell(10.5f, 30.5f), Cell(15.5f, 30.5f));
+                Assert.InRange((Camera.main.transform.position - view).magnitude, 20f, 30f);
             }
             finally { GameFixture.StopGame(); }
             player = Start("b2");
@@ -195,26 +201,29 @@ namespace Tests
                 player.Tap(Cell(bush.x + 1, bush.y + 1));
                 player.Wait(0.3f);
                 Host.Player.Click(Host.Player.Find("finish_build_btn"));
-                Assert.True(GameFixture.RunUntil(player, () => !Objects().Any(o => o.base_class.item_name == "Bush")), "cleared");
+                // This bush, by its id: the login's random prop (PropsManager) may be another bush.
+                Assert.True(GameFixture.RunUntil(player, () => !Objects().Any(o => o.id == bush.id)), "cleared");
                 Assert.Equal(gold + 1, (int)Config.app_user.gold);
-                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => (string)o["class"] == "Bush")), "server knows");
+                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => Convert.ToInt64(o["id"]) == bush.id)), "server knows");
                 // The sell tool takes a building and its model off the field, on the client only.
                 Config.field.set_tool("sell");
                 var flower = Objects().First(o => o.base_class.item_name == "Flower");
+                int flower_id = flower.id;
                 player.Tap(Cell(flower.x + 1, flower.y + 1));
-                Assert.DoesNotContain(Objects(), o => o.base_class.item_name == "Flower");
+                Assert.DoesNotContain(Objects(), o => o.id == flower_id);
                 Assert.True(GameFixture.RunUntil(player, () => flower == null), "its model is gone from the scene");
-                Assert.Contains(ServerField("b4"), o => (string)o["class"] == "Flower");
+                Assert.Contains(ServerField("b4"), o => Convert.ToInt64(o["id"]) == flower_id);
                 // A mushroom's gold is rolled with the seed the client and the server share: after a restart it is still there.
                 Config.field.set_tool("none");
                 var mushroom = Objects().First(o => o.base_class.item_name == "Mushroom1");
+                int mushroom_id = mushroom.id;
                 player.Tap(Cell(mushroom.x + 0.5f, mushroom.y + 0.5f));
                 Host.Player.Click(Host.Player.Find("remove_btn"));
                 player.Wait(0.3f);
                 player.Tap(Cell(mushroom.x + 0.5f, mushroom.y + 0.5f));
                 player.Wait(0.3f);
                 Host.Player.Click(Host.Player.Find("finish_build_btn"));
-                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => (string)o["class"] == "Mushroom1")), "server knows");
+                Assert.True(GameFixture.RunUntil(player, () => !ServerField("b4").Any(o => Convert.ToInt64(o["id"]) == mushroom_id)), "server knows");
                 gold = (int)Config.app_user.gold;
             }
             finally { GameFixture.StopGame(); }

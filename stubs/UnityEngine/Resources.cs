@@ -64,7 +64,16 @@ namespace UnityEngine
                 else type = typeof(GameObject);
             }
             Object o;
-            if (type == typeof(GameObject)) { o = Prefab(name); ((GameObject)o).m_prefab = path; }
+            if (type == typeof(GameObject))
+            {
+                o = Prefab(name); ((GameObject)o).m_prefab = path;
+                if (s_held.TryGetValue(path, out var held)) foreach (var child in held) ((GameObject)o).transform.Find(child);
+                if (s_buttons.TryGetValue(path, out var b))
+                {
+                    var button = ((GameObject)o).transform.Find(b[0]).gameObject.AddComponent<UIButtonMessage>();
+                    button.target = (GameObject)o; button.functionName = b[1];
+                }
+            }
             else if (type == typeof(TextAsset)) o = text == null ? null : new TextAsset(text);
             else if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
             else if (type == typeof(Texture) || type == typeof(Texture2D)) o = new Texture2D(2, 2);
@@ -82,7 +91,23 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> s_kinds = new Dictionary<string, Type>();
 
         // Prefabs whose component class has another name than the prefab, as its missing file would show.
-        static readonly Dictionary<string, string> s_named = new Dictionary<string, string> { ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/MobileGoldsBonusDialogItem"] = "GoldsBonusDialogItem" };
+        static readonly Dictionary<string, string> s_named = new Dictionary<string, string>
+        {
+            ["UIItems/TutorialGoldsShopItem"] = "TutorialGoldsDialogItem", ["UIItems/Drop/default"] = "DropObjectGui", ["UIItems/UpgradeUnitCell"] = "UnitUpgradeItem",
+            ["UIItems/MobileGoldsBonusDialogItem"] = "GoldsBonusDialogItem",
+        };
+
+        // Children a prefab holds that the code reads by path, as its missing file would show: the scaffold's spark points.
+        static readonly Dictionary<string, string[]> s_held = new Dictionary<string, string[]>
+        {
+            ["Prefubs/Buildings/Human/scaffold"] = new[] { "sparks/point1", "sparks/point2", "sparks/point3", "sparks/point4" },
+        };
+
+        // Buttons a prefab holds that no field names, wired to a method of its dialog (name, method): the settings' colour button.
+        static readonly Dictionary<string, string[]> s_buttons = new Dictionary<string, string[]>
+        {
+            ["Dialogs/SettingsDialogWeb"] = new[] { "m_b_color", "color" }, ["Dialogs/SettingsDialogMobile"] = new[] { "m_b_color", "color" },
+        };
 
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
         // the web settings dialog has none of the mobile sign-in buttons.
@@ -97,6 +122,17 @@ namespace UnityEngine
         {
             ["Dialogs/CreateClanDialog"] = new Dictionary<string, string> { ["tabs_panels[1]"] = "ClanListPanel" },
         };
+
+        // Label fields that are an input's own label in the prefab (the clan panel reads the typed text there): field → its input.
+        static readonly Dictionary<string, string> s_input_labels = new Dictionary<string, string>
+        {
+            ["CreateClanPanel.name_lbl"] = "name_input", ["CreateClanPanel.description_lbl"] = "description_input",
+        };
+
+        internal static UILabel InputLabel(Component c, string field)
+        {
+            return s_input_labels.TryGetValue(c.GetType().Name + "." + field, out var input) && c.GetType().GetField(input)?.GetValue(c) is UIInput i ? i.label : null;
+        }
 
         internal static string Carried(GameObject go, string child)
         {
