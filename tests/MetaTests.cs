@@ -328,6 +328,14 @@ namespace Tests
                 Assert.Equal("fb", Records("try_integrate", uid).Last()["type"]);
                 Assert.True(GameFixture.RunUntil(player, () => SettingsManager.read_bool("integration_fb")), "linked");
                 lock (StandInLog.social) Assert.Contains(StandInLog.social, l => l.StartsWith("[Social:Facebook] login"));
+
+                // A second device linking the same account is offered the first one's base, with its level.
+                Seed(uid, null, p => GameServer.State.User(p)["level"] = 7L);
+                GameFixture.StopGame();
+                player = Start("link2");
+                Click(player, "screen_panel/settings");
+                Click(player, "SettingsDialogMobile(Clone)/m_b_fb");
+                Assert.True(GameFixture.RunUntil(player, () => UnityEngine.Object.FindObjectsOfType<IntegrationChangeDialogItem>().Any(i => i.level_value.text == "7")), "the change dialog shows the other base");
             }
             finally { SharedConfig.social_network = "no"; GameFixture.StopGame(); }
         }
