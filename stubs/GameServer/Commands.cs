@@ -113,13 +113,13 @@ public static class Commands
         ["pick"] = c => WithObject(c, o =>
         {
             // ClanHallBuildingBase.process_local_pick: the call for help starts the hall's wait (_restart_time).
-            if (GameData.Is(S(o["class"]), "ClanHallBuildingBase") && F(o.GetValueOrDefault("end_time")) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)) <= 0)
+            if (GameData.Is(S(o["class"]), "ClanHallBuildingBase") && Left(c, o) <= 0)
             { o["end_time"] = (long)GameData.Param<int>(GameData.Class(S(o["class"])), "_restart_time"); o["end_time_at"] = c.Tm; }
             if (!GameData.Is(S(o["class"]), "ExtractorBase")) return;
             // ExtractorBase.process_local_pick: what the storages could not hold stays in the extractor (its fill,
             // get_current_fill, counts from end_time and the boost).
             var bc = GameData.Class(S(o["class"]));
-            float rate = GameData.Get<int>(bc, "output_perhour") / 3600f, elapsed = -(float)Math.Ceiling(F(o["end_time"]) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm)));
+            float rate = GameData.Get<int>(bc, "output_perhour") / 3600f, elapsed = -(float)Math.Ceiling(Left(c, o));
             float boost = (float)(N(o.GetValueOrDefault("extra_input")) - c.Tm);
             boost = Math.Max(0, Math.Min(boost > 0 ? 86400 - boost : Math.Max(0, elapsed + boost), elapsed));
             long fill = Math.Min(GameData.Get<int>(bc, "capacity"), (int)(elapsed * rate) + (int)(boost * rate)), count = Math.Max(0, c.Num("count"));
@@ -423,6 +423,9 @@ public static class Commands
         c.R["integrations"] = Copy(mine);
         c.R["integration"] = D("event", "success", "type", type);
     }
+
+    /// <summary>An object's end_time at the command's moment: it counts down from the moment it was stored (end_time_at).</summary>
+    static double Left(Ctx c, Map o) => F(o.GetValueOrDefault("end_time")) - (c.Tm - F(o.GetValueOrDefault("end_time_at") ?? c.Tm));
 
     /// <summary>An object's class reward for an action (boost, charge...) times count, on the user: costs are negative.</summary>
     static void Pay(Ctx c, Map o, string action, long count = 1) => Reward(c, GameData.Drop(GameData.Class(S(o["class"])), action, c), count);
@@ -763,9 +766,8 @@ public static class Commands
         long exp = 0;
         if (win && hq > 0)
         {
-            int roll = Math.Abs(unchecked((512516 + (int)N(c.U["id"])) * c.Seed + 12345) & 251251689) % (int)hq + 1;
-            exp = (long)Math.Ceiling(hq * 0.5f + roll * stars / 3f);
-            if (M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("heroweek")) is Map hw && F(hw["start_time"]) <= Now && Now < F(hw["end_time"])) exp *= 2;
+            exp = (long)Math.Ceiling(hq * 0.5f + GameData.Random(c, 1, (int)hq, false) * stars / 3f);
+            if (ActionActive(c, "heroweek")) exp *= 2;
         }
         foreach (var part in (c.Arg("user_heroes") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
         {
@@ -775,6 +777,10 @@ public static class Commands
             if (kv.Length > 1 && F(kv[1]) > 0) { h["time"] = (long)(F(kv[1]) * 6); h["time_at"] = Now; }
         }
     }
+
+    /// <summary>A timed event running now (the client's ActionsManager.is_active on the answer's "actions").</summary>
+    static bool ActionActive(Ctx c, string name) =>
+        M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault(name)) is Map a && F(a["start_time"]) <= Now && Now < F(a["end_time"]);
 
     static string Safe(string s) => new string((s ?? "x").Where(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '-').ToArray());
 
@@ -800,7 +806,7 @@ public static class Commands
         {
             var drop = GameData.Static<System.Collections.Hashtable>("SharedConfig", "items_drop_config")?["reward"];
             var got = GameData.RewardDrop(drop, S(pd?["group"]), c);
-            if (got.Count == 0 && M(M(c.S.Root.GetValueOrDefault("actions"))?.GetValueOrDefault("relic_abundance")) is Map ra && F(ra["start_time"]) <= Now && Now < F(ra["end_time"]))
+            if (got.Count == 0 && ActionActive(c, "relic_abundance"))
                 got = GameData.RewardDrop(drop, "pick", c);
             Reward(c, got);
         }

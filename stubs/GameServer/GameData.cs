@@ -71,7 +71,7 @@ public static class GameData
             if (n != 0)
             {
                 if (c == null) continue;
-                int rand = Math.Abs(unchecked((512516 + (int)State.N(c.U["id"])) * c.Seed++ + 12345) & 251251689) % (n + 1);
+                int rand = Random(c, 0, n, true);
                 foreach (var it in (Array)roll.GetType().GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(roll))
                     if (rand >= Field(it, "min") && rand <= Field(it, "max")) r[(string)it.GetType().GetField("item_name").GetValue(it)] = Field(it, "q");
                 continue;
@@ -79,6 +79,15 @@ public static class GameData
             foreach (System.Collections.DictionaryEntry e in (System.Collections.Hashtable)roll.GetType().GetMethod("process_drop").Invoke(roll, null))
                 r[e.Key.ToString()] = r.GetValueOrDefault(e.Key.ToString()) + Convert.ToInt64(e.Value);
         }
+        return r;
+    }
+
+    /// <summary>RewardManager.random_in_interval(min, max) at the command's seed and the player's id, as the client rolled it;
+    /// the seed moves on when move is set (get_random_in_interval leaves it).</summary>
+    public static int Random(Ctx c, int min, int max, bool move)
+    {
+        int r = Math.Abs(unchecked((512516 + (int)State.N(c.U["id"])) * c.Seed + 12345) & 251251689) % (max - min + 1) + min;
+        if (move) c.Seed++;
         return r;
     }
 
