@@ -148,7 +148,7 @@ public static class SharedConfig
         "5", h("reward", reward("pick", item("gold", 10))));
     public static Hashtable friend_gifts = h(
         "1", h("title", "gift_money_title", "icon", "gift_money", "type", "money", "reward", level_rewards("money", 500)),
-        "2", h("title", "gift_gold_title", "icon", "gift_gold", "type", "gold", "reward", reward("pick", item("gold", 1))));
+        "2", h("title", "gift_spice_title", "icon", "gift_gold", "type", "gold", "reward", reward("pick", item("gold", 1))));
     public static Hashtable friend_pick = level_table(200);
     public static Hashtable clan_bonus = h(
         "1", h("reward", reward("pick", item("gold", 5))), "2", h("reward", reward("pick", item("gold", 10))), "3", h("reward", reward("pick", item("gold", 20))));

@@ -154,6 +154,7 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Top<DailyGiftDialog>() != null, 3), "gift dialog open");
                 player.Wait(0.2f);
                 var gold = UnityEngine.Object.FindObjectsOfType<DailyGiftDialogItem>().Single(i => i.gameObject.activeInHierarchy && i.gift_id == 2);
+                Assert.Equal("1 Спайс", gold.title.text); // the gold gift's title from the game's language table
                 Host.Player.Click(gold.buy_btn.gameObject);
                 Assert.True(GameFixture.RunUntil(player, () => new[] { "1000001", "1000002" }.Sum(f => GS.L(GameFixture.Stored(f)["inbox"]).Select(GS.M)
                     .Count(m => GS.S(m["sender_id"]) == "soc_gift" && GS.N(m["type"]) == 1 && GS.S(m["data"]) == "2")) == 1, 8), "the gift reached the friend's inbox");
