@@ -47,7 +47,7 @@ public class Baseclass : AbstractBaseclass
 
     public int class_id { get { return get_param<int>("_id"); } }
     public string name { get { return LanguageManager.get_key(get_param<string>("_name")); } }
-    public string description { get { return get_param<string>("_description"); } }
+    public string description { get { return LanguageManager.get_key(get_param<string>("_description")); } }
     public string item_name { get { return get_param<string>("_item_name"); } }
     public string item_category { get { return get_param<string>("_item_category"); } }
     public string tag { get { return get_param<string>("_tag"); } }

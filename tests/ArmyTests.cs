@@ -279,6 +279,7 @@ namespace Tests
                 Assert.True(Dialog("SelectSkillsDialog"));
                 player.Wait(1);
                 SelectSkillDialogSkillItem Skill(int i) => Cell<SelectSkillDialogSkillItem>(c => c.index == i).GetComponent<SelectSkillDialogSkillItem>();
+                Assert.StartsWith("Ваши Шокеры - профи маскировки!", Skill(1).description.text); // the skill's description in the game's text, not its key
                 Host.Player.Click(Skill(1).select_btn.gameObject);
                 Host.Player.Click(Skill(2).select_btn.gameObject); // needs level 5: locked
                 Click(player, "SelectSkillsDialog(Clone)/accept");
