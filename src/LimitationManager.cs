@@ -29,7 +29,7 @@ public static class LimitationManager
 	}
 
 	/// <summary>
-	/// How many buildings with this tag the current headquarters allows (0 when it lists none).
+	/// How many buildings with this tag the current headquarters allows; its table lists every limited tag, so a tag it leaves out is not limited.
 	/// </summary>
 	public static int get_limit(string tag)
 	{
@@ -44,7 +44,7 @@ public static class LimitationManager
 			return 0;
 		}
 		Hashtable limits = hq_class.get_param<object>("_limitations") as Hashtable;
-		return limits != null && limits[tag] != null ? Convert.ToInt32(limits[tag]) : 0;
+		return limits != null && limits[tag] != null ? Convert.ToInt32(limits[tag]) : int.MaxValue;
 	}
 
 	private static Baseclass hq_class_for_level(string race, int level)

@@ -178,6 +178,15 @@ namespace Tests
                 lock (Server.Lock) Assert.Equal(2, GameServer.State.N(GameServer.State.User(ServerPlayer(uid))["level"]));
                 Config.gui_manager.close_all_dialogs();
                 player.Wait(0.5f);
+                // A normal base's shop still limits each tag its HQ lists, zeros too.
+                Host.Player.Click(Host.Player.Find("shop_panel/btn_shop"));
+                player.Wait(0.3f);
+                Host.Player.Click(Host.Player.Find("button_defence"));
+                player.Wait(0.3f);
+                Assert.Contains("HumanGunTurretBuildsite/counter: 0/2", Host.Player.Screen());
+                Assert.Contains("HumanElecTurretBuildsite/counter: 0/0", Host.Player.Screen());
+                Config.gui_manager.close_all_dialogs();
+                player.Wait(0.5f);
 
                 // The editor: an empty field; a level handed in by the page loads, and save hands the field back to it.
                 Host.Player.Click(Host.Player.Find("screen_panel/settings"));
@@ -192,7 +201,7 @@ namespace Tests
                 player.Run("send Singletons load_data " + level);   // the page's SendMessage with the file's text
                 player.Wait(0.5f);
                 Assert.Contains("GallarGunTurret@", Host.Player.Screen());
-                // Two turrets placed with the editor's own tools get ids after the loaded ones; save keeps every object.
+                // Two turrets and an HQ placed with the editor's own tools get ids after the loaded ones; save keeps every object.
                 Host.Player.Click(Host.Player.Find("editor_panel/buildings"));
                 player.Wait(0.5f);
                 Host.Player.Click(Host.Player.Find("button_defence"));
@@ -202,12 +211,22 @@ namespace Tests
                 player.Tap(new Vector3(52, 0, 152));
                 player.Tap(new Vector3(152, 0, 152));
                 player.Wait(0.5f);
+                // The HQ (a tag no HQ's limits list) is placed from the editor's shop too.
+                Host.Player.Click(Host.Player.Find("editor_panel/buildings"));
+                player.Wait(0.5f);
+                Host.Player.Click(Host.Player.Find("button_resources"));
+                player.Wait(0.3f);
+                Host.Player.Click(Host.Player.Find("HumanHg/buy_btn"));
+                player.Wait(0.3f);
+                player.Tap(new Vector3(100, 0, 60));
+                player.Wait(0.5f);
                 Application.ExternalCalls.Clear();
                 Host.Player.Click(Host.Player.Find("editor_panel/save"));
                 var saved = Application.ExternalCalls.Single(c => c.StartsWith("saveFile("));
                 Assert.Contains("GallarGunTurret", saved);
                 Assert.Contains("GallarHgTutorial", saved);
-                Assert.Equal(new[] { "1", "2", "3", "4" }, System.Text.RegularExpressions.Regex.Matches(saved, @"id\\"":(\d+)").Select(m => m.Groups[1].Value).OrderBy(v => v));
+                Assert.Contains("HumanHg\\\"", saved);
+                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, System.Text.RegularExpressions.Regex.Matches(saved, @"id\\"":(\d+)").Select(m => m.Groups[1].Value).OrderBy(v => v));
             }
             finally { Server.Devs.Remove(uid); GameFixture.StopGame(); }
         }
