@@ -120,11 +120,14 @@ namespace Tests
             try
             {
                 Open(player, Barracks, "train_btn");
+                var sniper = UnitCell("HumanSniper");
+                Assert.True(sniper.GetComponent<UnitsDialogItem>().IsLocked); // a level-2 barracks' unit
+                Press(player, sniper);
                 var shoker = UnitCell("HumanShoker");
                 for (int i = 0; i < 13; i++) Press(player, shoker); // the queue holds 24 places: 12 shokers
                 var barracks = FieldObject<UnitsFactoryBase>();
                 player.Wait(0.5f);
-                Assert.Equal("1:12", barracks.extra_input);
+                Assert.Equal("1:12", barracks.extra_input); // no sniper
                 Assert.Equal(100, (long)Config.app_user.money);
 
                 Click(player, "end_btn");

@@ -236,6 +236,7 @@ namespace UnityEngine
                         continue;
                     }
                     if (cur is Object uo ? Object.Alive(uo) : cur != null) continue;
+                    if (!isArr && depth == 0 && Placeholders.Own(c.gameObject, f.Name)) { f.SetValue(c, c.gameObject.FindOrPlaceholder(et)); continue; }
                     if (!isArr && BackReference(c.transform.parent, et) is Component up) { f.SetValue(c, up); continue; }
                     if (!isArr && Placeholders.InputLabel(c, f.Name) is UILabel own) { f.SetValue(c, own); continue; }
                     if (!isArr) { if (PlaceholderChild(c, f.Name, et, depth) is object v) f.SetValue(c, v); continue; }

@@ -109,6 +109,12 @@ namespace UnityEngine
             ["Dialogs/SettingsDialogWeb"] = new[] { "m_b_color", "color" }, ["Dialogs/SettingsDialogMobile"] = new[] { "m_b_color", "color" },
         };
 
+        // Button fields that are the prefab's own button, as its missing file would show: a unit cell is pressed where it shows.
+        static readonly Dictionary<string, string> s_own = new Dictionary<string, string>
+        {
+            ["UIItems/UnitCell"] = "buy_btn", ["UIItems/UpgradeUnitCell"] = "buy_btn",
+        };
+
         // Serialized fields a prefab lacks, as its missing file would show (the code tests them before use):
         // the web settings dialog has none of the mobile sign-in buttons.
         static readonly Dictionary<string, string[]> s_absent = new Dictionary<string, string[]>
@@ -137,6 +143,11 @@ namespace UnityEngine
         internal static string Carried(GameObject go, string child)
         {
             return go.m_prefab != null && s_carried.TryGetValue(go.m_prefab, out var m) && m.TryGetValue(child, out var c) ? c : null;
+        }
+
+        internal static bool Own(GameObject go, string field)
+        {
+            return go.m_prefab != null && s_own.TryGetValue(go.m_prefab, out var f) && f == field;
         }
 
         internal static bool Absent(GameObject go, string field)
