@@ -93,9 +93,11 @@ namespace Host
             return All(t).Any(c => c.gameObject.activeInHierarchy && c.gameObject.GetComponents<UILabel>().Any(l => l.enabled && l.text != null && l.text.Contains(text)));
         }
 
-        /// <summary>A finger's click: pressed, held over a few frames, released.</summary>
+        /// <summary>A finger's click: pressed, held over a few frames, released. An object whose collider the game turned off takes no touch.</summary>
         public static void Click(GameObject go)
         {
+            var colliders = go.GetComponents<Collider>();
+            if (colliders.Length > 0 && colliders.All(c => !c.enabled)) { Console.WriteLine("click " + PathOf(go.transform) + ": its collider is off, nothing is pressed"); return; }
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             for (int i = 0; i < 3; i++) { EngineLoop.Frame(FRAME); Thread.Sleep((int)(FRAME * 1000)); }
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);

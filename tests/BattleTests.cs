@@ -294,6 +294,7 @@ namespace Tests
                 }
                 Config.scene.relogin();
                 Assert.True(GameFixture.RunUntil(player, () => ItemsManager.count_by_id(1) == 20 && (int)Config.app_user.money == 40), "relogged in");
+                Assert.True(GameFixture.RunUntil(player, () => Config.gui_manager.bottom_right_panel.btn_attack.collider.enabled, 5), "the button is back after its hint's 4 s");
                 P.Click(P.Find("bottom_right_panel/btn_attack"));
                 Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("AttackDialog")), "attack dialog");
                 player.Wait(0.5f);
