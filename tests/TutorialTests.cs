@@ -123,7 +123,10 @@ namespace Tests
                 Deploy(player, "1", 10, 18.5f, 25.5f);
                 Battle(player, () => Shows("NotifyDialog"));   // a shoker is hurt: the battle stops for the relic
                 player.Wait(1);
-                Click(player, Config.gui_manager.attack_units_panel.get_unit_cell_by_tag("scroll").use_btn);
+                // The crew's text names the healing relic (tutorial_task5_text7): the step's first scroll cell is the healing scroll, pressed by its cell.
+                var healing = ObjectBase.class_baseclass_from_name("HealingScroll");
+                Assert.Equal(healing.item_name, Config.gui_manager.attack_units_panel.get_unit_cell_by_tag("scroll").item.baseclass.item_name);
+                Click(player, "attack_units_panel/grid/" + healing.get_param<int>("_sort_id") + "/use_btn");
                 Tap(player, 18.5f, 25.5f);
                 Battle(player, () => Shows("WinDialog"));
                 Click(player, "WinDialog(Clone)/ok_btn", 3);
