@@ -135,7 +135,7 @@ public static class SharedConfig
         "inventory_10", h("reward", reward("create", item("gold", -50), item("inventory_size", 5))),
         "inventory_15", h("reward", reward("create", item("gold", -100), item("inventory_size", 5))),
         "inventory_20", h("reward", reward("create", item("gold", -200), item("inventory_size", 5))));
-    public static Hashtable items_drop_config = h("destroy_generic_bld_chance", 5f, "reward", new RewardData(h("default", act(item("CourageScroll", 1)), "group1", act()))); // a drop for each PvE level group (PveData); the tutorial's group1 drops none
+    public static Hashtable items_drop_config = h("destroy_generic_bld_chance", 5f, "reward", new RewardData(h("default", act(item("CourageScroll", 1)), "group1", act(), "pick", act(item("CourageScroll", 1))))); // a drop for each PvE level group (PveData); the tutorial's group1 drops none; "pick" is the relic_abundance event's drop where the group's drops none (TurboProcessor)
 
     // ---- bonuses and gifts ----
     public static Hashtable daily_bonuses = h(
