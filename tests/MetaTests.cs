@@ -336,6 +336,15 @@ namespace Tests
                 Click(player, "screen_panel/settings");
                 Click(player, "SettingsDialogMobile(Clone)/m_b_fb");
                 Assert.True(GameFixture.RunUntil(player, () => UnityEngine.Object.FindObjectsOfType<IntegrationChangeDialogItem>().Any(i => i.level_value.text == "7")), "the change dialog shows the other base");
+
+                // "Заменить": the link stays on the account's base, and the device's next login loads that base.
+                Click(player, "IntegrationChangeDialog(Clone)/accept_btn");
+                Assert.True(GameFixture.RunUntil(player, () => SettingsManager.user_id == uid), "the account's base saved for the next login");
+                GameFixture.StopGame();
+                player = Start("link2");
+                Assert.Equal(uid, Config.app_user.user_id);
+                Assert.Equal(7, (int)Config.app_user.level);
+                lock (GameFixture.Server.Lock) Assert.Contains(GameServer.State.L(St.Player(uid)["integrations"]), l => (string)GameServer.State.M(l)["type"] == "fb");
             }
             finally { SharedConfig.social_network = "no"; GameFixture.StopGame(); }
         }

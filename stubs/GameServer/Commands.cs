@@ -400,8 +400,9 @@ public static class Commands
 
     static void Accept(Ctx c) { }
 
-    // Account linking: a (type, account) pair belongs to one player. Free or confirmed: linked here; linked to another
-    // player: the client is asked whether to take that base (IntegrationManager.do_action "accept_new_base").
+    // Account linking: a (type, account) pair belongs to one player. Free: linked here; linked to another player: the
+    // client is asked whether to take that base (IntegrationManager.do_action "accept_new_base"), and confirmed, the link
+    // stays there and the device is given that base's auth_data (Scene.load_json_data saves it for its next login).
     static void Integrate(Ctx c, bool confirm)
     {
         string type = c.Arg("type"), acc = c.Arg("account");
@@ -415,9 +416,10 @@ public static class Commands
             c.R["integration"] = D("event", "accept_new_base", "type", type, "base2", card);
             return;
         }
-        if (other != null) L(other["integrations"]).RemoveAll(Mine);
-        if (!c.P.ContainsKey("integrations")) c.P["integrations"] = new List<object>();
-        var mine = L(c.P["integrations"]);
+        var linked = other ?? c.P;
+        if (other != null) c.R["auth_data"] = D("user_id", User(other)["user_id"], "auth_key", other["auth_key"]);
+        if (!linked.ContainsKey("integrations")) linked["integrations"] = new List<object>();
+        var mine = L(linked["integrations"]);
         mine.RemoveAll(x => S(M(x)["type"]) == type);
         mine.Add(D("type", type, "account", acc));
         c.R["integrations"] = Copy(mine);
