@@ -234,13 +234,27 @@ namespace Tests
                 Assert.Equal(10000, (long)Config.app_user.money); // level 2 costs 50 000
                 Assert.InRange(lab.end_time, 21590, 21600);       // and takes 6 hours
                 Assert.Equal(1, UpgradesManager.get_unit_level(shoker));
+                Assert.True(GameFixture.RunUntil(player, () => N(Obj("army_lab", "HumanLab").GetValueOrDefault("end_time")) == 21600), "the research's time reached the server");
+            }
+            finally { GameFixture.StopGame(); }
 
+            // It runs on across a restart with its time; finishing it early costs its gold.
+            player = Start("army_lab");
+            try
+            {
+                var shoker = Shoppables.get_by_id(1);
+                var lab = FieldObject<UpgradesLaboratoryBase>();
+                Assert.True(lab.producing);
+                Assert.InRange(lab.end_time, 21570, 21600);
+                Assert.Equal(1, UpgradesManager.get_unit_level(shoker));
+                Open(player, Lab, "research_btn");
                 int gold = CostsManager.get_gold_for_seconds(lab.end_time);
                 Click(player, "UnitSelectDialog(Clone)/finish_btn");
                 Assert.True(GameFixture.RunUntil(player, () => UpgradesManager.get_unit_level(shoker) == 2, 2), "level 2");
                 Assert.False(lab.producing);
                 Assert.InRange((int)Config.app_user.gold, 500 - gold - 1, 500 - gold + 1);
-                Assert.True(GameFixture.RunUntil(player, () => L(Player("army_lab")["upgrades"]).Count == 1 && N(ServerUser("army_lab")["money"]) == 10000));
+                Assert.True(GameFixture.RunUntil(player, () => L(Player("army_lab")["upgrades"]).Count == 1 && N(ServerUser("army_lab")["money"]) == 10000
+                    && N(ServerUser("army_lab")["gold"]) == (long)Config.app_user.gold));
                 // The research's exp (the square root of its time) takes the player to level 3.
                 Assert.Equal(CostsManager.get_exp_for_seconds(21600), (int)Config.app_user.exp);
                 Assert.Equal(3, (int)Config.app_user.level);

@@ -64,7 +64,7 @@ public static class Army
             long level = N(Upgrade(c.P, id, false)?["level"]);
             Pay(c, GameData.Drop(up, "create_" + level));
             o["extra_input"] = S(id);
-            o["end_time"] = (long)(up?.GetType().GetMethod("get_total_stage_length").Invoke(up, new object[] { (int)level + 1 }) ?? 0);
+            o["end_time"] = (long)(int)(up?.GetType().GetMethod("get_total_stage_length").Invoke(up, new object[] { (int)level + 1 }) ?? 0);
             o["end_time_at"] = c.Tm;
         }
         else if (Factory(o))
