@@ -57,6 +57,9 @@ namespace Tests
                 var ex = (ExtractorBase)Start(player, "HumanExtractorLevel5");
                 int output = (int)ex.output;
                 Assert.InRange(output, 400, 430); // 10 minutes at 2500 an hour
+                // The server's reckoning behind the client's (its login's end_time is rounded): it holds less than the client picks.
+                var stored = ServerObject("eco1", "HumanExtractorLevel5");
+                lock (GameFixture.Server.Lock) { stored["end_time"] = -(long)((output - 1) * 3600L / ex.base_class.output_perhour); stored["end_time_at"] = (double)Config.scene.server_time; }
                 player.Tap(ex.object_transform.position);
                 Assert.True(GameFixture.RunUntil(player, () => Config.app_user.money >= 1000 + output), "collected");
                 long money = Config.app_user.money;
@@ -83,7 +86,11 @@ namespace Tests
             }
             finally { GameFixture.StopGame(); }
             player = GameFixture.StartGame("eco1");
-            try { Assert.InRange(((ExtractorBase)Start(player, "HumanExtractorLevel4")).get_current_fill(), rest - 2, rest + 5); }
+            try
+            {
+                Assert.InRange(((ExtractorBase)Start(player, "HumanExtractorLevel4")).get_current_fill(), rest - 2, rest + 5);
+                Assert.InRange(((ExtractorBase)Obj("HumanExtractorLevel5")).get_current_fill(), 0, 100); // what was picked is gone
+            }
             finally { GameFixture.StopGame(); }
         }
 

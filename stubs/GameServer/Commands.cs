@@ -125,7 +125,7 @@ public static class Commands
             long fill = Math.Min(GameData.Get<int>(bc, "capacity"), (int)(elapsed * rate) + (int)(boost * rate)), count = Math.Max(0, c.Num("count"));
             float rest = fill - count;
             c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + count);
-            o["end_time"] = -(long)(int)((rest - Math.Clamp(boost * rate, 0, rest / 2)) / rate); o["end_time_at"] = c.Tm;
+            o["end_time"] = -(long)(int)((rest - UnityEngine.Mathf.Clamp(boost * rate, 0, rest / 2)) / rate); o["end_time_at"] = c.Tm;
         }),
         ["friend_pick"] = c =>
         {
