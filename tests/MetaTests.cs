@@ -337,9 +337,9 @@ namespace Tests
                 Click(player, "SettingsDialogMobile(Clone)/m_b_fb");
                 Assert.True(GameFixture.RunUntil(player, () => UnityEngine.Object.FindObjectsOfType<IntegrationChangeDialogItem>().Any(i => i.level_value.text == "7")), "the change dialog shows the other base");
 
-                // "Заменить": the link stays on the account's base, and the device's next login loads that base.
+                // "Заменить": the link stays on the account's base, and the device logs in to that base, now and at its next start.
                 Click(player, "IntegrationChangeDialog(Clone)/accept_btn");
-                Assert.True(GameFixture.RunUntil(player, () => SettingsManager.user_id == uid), "the account's base saved for the next login");
+                Assert.True(GameFixture.RunUntil(player, () => SettingsManager.user_id == uid && Config.app_user.user_id == uid), "the device logs in again to the account's base");
                 GameFixture.StopGame();
                 player = Start("link2");
                 Assert.Equal(uid, Config.app_user.user_id);

@@ -402,7 +402,7 @@ public static class Commands
 
     // Account linking: a (type, account) pair belongs to one player. Free: linked here; linked to another player: the
     // client is asked whether to take that base (IntegrationManager.do_action "accept_new_base"), and confirmed, the link
-    // stays there and the device is given that base's auth_data (Scene.load_json_data saves it for its next login).
+    // stays there and the device is given that base's auth_data (Scene.load_json_data saves it) and logs in again to it.
     static void Integrate(Ctx c, bool confirm)
     {
         string type = c.Arg("type"), acc = c.Arg("account");
@@ -417,7 +417,7 @@ public static class Commands
             return;
         }
         var linked = other ?? c.P;
-        if (other != null) c.R["auth_data"] = D("user_id", User(other)["user_id"], "auth_key", other["auth_key"]);
+        if (other != null) { c.R["auth_data"] = D("user_id", User(other)["user_id"], "auth_key", other["auth_key"]); c.R["relogin"] = 1L; }
         if (!linked.ContainsKey("integrations")) linked["integrations"] = new List<object>();
         var mine = L(linked["integrations"]);
         mine.RemoveAll(x => S(M(x)["type"]) == type);
