@@ -88,7 +88,7 @@ namespace Tests
             player = GameFixture.StartGame("eco1");
             try
             {
-                Assert.InRange(((ExtractorBase)Start(player, "HumanExtractorLevel4")).get_current_fill(), rest - 2, rest + 5);
+                Assert.InRange(((ExtractorBase)Start(player, "HumanExtractorLevel4")).get_current_fill(), rest - 4, rest + 5); // whole seconds: the client, the server and the login each drop a fraction
                 Assert.InRange(((ExtractorBase)Obj("HumanExtractorLevel5")).get_current_fill(), 0, 100); // what was picked is gone
             }
             finally { GameFixture.StopGame(); }
