@@ -178,11 +178,16 @@ namespace Tests
                 lock (Server.Lock) Assert.Equal(2, GameServer.State.N(GameServer.State.User(ServerPlayer(uid))["level"]));
                 Config.gui_manager.close_all_dialogs();
                 player.Wait(0.5f);
+                // A shop's department, opened by the shop's button (the base's, or the editor's).
+                void Department(string shop, string department)
+                {
+                    Host.Player.Click(Host.Player.Find(shop));
+                    player.Wait(0.5f);
+                    Host.Player.Click(Host.Player.Find(department));
+                    player.Wait(0.3f);
+                }
                 // A normal base's shop still limits each tag its HQ lists, zeros too.
-                Host.Player.Click(Host.Player.Find("shop_panel/btn_shop"));
-                player.Wait(0.3f);
-                Host.Player.Click(Host.Player.Find("button_defence"));
-                player.Wait(0.3f);
+                Department("shop_panel/btn_shop", "button_defence");
                 Assert.Contains("HumanGunTurretBuildsite/counter: 0/2", Host.Player.Screen());
                 Assert.Contains("HumanElecTurretBuildsite/counter: 0/0", Host.Player.Screen());
                 Config.gui_manager.close_all_dialogs();
@@ -202,20 +207,14 @@ namespace Tests
                 player.Wait(0.5f);
                 Assert.Contains("GallarGunTurret@", Host.Player.Screen());
                 // Two turrets and an HQ placed with the editor's own tools get ids after the loaded ones; save keeps every object.
-                Host.Player.Click(Host.Player.Find("editor_panel/buildings"));
-                player.Wait(0.5f);
-                Host.Player.Click(Host.Player.Find("button_defence"));
-                player.Wait(0.3f);
+                Department("editor_panel/buildings", "button_defence");
                 Host.Player.Click(Host.Player.Find("HumanGunTurretBuildsite/buy_btn"));
                 player.Wait(0.3f);
                 player.Tap(new Vector3(52, 0, 152));
                 player.Tap(new Vector3(152, 0, 152));
                 player.Wait(0.5f);
                 // The HQ (a tag no HQ's limits list) is placed from the editor's shop too.
-                Host.Player.Click(Host.Player.Find("editor_panel/buildings"));
-                player.Wait(0.5f);
-                Host.Player.Click(Host.Player.Find("button_resources"));
-                player.Wait(0.3f);
+                Department("editor_panel/buildings", "button_resources");
                 Host.Player.Click(Host.Player.Find("HumanHg/buy_btn"));
                 player.Wait(0.3f);
                 player.Tap(new Vector3(100, 0, 60));
