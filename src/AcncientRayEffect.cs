@@ -8,7 +8,7 @@ public class AcncientRayEffect : MonoBehaviour {
     private void OnEnable()
     {
         if (mat)
-            mat.SetColor("_Color", new Color(1, 1, 1, 0));
+            mat.SetColor("_TintColor", new Color(1, 1, 1, 0));
         _timer = 0;
     }
 
