@@ -98,8 +98,10 @@ public class AttackListItem : BaseGuiElement {
 			} 
 			
 			try {
-				campUnitsItem.init( Shoppables.get_by_id(int.Parse(itemBuf.Split(new char[] {':'})[0])), int.Parse(itemBuf.Split(new char[] {':'})[1])); 
+				string[] parts = itemBuf.Split(new char[] {':'});
+				campUnitsItem.init( Shoppables.get_by_id(int.Parse(parts[0])), parts.Length > 1 ? int.Parse(parts[1]) : 1); 
 			} catch(System.Exception e) {
+				campUnitsItem.gameObject.SetActive(false);
 				UnityEngine.Debug.LogWarning(e.ToString());
 			}
 			
@@ -125,7 +127,7 @@ public class AttackListItem : BaseGuiElement {
 				int nCount = 0;
 				for (int i =UnitListOffset; i < units.Length; i++) {
 					string unitsItem = units[i];
-					if ((++nCount) >= m_unitListDeltaOffset)
+					if ((++nCount) > m_unitListDeltaOffset)
 						break;
 					if(string.IsNullOrEmpty(unitsItem)) 
 						continue;
@@ -198,6 +200,10 @@ public class AttackListItem : BaseGuiElement {
 		if(!Config.scene.check_user_attack_units()){
 			Config.gui_manager.spawn_error_text(LanguageManager.get_key("error_no_units_to_attack"));
 			Config.field.highlight_barraks();
+			return;
+		}
+		if(Config.app_user.has_clan && _attack.AttackerClanId == Config.app_user.clan_id){
+			Config.gui_manager.spawn_error_text(LanguageManager.get_key("error_cant_attack_user_same_clan"));
 			return;
 		}
 		// if have shield activated show dialog
