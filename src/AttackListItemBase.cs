@@ -80,7 +80,7 @@ public class AttackListItemBase
                 _level = 1;
             }
 
-            if (opp_data.Contains("clan_name"))
+            if (opp_data.Contains("clan_name") && opp_data["clan_name"] != null)
             {
                 _attacker_clan_name = opp_data["clan_name"].ToString();
             }
