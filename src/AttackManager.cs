@@ -537,7 +537,7 @@ public class AttackManager : MonoSingleton<AttackManager>
         List<string> extractors = new List<string>();
         foreach (var kv in _extractors_loot)
         {
-            extractors.Add(kv.Value.item_id + ":" + kv.Value.damage_taken.ToString("0.0"));
+            extractors.Add(kv.Value.item_id + ":" + kv.Value.damage_taken.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         return string.Join(",", extractors.ToArray());
