@@ -103,7 +103,7 @@ public class AttackRightBottomPanel : BaseGuiElement
 
 		if ((Config.app_user.tutorial_flag & SharedConfig.training_attack_tutorial_flag) > 0)
 		{
-			if (Config.app_user.has_free_training || Config.app_user.gold > extraTrainCost)
+			if (Config.app_user.has_free_training || Config.app_user.gold >= extraTrainCost)
 			{
 				AttackManager.Instance.train_attack(Config.current_user.user_id);
 			}
