@@ -170,7 +170,7 @@ public class AttackUnitsPanel : BaseGuiElement
 				if(hero.is_resting)
 					continue;
 				GameObject item = NGUITools.AddChild( grid.gameObject, prefab );
-				item.name = i.ToString();
+				item.name = (i++).ToString();
 				HeroAttackItem unit = item.GetComponent<HeroAttackItem>();
 				unit.panel = this;
 				unit.init(hero);
