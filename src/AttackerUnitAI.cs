@@ -115,7 +115,7 @@ public class AttackerUnitAI : UnitAI
 		}
 		else
 		{
-			if (!this._can_attack && this._update_target_timer >= Time.time)
+			if (!this._can_attack && this._update_target_timer <= Time.time)
 			{
 				ObjectBase target_with_priority = Config.object_manager.get_target_with_priority(this._object, out this._react_on_attacked, float.MaxValue, false);
 				if (target_with_priority != null && target_with_priority != this.current_target && target_with_priority != this.primary_target)
