@@ -23,6 +23,8 @@ public class BuildingAnimation : MonoBehaviour
 	
 	public virtual void play_attack(float rate)
 	{
+		if (chached_animation["attack"] == null)
+			return;
 		chached_animation.Play("attack");
 		chached_animation["attack"].time = 0;
 		chached_animation["attack"].speed = rate * _attack_anim_length;
