@@ -626,7 +626,7 @@ public class BuildingBase : ObjectBase
 					MonoSingleton<SoundManager>.Instance.play("welder", object_transform.position);
 					if (_sparks_points != null)
 					{
-						Vector3 p = _sparks_points[Random.Range(1, _sparks_points.Length - 1)].position;
+						Vector3 p = _sparks_points[Random.Range(1, _sparks_points.Length)].position;
 						AutoDestroyEffect spark = MonoSingleton<EffectsManager>.Instance.spawn_effect("Prefubs/Skills/sparks", 2);
 						spark.cachedTransform.position = p;
 					}
