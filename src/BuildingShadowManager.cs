@@ -47,7 +47,14 @@ public class BuildingShadowManager : MonoBehaviour
         init_material();
 
         _shadows = new Hashtable();
-        _mesh = new Mesh();
+        if (_mesh == null)
+        {
+            _mesh = new Mesh();
+        }
+        else
+        {
+            _mesh.Clear();
+        }
         _mesh.hideFlags = HideFlags.DontSave;
         GetComponent<MeshFilter>().sharedMesh = _mesh;
     }
@@ -132,6 +139,12 @@ public class BuildingShadowManager : MonoBehaviour
     /// </summary>
     public void SetShadowStyle(BuildingBase building, Vector2 style)
     {
+        if (style == NONE)
+        {
+            RemoveShadow(building);
+            return;
+        }
+
         if (_shadows.ContainsKey(building.id))
         {
             (_shadows[building.id] as BuildingShadowPlane)._plane_position = style;
