@@ -168,6 +168,7 @@ public class BundlesManager : MonoBehaviour
                     } else {
                         try {
                             objects[bundle_name] = www.assetBundle.mainAsset;
+                            www.assetBundle.Unload(false);
                         } catch (Exception ex) {
                             RtsDebug.Log("[Bundle] " + url + " " + ex);
                             www.Dispose();
@@ -176,6 +177,10 @@ public class BundlesManager : MonoBehaviour
                                 continue; // try again
                             }
                             else {
+                                if (this.on_bundle_load_failed != null){
+                                    on_bundle_load_failed(ex.Message, bundle_name);
+                                }
+                                callbacks.Remove(bundle_name);
                                 break;
                             }
                         }
@@ -183,7 +188,7 @@ public class BundlesManager : MonoBehaviour
                         // On success the callback runs once with the main asset and is then
                         // removed.
                         if (callbacks.ContainsKey(bundle_name)){
-                            callbacks[bundle_name](www.assetBundle.mainAsset);
+                            callbacks[bundle_name](objects[bundle_name]);
                             callbacks.Remove(bundle_name);
                         }
     	            }
