@@ -25,7 +25,7 @@ public class BuyManyDialog : BuyDialog
 	/// </summary>
 	private static Dictionary<string,PropertyInfo> current_class_info = new Func<Dictionary<string,PropertyInfo>>(() =>
 	{
-		var type = MethodBase.GetCurrentMethod().DeclaringType;
+		var type = typeof(BuyManyDialog);
 		var dict = new Dictionary<string, PropertyInfo>();
 		foreach(var prop in type.GetProperties(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 		{
