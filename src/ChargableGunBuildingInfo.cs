@@ -19,7 +19,7 @@ public class ChargableGunBuildingInfo : GunBuildingInfo
 		
 		if (dialog.has_upgrade)
 			charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges),
-				base_class.capacity, next_level_baseclass.capacity, 0f, max_level_baseclass.capacity, max_level_baseclass.capacity, "icon_charges");
+				base_class.capacity, next_level_baseclass.capacity, 0f, charges, max_level_baseclass.capacity, "icon_charges");
 		else
 			charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges), base_class.capacity, 0, 0, charges, base_class.capacity, "icon_charges");
 	
