@@ -124,7 +124,10 @@ public class ChatManager : MonoSingleton<ChatManager>
 				readed = stream.ReadByte();
 				if (readed == '\n')
 				{
-					_queue_messages.Enqueue(one_message);
+					lock (_queue_messages)
+					{
+						_queue_messages.Enqueue(one_message);
+					}
 					one_message = string.Empty;
 					continue;
 				}
@@ -192,11 +195,14 @@ public class ChatManager : MonoSingleton<ChatManager>
 			}
 			return;
 		}
-		if (_queue_messages.Count > 0)
+		lock (_queue_messages)
 		{
-			var message = _queue_messages.Dequeue() as string;
-			parse_response(message);
-			Config.gui_manager.chat_panel.update_chat();
+			if (_queue_messages.Count > 0)
+			{
+				var message = _queue_messages.Dequeue() as string;
+				parse_response(message);
+				Config.gui_manager.chat_panel.update_chat();
+			}
 		}
 	}
 
