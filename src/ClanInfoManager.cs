@@ -36,6 +36,10 @@ public class ClanInfoManager
 			});
 			_delegates[clan_id] = on_loaded;
 		}
+		else
+		{
+			_delegates[clan_id] = (_delegates[clan_id] as ClanInfoDelegate) + on_loaded;
+		}
 	}
 
 	public static void load_clan_info(Hashtable clan_data)
