@@ -38,7 +38,7 @@ public class ClanRatingTab : DialogTab
 				
 				Hashtable data = entry.Value as Hashtable;
 				// Rows are named by their position so the grid's name-based sorting places them.
-				instance.name = data["position"].ToString();
+				instance.name = data["position"].ToString().PadLeft(10, '0');
 				RatingClanItem item = instance.GetComponent<RatingClanItem>();
 				item.init(entry.Value as Hashtable );
 			}
