@@ -136,6 +136,7 @@ public class ClanTournamentHeader : BaseGuiElement
 		if(seconds_left > 0) {
 			if(switched) {
 				time.text = LanguageManager.get_key("tournament_dialog_end_time_text",StringHelper.seconds_to_time(ClanTournamentManager.seconds_left, 2));
+				title.text = LanguageManager.get_key("clan_tournament_header_title");
 				title.gameObject.SetActive(true);
 				switched = false;
 			}
