@@ -168,7 +168,7 @@ public class Config
 	public static int SEARCH_PLACE_SIZE = 10;
 	
 	public static Color c_defeat = new Color32(255, 000, 000, 255);
-	public static Color c_victory = new Color(255, 255, 000, 255);
+	public static Color c_victory = new Color32(255, 255, 000, 255);
 	public static float EXTRACTOR_SHOW_ICON_DELAY = 45;
 	public static int MAX_CHAT_MESSAGES = 20;
 
