@@ -9,8 +9,14 @@ public class CrackGround : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        m_mat = new Material(renderer.material);
+        m_mat = new Material(renderer.sharedMaterial);
         renderer.material = m_mat;
+    }
+
+    void OnDestroy()
+    {
+        if (m_mat != null)
+            Destroy(m_mat);
     }
 
     private void OnEnable()
