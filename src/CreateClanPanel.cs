@@ -52,6 +52,7 @@ public class CreateClanPanel : BaseDialog {
         _clan_info = clan_info;
         if (_clan_info != null) {
             description_lbl.text = _clan_info.Clan.Description;
+            description_input.value = _clan_info.Clan.Description;
             name_lbl.text = _clan_info.Clan.Name;
             name_input.enabled = false;
             name_input.text = _clan_info.Clan.Name;
