@@ -61,6 +61,7 @@ public class DORDAVIOStatistics : MonoSingleton<DORDAVIOStatistics>
               {"age", age}, 
               {"friends", friends}, 
               {"who_invite_", who_invite},
+              {"c_code", c_code},
               {"ab_group", ab_group}};
         if (!string.IsNullOrEmpty(referal))
         {
@@ -138,7 +139,7 @@ public class DORDAVIOStatistics : MonoSingleton<DORDAVIOStatistics>
 	{
 		if (type != null && type.Length > 100) 
 			type = type.Substring(0,100);
-		send(AD_COMPANIES,new Hashtable()
+		send(POST,new Hashtable()
 		     {{"type",type}});
 	}
 
@@ -191,8 +192,8 @@ public class DORDAVIOStatistics : MonoSingleton<DORDAVIOStatistics>
         string strVars = "?";
         foreach (DictionaryEntry arg in args)
         {
-            vars.AddField(arg.Key.ToString(), arg.Value.ToString());
-            strVars += arg.Key.ToString() + '=' + arg.Value.ToString() + '&';
+            vars.AddField(arg.Key.ToString(), Convert.ToString(arg.Value));
+            strVars += arg.Key.ToString() + '=' + Convert.ToString(arg.Value) + '&';
         }
         return vars;
     }
