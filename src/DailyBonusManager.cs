@@ -35,7 +35,8 @@ public class DailyBonusManager
             // create new one
             Random.seed = seed;
 
-            while (true)
+            int attempts = (SharedConfig.field_width - 4) * (SharedConfig.field_height - 4);
+            while (attempts-- > 0)
             {
                 int tx = Random.Range(2, SharedConfig.field_width - 2);
                 int ty = Random.Range(2, SharedConfig.field_height - 2);
