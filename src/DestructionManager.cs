@@ -17,6 +17,7 @@ public class DestructionManager
         _total_buildings_count = 0;
         walls = 0;
         _hq_destroyed = false;
+        _percents = 0;
         _ended = false;
         _spawned_shield_notices = Config.is_player_user() || Config.current_user.is_pve_user ? 3 : 0;
     }
