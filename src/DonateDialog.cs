@@ -72,7 +72,6 @@ public class DonateDialog : GenericBaseDialog<DonateDialog>
 		
 		int count = 0;
 		Baseclass[] units = Shoppables.get_units_by_race(Config.app_user.race);
-		byte i = 0;
 		foreach (var unit in units)
 		{
 			int unit_count = 0;
@@ -88,10 +87,10 @@ public class DonateDialog : GenericBaseDialog<DonateDialog>
 			}
 			count += unit_count;
 			
-			if (_items.Count > i) 
+			DonateUnitItem item = _items.Find(it => it.unit_bc.class_id == unit.class_id);
+			if (item != null) 
 			{
-				_items[i].refresh(unit_count, _line.capacity_avaliable);
-				i++;
+				item.refresh(unit_count, _line.capacity_avaliable);
 			}
 		}
 
