@@ -75,7 +75,7 @@ public class DronBase : UnitBase
 	
 	public void DoAction()
 	{
-		MethodInfo[] mthds = GetType().GetMethods();
+		MethodInfo[] mthds = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		List<MethodInfo> actions = new List<MethodInfo>();
 		
 		foreach(MethodInfo mthd in mthds)
