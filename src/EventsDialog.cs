@@ -77,7 +77,8 @@ public class EventsDialog : GenericBaseDialog<EventsDialog>
 		grid.sorting   = UIGrid.Sorting.Numeric;
 		grid.Reposition();	
 		
-		OnEventSelected(items[0]);
+		if (items.Count > 0)
+			OnEventSelected(items[0]);
 	}
 	
 	void OnEventSelected(EventDialogItem event_item) 
