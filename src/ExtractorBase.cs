@@ -119,7 +119,7 @@ public class ExtractorBase : LootBuilding
         }
         else
         {
-            num2 = Mathf.Max(0f, num3 + num2);
+            num2 = Mathf.Max(0f, Mathf.Min(86400f, num3 + num2));
         }
         return Mathf.Max(0f, Mathf.Min(num2, num3));
     }
