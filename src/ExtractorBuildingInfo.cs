@@ -25,7 +25,7 @@ public class ExtractorBuildingInfo : GenericBuildingInfo
 			output = output < 0 ? 0 : output;
 			
 			_resource_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_res_max", output), base_class.capacity, next_level_baseclass.capacity, 0, output,
-				base_class.capacity, "icon_hud_money");
+				dialog.has_upgrade ? max_level_baseclass.capacity : base_class.capacity, "icon_hud_money");
 		}
 					
 		string text = LanguageManager.get_key("building_info_dialog_res_perhour");
