@@ -464,7 +464,7 @@ public class Field : MonoBehaviour
     }
 
     /// <summary>
-    /// The first test uses the object's own x/y, not the centre cell; if that fits, the centre is
+    /// The first test checks the object's footprint at the centre cell; if that fits, the centre is
     /// returned. Otherwise offsets from the centre are walked as a square spiral: (0,0), (1,0),
     /// (1,1), (0,1), (-1,1), (-1,0), (-1,-1), (0,-1), (1,-1), (2,-1)... The first offset where the
     /// object's footprint fits is returned, and the centre is returned when none fits within the
@@ -474,7 +474,7 @@ public class Field : MonoBehaviour
     {
         Vector2 enemy_center = get_current_center_coords();
 
-        if (can_place(_object, AddObjectDlag.CHECH_BUILD_ZONE))
+        if (can_place((int)enemy_center.x, (int)enemy_center.y, _object.width, _object.height, AddObjectDlag.CHECH_BUILD_ZONE))
             return enemy_center;
 
         int dx = 0, dy = 0, temp = 0, deltax = 0, deltay = -1;
@@ -674,15 +674,15 @@ public class Field : MonoBehaviour
         {
             for (int h = Mathf.Max(i - d, 0); h <= Mathf.Min(i + d, _grid_cells_x - 1); h++)
             {
-                Pathfinding.Node node = _blds_walls_grid.GetNodeAt(j - d, h);
-                if (node.walkable)
+                Pathfinding.Node node = get_unit_node_in_grid(j - d, h);
+                if (node != null && node.walkable)
                 {
                     Vector3 ans = new Vector3(h * _unit_cell_size + unit_grid_bound_x, 0, (j - d) * _unit_cell_size + unit_grid_bound_y) + offset;
                     return ans;
                 }
 
-                node = _blds_walls_grid.GetNodeAt(j + d, h);
-                if (node.walkable)
+                node = get_unit_node_in_grid(j + d, h);
+                if (node != null && node.walkable)
                 {
                     Vector3 ans = new Vector3(h * _unit_cell_size + unit_grid_bound_x, 0, (j + d) * _unit_cell_size + unit_grid_bound_y) + offset;
                     return ans;
@@ -691,15 +691,15 @@ public class Field : MonoBehaviour
 
             for (int w = Mathf.Max(j - d + 1, 0); w <= Mathf.Min(j + d - 1, _grid_cells_y - 1); w++)
             {
-                Pathfinding.Node node = _blds_walls_grid.GetNodeAt(w, i + d);
-                if (node.walkable)
+                Pathfinding.Node node = get_unit_node_in_grid(w, i + d);
+                if (node != null && node.walkable)
                 {
                     Vector3 ans = new Vector3((i + d) * _unit_cell_size + unit_grid_bound_x, 0, w * _unit_cell_size + unit_grid_bound_y) + offset;
                     return ans;
                 }
 
-                node = _blds_walls_grid.GetNodeAt(w, i - d);
-                if (node.walkable)
+                node = get_unit_node_in_grid(w, i - d);
+                if (node != null && node.walkable)
                 {
                     Vector3 ans = new Vector3((i - d) * _unit_cell_size + unit_grid_bound_x, 0, w * _unit_cell_size + unit_grid_bound_y) + offset;
                     return ans;
@@ -708,6 +708,13 @@ public class Field : MonoBehaviour
         }
 
         return Vector3.zero;
+    }
+
+    private Pathfinding.Node get_unit_node_in_grid(int a, int b)
+    {
+        if (a < 0 || b < 0 || a >= _blds_walls_grid.depth || b >= _blds_walls_grid.width)
+            return null;
+        return _blds_walls_grid.GetNodeAt(a, b);
     }
 
     /// <summary>
@@ -1380,6 +1387,7 @@ public class Field : MonoBehaviour
         Debug.Log("CLEAR");
         foreach (var i in fake_objects)
             i.suicide();
+        fake_objects.Clear();
     }
 
     /// <summary>
