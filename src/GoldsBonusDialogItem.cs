@@ -93,7 +93,7 @@ public class GoldsBonusDialogItem : GoldsDialogItem {
     }
 
     private bool has_discount {
-        get { return param["old_price"] != param["price"] && MonoSingleton<GoldsActionManager>.Instance.action_enabled; }
+        get { return !object.Equals(param["old_price"], param["price"]) && MonoSingleton<GoldsActionManager>.Instance.action_enabled; }
     }
 
     protected override string cost_label {
