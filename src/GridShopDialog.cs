@@ -44,6 +44,8 @@ public class GridShopDialog<T> : ShopDialogBase<T> where T : BaseDialog {
             content_count = (param["content"] as object[]).Length;
             scroll_value = 1f / (Mathf.Ceil(((float)content_count / 2)) - ItemsVisible);
             content = sort(content);
+		} else {
+			content = new object[0];
 		}
 
 		int per_line = get_per_line(content.Length);
