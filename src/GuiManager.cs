@@ -80,16 +80,19 @@ public class GuiManager : BaseGuiManager<GuiManager>
 		www_progress_visibility = false;
 		ui_root = GetComponent<UIRoot>();
 
-		on_dialog_open += (BaseDialog dlg) => {
-			if (_popup_friend != null)
-			{
-				_popup_friend.close();
-				_popup_friend = null;
-			}
-		};
+		on_dialog_open += close_popup_friend;
 		preload_resources();
 		_float_text_prefab = (ResourcesManager.GetPrefab("UIItems/FloatText") as GameObject);
 		_float_text_world_prefab = (ResourcesManager.GetPrefab("UIItems/FloatTextWorld") as GameObject);
+	}
+
+	private void close_popup_friend(BaseDialog dlg)
+	{
+		if (_popup_friend != null)
+		{
+			_popup_friend.close();
+			_popup_friend = null;
+		}
 	}
 
 	private void OnApplicationPause(bool _pause)
@@ -261,9 +264,7 @@ public class GuiManager : BaseGuiManager<GuiManager>
 		if (_showed_dialog.Count > 0)
 		{
 			_current_dialog = _showed_dialog[_showed_dialog.Count - 1];
-			_showed_dialog[_showed_dialog.Count - 1].activate();
-			_showed_dialog[_showed_dialog.Count - 1].refresh();
-			toggle_loading(_showed_dialog[_showed_dialog.Count - 1].is_loading);
+			update_dialog_layers();
 		}
 		else
 		{
@@ -631,6 +632,7 @@ public class GuiManager : BaseGuiManager<GuiManager>
 	{
 		close_all_dialogs();
 		on_dialog_open = null;
+		on_dialog_open += close_popup_friend;
 		on_dialog_close = null;
 	}
 
