@@ -315,7 +315,7 @@ public class HeroActivatePowerupDialog : GenericBaseDialog<HeroActivatePowerupDi
         progress.gameObject.SetActive(false);
 
         result.gameObject.SetActive(true);
-        btn_accept.gameObject.SetActive(true);
+        btn_accept.gameObject.SetActive(user_hero.PowerUp < SharedConfig.hero_powerup_attribute_bonus.Length - 1);
 
         _cmd_completed = false;
         animate_unit = false;
