@@ -7,9 +7,11 @@ public class HeroAttackTool : AttackTool {
 
     protected UnitAttackDelegate callback;
     protected HeroItem hero;
+    private Baseclass hero_class;
 
     public override void init(Baseclass sub_tool, Hashtable prms) {
         hero = prms["hero"] as HeroItem;
+        hero_class = sub_tool;
         callback = prms["callback"] as UnitAttackDelegate;
         level = hero.Level;
         powerup_level = hero.PowerUp;
@@ -24,7 +26,7 @@ public class HeroAttackTool : AttackTool {
         }
         if (this.field.can_place((int)x, (int)y, AddObjectDlag.CHECH_PLAY_ZONE)) {
             AttackManager.Instance.check_attack();
-            HeroBase unit = HumanHeroBase._base_class.get_new_instance() as HeroBase;
+            HeroBase unit = hero_class.get_new_instance() as HeroBase;
             unit.set_position(x, y);
             unit.player = Config.current_player;
             unit.level = level;
@@ -32,7 +34,7 @@ public class HeroAttackTool : AttackTool {
             this.field.deploy_unit(unit, -1);
 
 
-            AttackManager.Instance.AddAttackItem(HumanHeroBase._base_class.class_id);
+            AttackManager.Instance.AddAttackItem(hero_class.class_id);
             AttackManager.Instance.AddHeroAttack(unit, Config.app_user.user_id);
             Config.field.set_tool("none");
             if (callback != null) {
