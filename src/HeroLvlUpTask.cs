@@ -53,7 +53,7 @@ public class HeroLvlUpTask : TutorialTask
 			
 			Hashtable chash = Config.reward_manager.get_drop("create_" + (hero.Level - 1), baseclass.costs, 1f);
 			
-			return Config.app_user.money > -((int)chash["money"]);
+			return Config.app_user.money >= -((int)chash["money"]);
 		}
 	}
 	
