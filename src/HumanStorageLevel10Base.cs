@@ -43,7 +43,7 @@ public class HumanStorageLevel10Base : HumanStorageControllerBase {
 			{ "cancel" , new RewardAction (new RewardRoll [] {
 				new RewardRoll (
 					0,
-					new RewardItem ("money", 500000)
+					new RewardItem ("money", 250000)
 				),
 			}) },
 		}) },
