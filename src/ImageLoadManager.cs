@@ -108,6 +108,7 @@ public class ImageLoadManager : MonoBehaviour
             {
                 final_texture = error_texture;
             }
+            www_loader.Dispose();
 
             if (_current_loaders.ContainsKey(loader.url))
             {
@@ -201,6 +202,10 @@ public class ImageLoadManager : MonoBehaviour
         }
         int n = url.LastIndexOf('/') + 1;
         int n2 = url.LastIndexOf(".") + 4;//maybe no wise but often (all) static files has about 3-sim ext. without query
+        if (n2 - 4 < n || n2 > url.Length)
+        {
+            n2 = url.Length;
+        }
         return url.Substring(n, n2 - n);
     }
 
