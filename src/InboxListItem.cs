@@ -240,6 +240,7 @@ public class InboxListItem : BaseGuiElement
 	        if (Config.app_user.has_clan && Config.app_user.ClanUser.PostValue == ClanUserBase.clan_posts.master)
 	        {
 				on_accept_confirm();
+				return;
 			}
 			else
 			{
