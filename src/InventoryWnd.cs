@@ -57,7 +57,7 @@ public class InventoryWnd : GenericBaseDialog<InventoryWnd>
 		var activeTab = ActiveTab;
 		if (activeTab >= 0)
 		{
-			ActiveTab = (activeTab == 0) ? 1 : 0;
+			m_activeTab = null;
 			ActiveTab = activeTab;
 		}
 		else
@@ -180,7 +180,7 @@ public class InventoryWnd : GenericBaseDialog<InventoryWnd>
 				m_items.Add(row.GetComponent<InventoryWndCell>());
 			}
 
-			cornerPos.x = (this.transform.position + m_gridOriginPos).x;
+			cornerPos.x = m_gridOriginPos.x;
 			cornerPos.y -= m_collumnItemBoundaries.y;
 		}
 	}
