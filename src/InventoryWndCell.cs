@@ -43,6 +43,10 @@ public class InventoryWndCell : BaseGuiElement
                     { "item_id", item_id }
                 });
         }
+        else
+        {
+            return;
+        }
 
         if (m_item.count - 1 < 1)
         {
