@@ -1365,7 +1365,7 @@ public sealed partial class Languages
         ru.Add ("skill_dialog_effect_speed_zero", "Не может двигаться");
         ru.Add("skill_dialog_effect_hit_points", "Здоровье:");
 		ru.Add("skill_dialog_effect_max_hitpoints", "Здоровье:");
-        ru.Add("skill_dialog_effect_damage", "Здоровье:");
+        ru.Add("skill_dialog_effect_damage", "Урон:");
         ru.Add ("skill_dialog_effect_attack_rate", "Скорость атаки:");
         ru.Add("skill_dialog_effect_attack_rate_healer", "Скорость лечения:");
         ru.Add ("skill_dialog_effect_stack_attack_rate", "Замедление от каждого выстрела:");
