@@ -73,7 +73,7 @@ public class LootBuilding : BuildingBase
 		current_capacity = current;
 		avaliable_loot = current;
         max_capacity = max;
-		update_prefab (avaliable_loot/max_capacity);
+		update_prefab (max_capacity > 0 ? avaliable_loot/max_capacity : 0.0f);
 	}
 
     protected override void play_select_sound()
