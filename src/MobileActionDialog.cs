@@ -34,7 +34,7 @@ public class MobileActionDialog : GenericBaseDialog<MobileActionDialog>
 		show_checkbox.isChecked = (!SettingsManager.read_bool("mobile_action_show", true));
 		
 		setup_button(go_ios_btn, "go_ios", LanguageManager.get_key("mobile_action_dialog_ios_btn_text"), "text");
-		setup_button(go_android_btn, "go_android", LanguageManager.get_key("mobile_action_dialog_ios_btn_text"), "text");
+		setup_button(go_android_btn, "go_android", LanguageManager.get_key("mobile_action_dialog_android_btn_text"), "text");
 		
 		update_button_text(go_ios_btn, LanguageManager.get_key("mobile_action_dialog_ios_btn_text2"), "text2");
 		update_button_text(go_android_btn, LanguageManager.get_key("mobile_action_dialog_android_btn_text2"), "text2");
