@@ -92,13 +92,13 @@ public class MobileBundleManager : BundlesManager
 					MobileBundleManager.loading_streams.Remove(bundle_info);
 					RtsDebug.Log("[Bundle] " + url + " " + error);
 					www.Dispose();
-					// This error counts the bundle's size as already loaded, then goes on to the
-					// next attempt of the retry loop.
+					// This error counts the bundle's size as already loaded, then leaves the
+					// retry loop.
 					if(error.Contains("A file of the same name is already loaded from another AssetBundle"))
 					{
 						autoloaded_bundles_size += bundle_info.Size;
 						RtsDebug.Log("[Bundle] Skipping " + url);
-						continue;
+						break;
 					}
 					// Any other error is reported, the name goes back to the end of the queue, and
 					// after a one-second pause the retry loop is left; retries then come from the
@@ -129,6 +129,7 @@ public class MobileBundleManager : BundlesManager
 					if(try_number < this.max_retries_number)
 						continue;
 					this.bundles_to_autoload_size -= bundle_info.Size;
+					callbacks.Remove(bundle_name);
 					break;
 				}
 				
