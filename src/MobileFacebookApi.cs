@@ -99,7 +99,7 @@ public class MobileFacebookApi : socialapi.IMobileApi {
 
 	private bool IsNewUser{
 		get{
-			return System.String.IsNullOrEmpty(currentAccount) || currentAccount != me.id;
+			return System.String.IsNullOrEmpty(currentAccount) || currentAccount != me.email;
 		}
 	}
 	
