@@ -7,6 +7,8 @@ public class MoveTool : ObjectSelectTool
 	private Transform _cursor;
 	private Material _material;
 	private BuildingBase _selected_obj;
+	private int _selected_x;
+	private int _selected_y;
 
 	public MoveTool()
 	{
@@ -27,6 +29,8 @@ public class MoveTool : ObjectSelectTool
 		if (_last_obj)
 		{
 			_selected_obj = _last_obj as BuildingBase;
+			_selected_x = _selected_obj.x;
+			_selected_y = _selected_obj.y;
 			_field.remove_object(_last_obj);
 			_last_obj = null;
 			Object.Destroy(_clone_obj);
@@ -112,6 +116,12 @@ public class MoveTool : ObjectSelectTool
 
 	public override void process_destroy()
 	{
+		if (_selected_obj)
+		{
+			_selected_obj.set_position(_selected_x, _selected_y);
+			_field.add_object(_selected_obj, AddObjectDlag.CHECH_BUILD_ZONE);
+			_selected_obj = null;
+		}
 		base.process_destroy();
 		Object.Destroy(_cursor.gameObject);
 	}
