@@ -114,6 +114,7 @@ public class NBuyTool : BaseTool
 			_moving = true;
 			_tmp_wall_x = _prev_wall_x;
 			_tmp_wall_y = _prev_wall_y;
+			old_wall_pos = new UnityEngine.Vector2(_prev_wall_x, _prev_wall_y);
 			set_next_wall_pos();
 			process_move(_next_wall_x, _next_wall_y);
 			_moving = false;
