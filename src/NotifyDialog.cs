@@ -40,7 +40,7 @@ public class NotifyDialog : GenericBaseDialog<NotifyDialog> {
             tween.end_position = new Vector3(0, 0, 0);
             tween.durration = 0.3f;
             float mirror = _mirror ? (-1) : 1;
-            this.transform.localPosition = _is_man ? new Vector3(-1, 0, 0) * npc_man_size.x * mirror : new Vector3(1, 0, 0) * npc_woman_size.x;
+            this.transform.localPosition = _is_man ? new Vector3(-1, 0, 0) * npc_man_size.x * mirror : new Vector3(1, 0, 0) * npc_woman_size.x * mirror;
         }
 
         UIPanel panel = this.GetComponent<UIPanel>();
