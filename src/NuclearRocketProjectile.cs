@@ -12,13 +12,13 @@ public class NuclearRocketProjectile : SkillProjectile
         _speed = 20;
         enabled = true;
         engine.Play();
-        SoundManager.Instance.play("skill_nuclear_launch", _last_target_position);
+        SoundManager.Instance.play("skill_nuclear_launch", transform.position);
     }
     
     public override void Start()
     {
         my_transform = transform;
-        my_transform.LookAt(Vector3.up);
+        my_transform.LookAt(my_transform.position + Vector3.up);
     }
     
     public ParticleSystem engine;
@@ -63,7 +63,7 @@ public class NuclearRocketProjectile : SkillProjectile
             }
             my_transform.Translate(tpos2target.normalized*distance, Space.World);
         
-            my_transform.rotation = Quaternion.LookRotation(_last_target_position)*Quaternion.Euler(0, 0, 180);
+            my_transform.rotation = Quaternion.LookRotation(tpos2target)*Quaternion.Euler(0, 0, 180);
         }
     }
     
