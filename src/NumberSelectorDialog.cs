@@ -95,7 +95,7 @@ public class NumberSelectorDialog : BaseDialog
 
     private static Dictionary<string, PropertyInfo> current_class_info = new Func<Dictionary<string, PropertyInfo>>(() =>
     {
-        Type klass = MethodInfo.GetCurrentMethod().DeclaringType;
+        Type klass = typeof(NumberSelectorDialog);
         Dictionary<string, PropertyInfo> ret = new Dictionary<string, PropertyInfo>();
         foreach (PropertyInfo info in klass.GetProperties(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
