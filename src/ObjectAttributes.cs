@@ -141,6 +141,10 @@ public class ObjectAttributes {
 				result = attack_aoe;
 				break;
 
+			case "safety_range":
+				result = safety_range;
+				break;
+
 			default:
 				Debug.LogWarning("Attribute " + attribute_name + " doest not exists!");
 				break;
