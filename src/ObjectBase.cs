@@ -878,10 +878,6 @@ public class ObjectBase : MonoBehaviour, ILightListItem, IReplayable
 		
 		if (attributes.damage.base_value == 0f || _active_skill != null) return;
 		
-		if (dispatch_skill_event("start_attack")) {
-			on_skill_used();
-		}
-		
 		if (_fire_timer <= Time.time) {
 			
 			// When a skill handles "start_attack" at cycle start, the regular shot is skipped and
@@ -1398,10 +1394,16 @@ public class ObjectBase : MonoBehaviour, ILightListItem, IReplayable
 	/// Выделение объекта
 	/// </summary>
 	public virtual void on_over(BaseTool tool) {
-		// Any existing range and safety highlights are replaced; each circle is scaled to a
+		// Any existing highlights are replaced; each circle is scaled to a
 		// diameter of 2 × radius, and only radii larger than one cell are shown.
 		if (_range_highlight != null) {
 			DestroyImmediate(_range_highlight);
+		}
+		if (_agr_highlight != null) {
+			DestroyImmediate(_agr_highlight);
+		}
+		if (_skill_highlight != null) {
+			DestroyImmediate(_skill_highlight);
 		}
 		if (_safety_range_highlight != null) {
 			DestroyImmediate(_safety_range_highlight);
