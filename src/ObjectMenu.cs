@@ -62,8 +62,8 @@ public class ObjectMenu : BaseGuiElement {
 	/// </summary>
 	List<UIButtonMessage> _buttons;
 	/// <summary>
-	/// Gathered on every enable. GetComponentsInChildren without includeInactive returns only
-	/// children active at that moment, so refresh can only hide those.
+	/// Gathered on every enable. GetComponentsInChildren with includeInactive also returns
+	/// children inactive at that moment, so refresh can hide all of them.
 	/// </summary>
 	UIButtonMessage[] _all_buttons;
 
@@ -77,7 +77,7 @@ public class ObjectMenu : BaseGuiElement {
     public void OnEnable () {
 		// The menu enables before Start runs, so this list is already filled when Start's
 		// refresh(true) uses it.
-		_all_buttons = GetComponentsInChildren<UIButtonMessage>();
+		_all_buttons = GetComponentsInChildren<UIButtonMessage>(true);
 	}
 
 	/// <summary>
@@ -333,8 +333,7 @@ public class ObjectMenu : BaseGuiElement {
 			// back. Without it, buttons keep their active state and are only moved.
 			for (int i = 0; i < _all_buttons.Length; i++) 
 				_all_buttons[i].gameObject.SetActive(false); 
-			// Hidden separately as well, since this button is not in the cache when it was
-			// inactive on enable.
+			// Hidden separately as well.
 			finish_produce_btn.gameObject.SetActive(false); 
 		}
 		float spacing = 106;
