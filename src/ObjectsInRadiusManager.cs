@@ -103,7 +103,7 @@ public class ObjectsInRadiusManager {
 		foreach(Collider collider in colliders)
 		{
 			ObjectBase obj1 = collider.GetComponent<ObjectBase>();
-			if(obj1.attributes.armor.value > armor)
+			if(obj1 != null && obj1.attributes.armor.value > armor)
 			{
 				obj = obj1;
 				armor = obj1.attributes.armor.value;
@@ -130,7 +130,7 @@ public class ObjectsInRadiusManager {
 		foreach(Collider collider in colliders)
 		{
 			ObjectBase obj1 = collider.GetComponent<ObjectBase>();
-			if(obj1.attributes.hitpoints > hp)
+			if(obj1 != null && obj1.attributes.hitpoints > hp)
 			{
 				obj = obj1;
 				hp = obj1.attributes.hitpoints;
