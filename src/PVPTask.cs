@@ -14,6 +14,7 @@ public class PVPTask: TutorialTask
 	
 	UnitsShopDialog unit_dialog;
 	DeployRightPanel deploy_panel;
+	ObjectMenu camp_menu;
 	
 	bool _started = false;
 	public PVPTask(){
@@ -95,6 +96,7 @@ public class PVPTask: TutorialTask
     			menu.refresh(false);
 			TutorialManager.show_arrow_for(menu.train_btn.gameObject, 0, 90, -90);
             Config.field.lock_field();
+            Config.gui_manager.on_dialog_open -= on_train_opened; 
             Config.gui_manager.on_dialog_open += on_train_opened; 
 		}		
 	}
@@ -240,6 +242,8 @@ public class PVPTask: TutorialTask
             var moveTool = (NMoveTool)Config.field.tool;
             moveTool.unlock_selection();
             moveTool.lock_selection (camp);
+            moveTool.on_select -= on_select_barracks;
+            moveTool.on_select -= on_camp_selected;
             moveTool.on_select += on_camp_selected;
             TutorialManager.show_arrow_for(camp.gameObject, 0, 100, -90);
             var pos = camp.transform.position;
@@ -254,10 +258,12 @@ public class PVPTask: TutorialTask
 	{	
 		if (obj.base_class.tag == "camp") {						
 			var menu = ((BuildingBase)obj).get_menu();
+			camp_menu = menu;
 			menu.info_btn.gameObject.SetActive(false);
 			menu.upgrade_btn.gameObject.SetActive(false);
 			menu.refresh(false);
 			TutorialManager.show_arrow_for(menu.deploy_btn, 0, 90, -90);
+			menu.on_deploy_clicked -= on_deploy_clicked;
 			menu.on_deploy_clicked += on_deploy_clicked;
             if(current_dialog != null)
                 current_dialog.close();
@@ -371,9 +377,18 @@ public class PVPTask: TutorialTask
 		TutorialManager.toggle_home_gui (true);
 		if(deploy_panel)
             deploy_panel.on_confirm_revert -= on_confirm_revert_defence;
+		if(camp_menu)
+			camp_menu.on_deploy_clicked -= on_deploy_clicked;
 		Config.scene.on_response -= on_return_home;
 		Config.scene.on_response -= start_attacking;
 		Config.scene.on_response -= on_unit_buy_end;
+		Config.gui_manager.on_dialog_open -= on_train_opened;
+		Config.gui_manager.on_dialog_open -= on_attack_dialog_opened;
+		var end_tool = Config.field.tool as NMoveTool;
+		if (end_tool != null) {
+			end_tool.on_select -= on_select_barracks;
+			end_tool.on_select -= on_camp_selected;
+		}
         if(current_dialog != null)
             current_dialog.close();
 		TutorialManager.end_single_task(this);
