@@ -26,6 +26,8 @@ public class PreloaderOfflineDialog : BaseGuiElement {
 
     public void init_dialog(Hashtable param)
     {
+        if (param == null)
+            param = new Hashtable();
         setup_button(ok_btn, "on_reconnect", (string)param["button_text"], "text");
         text.text = (string)param["text"];
         title.text = (string)param["title"];
@@ -88,6 +90,8 @@ public class PreloaderOfflineDialog : BaseGuiElement {
             PreloaderController.instance.check_user();
         }
 
+        if (opened_dialog == this)
+            opened_dialog = null;
         Destroy(gameObject);
     }
 }
