@@ -17,7 +17,7 @@ public class ProbabilitySkill : InstantSkill
         {
             var probability = Random.Range(0, 100);
 
-            if (probability <= _probability)
+            if (probability < _probability)
             {
                 add_effects(obj);
                 return true;
