@@ -52,25 +52,32 @@ public class PropsManager
 	private static void create_prop() 
 	{
 		Random rand = new Random();
-		Baseclass prop_class = ObjectBase.class_baseclass_from_name(SharedConfig.props[rand.Next(0, SharedConfig.props.Length - 1)]);
+		Baseclass prop_class = ObjectBase.class_baseclass_from_name(SharedConfig.props[rand.Next(0, SharedConfig.props.Length)]);
 		// The roll is 0..99 and passes when it is at most _chance. Example: _chance 30 passes on
 		// 31 of 100 rolls.
 		int chance = rand.Next(0, 100);
 		
 		if(chance <= prop_class.get_param <int>("_chance"))
 		{
-			int new_x;
-			int new_y;
-			// Keeps drawing spots until can_place accepts one; there is no limit on attempts.
-			while(true)
+			int new_x = 0;
+			int new_y = 0;
+			bool found = false;
+			// Keeps drawing spots until can_place accepts one, at most once per cell of the sampled area.
+			int attempts = (SharedConfig.field_width-4) * (SharedConfig.field_height-4);
+			for(int i = 0; i < attempts; i++)
 			{
 				// The upper bound of Random.Range for ints is exclusive, so x runs from 2 to
 				// field_width-3 and keeps a two-cell border.
 				new_x = UnityEngine.Random.Range(2, SharedConfig.field_width-2);
 				new_y = UnityEngine.Random.Range(2, SharedConfig.field_height-2);
 				if(Config.field.can_place(new_x, new_y, prop_class.width, prop_class.height, AddObjectDlag.CHECH_BUILD_ZONE))
+				{
+					found = true;
 					break;
+				}
 			}
+			if(!found)
+				return;
 			Config.request_queue.add_queued_command("create_prop", new Hashtable(){{"class", prop_class.item_name},{"x", new_x},{"y", new_y}});
 		}
 	}
@@ -78,7 +85,7 @@ public class PropsManager
 	private static void create_spruce()
 	{
 		Baseclass spruce_bs = ObjectBase.class_baseclass_from_name(SharedConfig.ny_spruce_class);
-		while(true)
+		for(int i = 0; i < (SharedConfig.field_width-4) * (SharedConfig.field_height-4); i++)
 		{
 			int new_x = UnityEngine.Random.Range(2, SharedConfig.field_width-2);
 			int new_y = UnityEngine.Random.Range(2, SharedConfig.field_height-2);
