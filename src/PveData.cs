@@ -78,7 +78,7 @@ public class PveData
 			{
 				{ "id", 4 },
 				{ "name", "pve_name_2" },
-				{ "description", "pve_desc_1" },
+				{ "description", "pve_desc_2" },
 				{ "money", 2000 },
 				{
 					"require",
