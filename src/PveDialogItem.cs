@@ -144,7 +144,10 @@ public class PveDialogItem : BaseGuiElement
         {
             bg.spriteName = "dialog_attack_lvl";
             race_icon.gameObject.SetActive(true);
-            ears.SetActive(false);
+            if (ears)
+            {
+                ears.SetActive(false);
+            }
             star_1.gameObject.SetActive(true);
             star_2.gameObject.SetActive(true);
             star_3.gameObject.SetActive(true);
