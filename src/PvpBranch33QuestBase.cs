@@ -21,7 +21,7 @@ public class PvpBranch33QuestBase : EventQuestBase
 			})}
 		})},
 		{"_group", "pvp_branch"},
-		{"_text", "quest_text_pvp_branch_31"},
+		{"_text", "quest_text_pvp_branch_33"},
 		{"_require", new string[]{"PvpBranch57Quest"}},
 		{"_item_name", "PvpBranch33Quest"},
 	};
