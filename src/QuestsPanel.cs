@@ -198,13 +198,16 @@ public class QuestsPanel : BaseGuiElement {
     }
 
     void wait_for_better_moment_to_show_message() {
-        if (Config.gui_manager.is_open_dialog())
+        if (Config.gui_manager.is_open_dialog()) {
+            Config.gui_manager.on_dialog_close -= on_dialog_closed;
             Config.gui_manager.on_dialog_close += on_dialog_closed;
+        }
 
         if (Config.mode != StageMode.MODE_BUILDER)
-            if (Config.mode == StageMode.MODE_DEPLOY)
+            if (Config.mode == StageMode.MODE_DEPLOY) {
+                Config.scene.on_response -= on_scene_response;
                 Config.scene.on_response += on_scene_response;
-            else
+            } else
                 quests_to_reward.Clear();
     }
 
@@ -242,7 +245,7 @@ public class QuestsPanel : BaseGuiElement {
     public BranchQuestItem GetItemByBranchName(string branch_name)
     {
 		foreach (BranchQuestItem item in quest_items)
-			if(item.Quest.group == branch_name)
+			if(item.Quest != null && item.Quest.group == branch_name)
 				return item;
         return null;
     }
@@ -292,9 +295,10 @@ public class QuestsPanel : BaseGuiElement {
 
     void DownScaleContainers(Transform containerTransform, float containerHeight)
     {
+        float currentHeight = containerHeight * containerTransform.localScale.y;
         containerTransform.localScale *= (1f - minimizeStep);
-        topAndDownPanelHeight -= (int)containerHeight;
-        containerHeight *= (1f - minimizeStep);
-        topAndDownPanelHeight += (int)containerHeight;
+        topAndDownPanelHeight -= (int)currentHeight;
+        currentHeight *= (1f - minimizeStep);
+        topAndDownPanelHeight += (int)currentHeight;
     }
 }
