@@ -139,10 +139,12 @@ public class ReplayManager  : MonoSingleton<ReplayManager>
         {
             bad_replay();
             Debug.Log(r.error);
+            r.Dispose();
             yield break;
         }
 
         _current_responce = r.bytes;
+        r.Dispose();
 
         Invoke("parse_response", 0.0f);
         yield return 0;
