@@ -243,7 +243,7 @@ public class RequestQueue: MonoBehaviour
 
 			on_response(json_response);
 
-			if(_current_request.on_complete != null)
+			if(_current_request != null && _current_request.on_complete != null)
 			{
 				_current_request.on_complete();
 			}
