@@ -40,6 +40,8 @@ public class RewardManager
         int old_seed = seed;
 
         RewardAction reward_action = reward.get_action(action);
+        if (reward_action == null)
+            return new Hashtable { { "error", "No such action" } };
         Hashtable drop = process_drop(reward_action, multiplier);
         
         seed = old_seed;
@@ -60,6 +62,7 @@ public class RewardManager
 			return new Hashtable();
 		}
         Hashtable drop = process_drop(reward_action, multiplier);
+        seed = old_seed;
 
         return drop;
     }
@@ -123,7 +126,7 @@ public class RewardManager
                 if (!drop.ContainsKey(entry.Key.ToString()))
                     drop[entry.Key.ToString()] = (int)((int)entry.Value * multiplier);
                 else
-                    drop[entry.Key.ToString()] = (int)((int)entry.Value * multiplier);
+                    drop[entry.Key.ToString()] = (int)drop[entry.Key.ToString()] + (int)((int)entry.Value * multiplier);
             }
         }
         
