@@ -75,6 +75,7 @@ public class RtsWWW : IHTTPRequest {
 			
 			_time_out = (DateTime.UtcNow - _start_time).TotalSeconds;
 			if (_time_out >= SharedConfig.connection_time_out) {
+				Dispose();
 				_www = null;
 				_timed_out = true;
 				return true;
