@@ -40,7 +40,7 @@ public class Scene : BaseScene
     // Use this for initialization
     public void Start()
     {
-        olddt3 = System.DateTime.Now;
+        olddt3 = System.DateTime.UtcNow;
         oldTick3 = Environment.TickCount;
         UIDrawCall.ReleaseAll();
         Resources.UnloadUnusedAssets();
@@ -311,7 +311,7 @@ public class Scene : BaseScene
         {
 
             //HACK_PROTECTION
-            float deltaFrameTime = Mathf.Abs((float)((DateTime.Now - olddt3).TotalMilliseconds - (Environment.TickCount - oldTick3)));
+            float deltaFrameTime = Mathf.Abs((float)((DateTime.UtcNow - olddt3).TotalMilliseconds - (Environment.TickCount - oldTick3)));
             if (deltaFrameTime > 5000)
             {
                 hack_disconect();
@@ -641,7 +641,7 @@ public class Scene : BaseScene
 
         if (obj.ContainsKey("pve"))
         {
-            PveManager.load_pve(RtsHash.pve(obj), is_all_field);
+            PveManager.load_pve(RtsHash.pve(obj), obj.ContainsKey("field") && RtsHash.is_all_field(obj));
         }
 
         if (obj.ContainsKey("upgrades"))
@@ -1324,11 +1324,14 @@ public class Scene : BaseScene
             {
                 if ((Config.app_user.tutorial_flag & SharedConfig.tutorial_lvl_up_hero_flag) == 0)
                 {
-                    TutorialManager.start_single_task(new HeroLvlUpTask(hero));
-                }
-                else if (TutorialManager.tutorial_active)
-                {
-                    TutorialManager.on_tutorial_ended += check_hero_lvlup_after_tutorial;
+                    if (TutorialManager.tutorial_active)
+                    {
+                        TutorialManager.on_tutorial_ended += check_hero_lvlup_after_tutorial;
+                    }
+                    else
+                    {
+                        TutorialManager.start_single_task(new HeroLvlUpTask(hero));
+                    }
                 }
                 break;
             }
@@ -1570,6 +1573,11 @@ public class Scene : BaseScene
 
     private void OnApplicationPause(bool pauseStatus)
     {
+        if (!pauseStatus)
+        {
+            olddt3 = System.DateTime.UtcNow;
+            oldTick3 = Environment.TickCount;
+        }
         if (!Config.is_mobile || !Config.is_connected)
         {
             return;
