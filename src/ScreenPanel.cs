@@ -42,13 +42,14 @@ public class ScreenPanel : BaseGuiElement {
    }
    
    void on_fullscreen() {
+        bool to_fullscreen = !Screen.fullScreen;
         if (!Screen.fullScreen) {
             var res = Screen.resolutions[Screen.resolutions.Length - 1];
             Screen.SetResolution(res.width, res.height, true);
         } else {
             Screen.fullScreen = false;
         }
-        setup_tooltip(fullscreen_btn.gameObject, (Screen.fullScreen ? LanguageManager.get_key("tooltip_windowed") : LanguageManager.get_key("tooltip_fullscreen")));
+        setup_tooltip(fullscreen_btn.gameObject, (to_fullscreen ? LanguageManager.get_key("tooltip_windowed") : LanguageManager.get_key("tooltip_fullscreen")));
    }
 
    public void refresh() {
