@@ -165,7 +165,7 @@ public class SelectSkillDialogItem : BaseGuiElement
 		{
 			Hashtable skills = unit.get_param<Hashtable>("_skills");
 			UserUpgrade upgrade = UpgradesManager.get_upgrade(unit.upgrade_id);
-			int user_unit_level = upgrade != null ? (int)upgrade.level + 1 : 0;
+			int user_unit_level = upgrade != null ? (int)upgrade.level + 1 : 1;
 			foreach(int item in skills.Values)
 			{
 				if(user_unit_level >= item)
