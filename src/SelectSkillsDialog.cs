@@ -190,6 +190,7 @@ public class SelectSkillsDialog : GenericBaseDialog<SelectSkillsDialog>
             // его открыли
             skill_item.init(skill, index);
             //повесили на него селект
+            skill_item.on_selected -= on_skill_selected;
             skill_item.on_selected += on_skill_selected;
             skill_item.IsEnabled = kvp.Key <= unit_level/*we have enough level*/;
             //выставили котрый скил селектед на котором показали
