@@ -139,7 +139,7 @@ public class SettingsDialog : GenericBaseDialog<SettingsDialog>
             setuo_button_icon(m_b_fb, "icon_setting_ok", "icon");
         }
 
-        if (m_b_acheiv_gc || m_b_acheiv_gp)
+        if (m_b_acheiv_gp)
         {
             m_b_acheiv_gp.gameObject.SetActive(true);
             setup_button(m_b_acheiv_gp, "init_mob_acheivments");
@@ -235,9 +235,10 @@ public class SettingsDialog : GenericBaseDialog<SettingsDialog>
             
             gp = Singleton<IntegrationManager>.Instance.is_full_integrated("gpg");
             m_network.text = gp ? LanguageManager.get_key("settiong_menu_integration_on") : LanguageManager.get_key("settiong_menu_integration_off");
-            update_button(m_b_fb, network.facebook_api.isConnected() ? LanguageManager.get_key("settiong_menu_integration_on") : LanguageManager.get_key("settiong_menu_integration_off"), gp);
+            update_button(m_b_fb, network.facebook_api.isConnected() ? LanguageManager.get_key("settiong_menu_integration_on") : LanguageManager.get_key("settiong_menu_integration_off"), network.facebook_api.isConnected());
             gp = Singleton<IntegrationManager>.Instance.is_full_integrated("od");
-            update_button(m_b_ok_integration, gp ? LanguageManager.get_key("settiong_menu_integration_on") : LanguageManager.get_key("settiong_menu_integration_off"), gp);
+            if (m_b_ok_integration)
+                update_button(m_b_ok_integration, gp ? LanguageManager.get_key("settiong_menu_integration_on") : LanguageManager.get_key("settiong_menu_integration_off"), gp);
         }
         m_b_change_name.gameObject.SetActive(Config.app_user.can_change_name);
     }
