@@ -181,7 +181,7 @@ public class ShopDialogBase<T> : GenericBaseDialog<T> where T : BaseDialog
             }
             view.horizontalScrollBar.real_value = view.horizontalScrollBar.value;
         }
-        if (content_count * 0.5f >= items_visible)
+        if (content_count * 0.5f > items_visible)
         {
             scroll_check();
         }
