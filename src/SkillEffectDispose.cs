@@ -3,7 +3,7 @@ public class SkillEffectDispose : SkillEffectBase<SkillEffectDispose> {
         is_instant = true;
     }
     public override void process_instant_effect(ObjectBase obj) {
-        bool positive = true;
+        bool positive = caster_player != obj.player;
         foreach (ISkillEffect effect in obj.effects()) {
             if (effect.can_be_dispell && effect.is_positive == positive)
                 obj.remove_effect(effect);
