@@ -7,7 +7,7 @@ public class SkillEffectDodgeHit : SkillEffectBase<SkillEffectDodgeHit> {
         if (skill.caster_object)
         {
             int rnd = UnityEngine.Random.Range(0, 100);
-            if (rnd <= value)
+            if (rnd < value)
             {
                 return true;
             }
