@@ -20,14 +20,15 @@ public class SkillEffectDot : SkillEffectBase<SkillEffectDot> {
     public override void add_effect_description(System.Collections.Generic.List<SkillDescriptionParameter> desk) {
         string sign = string.Empty;
         string multiplyer = string.Empty;
+        string label = field;
         if (!string.IsNullOrEmpty(field)) {
             multiplyer = "%";
             if (field == "hit_points" || field == "max_hitpoints") {
                 sign = "-";
-                field = "skill_dialog_effect_hit_points";
+                label = "skill_dialog_effect_hit_points";
             }
         }
-        desk.Add(new SkillDescriptionParameter(LanguageManager.get_key(field),
+        desk.Add(new SkillDescriptionParameter(LanguageManager.get_key(label),
             LanguageManager.get_key("skill_dialog_over_time", sign + (value / duration).ToString() + multiplyer),
             SkillDescriptionParameter.ParameterType.Negative));
     }
