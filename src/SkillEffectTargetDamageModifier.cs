@@ -28,7 +28,8 @@ public class SkillEffectTargetDamageModifier : SkillEffectBase<SkillEffectTarget
 
     public override float affect_damage (float input_damage, ObjectBase target_obj)
     {
-        UnityEngine.Debug.Log (target_obj + " " + target_obj.object_mask (caster_player));
+        if (target_obj)
+            UnityEngine.Debug.Log (target_obj + " " + target_obj.object_mask (caster_player));
         if (target_obj && (target_obj.object_mask (caster_player) & damage_target) > 0) {
             input_damage *= value;
             UnityEngine.Debug.Log ("Attaking" + target.ToString ());
