@@ -22,6 +22,7 @@ public class SkillEffectWalkThruWalls : SkillEffectBase<SkillEffectWalkThruWalls
         if (_timer >= this.duration)
         {
             UnitBase unitBase = obj as UnitBase;
+            if (unitBase == null) return;
 
             unitBase.CanWalkThruWalls = unitBase.side == Config.SIDE_DEFENDER;
             UnityEngine.Debug.Log("END TICK " + unitBase.CanWalkThruWalls);
