@@ -79,11 +79,16 @@ namespace Statistics {
 
         var event_arguments = new DeltaDNA.EventBuilder()
           .AddParam("userLevel", (int)Config.app_user.level)
-          .AddParam("birthYear", int.Parse(socialapi.DORDAVIOSocApi.socApiUser.birthYear()))
           .AddParam("abGroup",   Config.app_user.ab_group);
-        string user_sex = get_user_sex(socialapi.DORDAVIOSocApi.socApiUser);
-        if (user_sex != GENDER_UNKNOWN)
-          event_arguments.AddParam("gender", user_sex);
+        var soc_user = socialapi.DORDAVIOSocApi.socApiUser;
+        if (soc_user != null) {
+          int birth_year;
+          if (int.TryParse(soc_user.birthYear(), out birth_year))
+            event_arguments.AddParam("birthYear", birth_year);
+          string user_sex = get_user_sex(soc_user);
+          if (user_sex != GENDER_UNKNOWN)
+            event_arguments.AddParam("gender", user_sex);
+        }
         DeltaDNA.SDK.Instance.TriggerEvent("newPlayer", event_arguments);
 
         DeltaDNA.SDK.Instance.IsFirstRun = false;
