@@ -118,7 +118,7 @@ public class StatisticsManager
             KontagentService.Instance.post_event(wall_post);
         }
 
-        if (GAService.is_enabled)
+        if (DORDAVIOService.is_enabled)
         {
             DORDAVIOService.Instance.post_event(wall_post);
         }
