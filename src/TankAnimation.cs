@@ -49,8 +49,9 @@ public class TankAnimation : UnitAnimation
 	
 	public override void play_attack(float rate)
 	{
-        if (deployed || _dead || attack.Length == 0) return;
-        var name = "deployed_attack" + Random.Range(0, attack.Length);
+        if (!deployed) { base.play_attack(rate); return; }
+        if (_dead || deployed_attack == null || deployed_attack.Length == 0) return;
+        var name = "deployed_attack" + Random.Range(0, deployed_attack.Length);
 
 		chached_animation.CrossFade(name, cross_fade);
 		chached_animation[name].speed = rate * chached_animation[name].length;
