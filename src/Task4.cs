@@ -175,7 +175,7 @@ public class Task4: TutorialTask
 			TutorialManager.hide_arrow();
 			Config.scene.on_response -= on_pick;
 			current_dialog.close();
-			NotifyDialog.show_dialog(new System.Collections.Hashtable{
+			current_dialog = NotifyDialog.show_dialog(new System.Collections.Hashtable{
 				{"text", LanguageManager.get_key("tutorial_task4_text5")}, 
 				{"on_close", (SimpleDelegate)hire_worker},
 				{"side", UIAnchor.Side.Bottom}
@@ -224,6 +224,11 @@ public class Task4: TutorialTask
 		if (!golds_shop_dialog)
 		{
 			golds_shop_dialog = Config.gui_manager.get_current_dialog() as GoldsShopDialog;
+			Config.gui_manager.on_dialog_open -= on_worker_dialog_opened;
+			if (current_dialog != null)
+			{
+				current_dialog.close();
+			}
 		}
 		golds_shop_dialog.close_btn.gameObject.SetActive(false);
 		golds_dialog_item = golds_shop_dialog.get_shop_item(1) as TutorialGoldsDialogItem;		
