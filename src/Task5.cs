@@ -466,6 +466,7 @@ public class Task5 : TutorialTask
 	
 	private void  on_map_choose()
 	{
+		attack_dialog.on_pve_select -= on_map_choose;
 		// Moves the guide to the attack button of the dialog and waits for the attack units panel
 		// to be filled.
 		TutorialManager.show_arrow_for(attack_dialog.attack.gameObject, 0f, 60f, -90f);
