@@ -541,10 +541,11 @@ public class TurboProcessor
 		if (percents >= 100) stars++;
 		if (stars > (int)map["stars"])
 		{
+		    int old_stars = (int)map["stars"];
 		    map["stars"] = stars;
 
 		    QuestManager.add_event("collect", "star",
-		        stars, 0, "add");
+		        stars - old_stars, 0, "add");
 
 		    if (stars == 3)
 		    {
