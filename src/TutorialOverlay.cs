@@ -37,7 +37,7 @@ public class TutorialOverlay : MonoBehaviour {
         this.gameObject.SetActive(true);
         _target      = obj.transform;
         _target_rect = size;
-        _last_position = Vector3.zero;
+        _last_position = new Vector3(float.NaN, float.NaN, float.NaN);
     }
 
     public void highlight_rect(Rect rect) {
