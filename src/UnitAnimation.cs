@@ -86,7 +86,7 @@ public class UnitAnimation : MonoBehaviour
 		if (_casting || _dead || chached_animation["walk"] == null) return;
 		
 		chached_animation.CrossFade("walk", cross_fade);
-		chached_animation["walk"].speed = walk_speed_modifier;
+		chached_animation["walk"].speed = walk_speed * walk_speed_modifier;
 		
 		if (on_change!=null) on_change("walk", 1);
 	}
