@@ -325,7 +325,7 @@ public class UnitBase : ObjectBase
 					}
 
 					if(points.Count > 0)
-						point = points[UnityEngine.Random.Range(0, points.Count - 1)];
+						point = points[UnityEngine.Random.Range(0, points.Count)];
 
 
 
@@ -1007,7 +1007,6 @@ public class UnitBase : ObjectBase
 			break;
 		case ReplayAnimationEvent.CAST:
 			_animation_controler.play_cast();
-			play_death_sound();
 			break;
 
 		}
