@@ -34,6 +34,7 @@ public class UnitUpgradeItem : UnitsDialogItem
         Hashtable next_level_drop = Config.reward_manager.get_drop("create_" + current_level, up_class.costs, 1.0f);
         lock_text.cachedGameObject.SetActive(false);
         lock_sprite.cachedGameObject.SetActive(false);
+        hide_elements_container.SetActive(true);
         if (!next_level_drop.ContainsKey("money"))
         {
             cost.text = LanguageManager.get_key("unit_upgrade_dialog_max_level");
