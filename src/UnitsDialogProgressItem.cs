@@ -59,12 +59,16 @@ public class UnitsDialogProgressItem : BaseGuiElement
     private void FixedUpdate()
     {
         if (IsHold == true && Time.time > _cancel_unit_timer + buy_speed)
+        {
+            on_cancel();
             if (buy_speed > Config.BUY_UNIT_DELAY_MIN)
                 buy_speed = Mathf.Max(0f, buy_speed - Time.deltaTime);
+        }
     }
     private void OnPress(bool isPressed)
     {
         buy_speed = Config.BUY_UNIT_DELAY_MAX;
+        _cancel_unit_timer = Time.time;
         IsHold = isPressed;
     }
 
