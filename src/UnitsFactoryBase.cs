@@ -888,7 +888,7 @@ public class UnitsFactoryBase : BuildingBase
                 var unit = get_producing_unit();
 
                 float half_stage = unit.stage_length / 2;
-                unit_produce_start_boost_time = Mathf.Min(half_stage, produce_start_time + (int)half_stage);                    
+                unit_produce_start_boost_time = Mathf.Min(half_stage, boost_time);                    
             }
 
             return Mathf.Max(0, end_time - unit_produce_start_boost_time);
