@@ -170,6 +170,8 @@ public class UnitsShopDialog : GenericBaseDialog<UnitsShopDialog>
 		int comands_size = 0;
 		Config.request_queue.with_commands("start_produce", delegate(RequestData r)
 		{
+				if ((int)r.data["object_id"] != _factory.id)
+					return;
 				Baseclass bc0 = Shoppables.get_by_id((int)r.data["item_id"]);
 				comands_count++;
 				comands_size += bc0.size;
