@@ -17,7 +17,7 @@ public class UpgradesLaboratoryBase : BuildingBase
 		// Generate Main Menu
 		if (_current_menu && !is_upgrading)
 			_current_menu.add_research_button ();
-		if (producing) 
+		if (_current_menu && producing) 
 			_current_menu.add_finish_produce_button (get_finish_gold_cost());
 
 		return true;
@@ -100,7 +100,7 @@ public class UpgradesLaboratoryBase : BuildingBase
 
 				UpgradeBaseclass bc = get_producing_upgrade ();
 				UserUpgrade uu = UpgradesManager.get_upgrade (bc.class_id);
-				int current_level = uu != null ? (int)uu.level : 1;
+				int current_level = uu != null ? (int)uu.level + 1 : 1;
 				int total_level_time = bc.get_total_stage_length (current_level);
 
 				progress = 1 - (end_time / total_level_time);
