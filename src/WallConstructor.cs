@@ -232,6 +232,8 @@ public class WallConstructor : MonoBehaviour
                 holder.transform.parent = this.transform;
             }
             
+            if(_mesh_filters[i].sharedMesh != null)
+                Destroy(_mesh_filters[i].sharedMesh);
             _mesh_filters[i].sharedMesh = new Mesh();
             _mesh_filters[i].sharedMesh.CombineMeshes(meshLists[i].ToArray());
         }
