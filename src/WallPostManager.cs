@@ -10,7 +10,8 @@ public class WallPostManager
         if(posts_showed.ContainsKey(post_type))
         {
             if(string.IsNullOrEmpty(tag)) return false;
-            if((posts_showed[post_type] as Hashtable).ContainsKey(tag)) return false;
+            Hashtable tags = posts_showed[post_type] as Hashtable;
+            if(tags == null || tags.ContainsKey(tag)) return false;
         }
         
         if(string.IsNullOrEmpty(tag))
