@@ -161,6 +161,7 @@ public class WorkerManager
     {
         worker.destroy();
         _freeWorkers.Remove(worker);
+        _engagedWorkers.Remove(worker);
     }
     
     private static WorkerBase FindWorkerByObject(ObjectBase obj)
