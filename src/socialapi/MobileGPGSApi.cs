@@ -79,6 +79,7 @@ namespace socialapi
 		private void authentication_failed_event(string obj){
 			RtsDebug.Log(obj);
 			GPGManager.authenticationFailedEvent -= authentication_failed_event;
+			GPGManager.authenticationSucceededEvent -= authentication_succeeded_event;
 			Debug.Log ("Failed to connect with GooglePlay Games , Reason - > " + obj);
 			Config.scene.disable_restart = false;
 			Singleton<IntegrationManager>.Instance.on_fail_integration("gpg");
