@@ -114,13 +114,8 @@ namespace socialapi
 			}
 		}
 		private void process_loaded_achievements(IAchievement[] achievements) {
-			// A load that arrives while a cache exists clears it instead of storing the new array;
-			// the next load fills it again.
-			if(this.achievements != null) {
-				this.achievements = null;
-			} else {
-				this.achievements = achievements;
-			}
+			// Each load replaces the cache with the new array.
+			this.achievements = achievements;
 		}
 		private bool is_achievement_complete(string achievementID){
 			if(achievements != null) {
