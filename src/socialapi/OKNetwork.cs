@@ -438,6 +438,7 @@ namespace socialapi
 				},
                 (object data) =>
                 {
+					callback(new List<SocApiUser>());
                 }
             );
 		}
@@ -523,7 +524,7 @@ namespace socialapi
 				
 			}, delegate(object data)
 			{
-                
+				callback(new List<SocApiUser>());
 			});
 		}
 		
@@ -871,7 +872,7 @@ namespace socialapi
 			
 			foreach (string key in keys)
 			{
-				paramValue.Add(key + "=" + param[key]);
+				paramValue.Add(key + "=" + Uri.EscapeDataString(Convert.ToString(param[key])));
 			}
 			
 			paramValue.Sort();
