@@ -178,6 +178,9 @@ namespace socialapi.Ok
 		}
 
 		public void Destroy() {
+			if (_loader != null) {
+				_loader.Dispose();
+			}
 			_loader = null;
 			_completeHandler = null;
 			_errorHandler = null;
