@@ -128,6 +128,7 @@ namespace socialapi.Ok
         /// reuses a previous account.
         /// </summary>
         public void Authorize(RequestDelegate on_authorization_complete) {
+            this.on_authorization_complete -= on_authorization_complete;
             this.on_authorization_complete += on_authorization_complete;
             webView = WebViewDialog.show_dialog();
             webView.CleanCookie();
@@ -154,7 +155,9 @@ namespace socialapi.Ok
 
 				PlayerPrefs.SetString(PREFS_ACCESS_TOKEN, accessToken);
 				PlayerPrefs.SetString(PREFS_SESSION_SECRET_KEY, sessionSecretKey);
-				PlayerPrefs.SetInt(PREFS_SAVE_TIME, Config.scene.server_time);
+				if (Config.scene != null) {
+					PlayerPrefs.SetInt(PREFS_SAVE_TIME, Config.scene.server_time);
+				}
 
 				PlayerPrefs.Save();
 	
