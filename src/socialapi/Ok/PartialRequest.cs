@@ -120,6 +120,7 @@ namespace socialapi.Ok
 				if (OnComplete != null) {
 					if (!string.IsNullOrEmpty(response.error)) {
 						OnComplete(false, response.error);
+						response.Dispose();
 						break;
 					} else {
 						OnComplete(true, response.text);
