@@ -85,10 +85,8 @@ public class Tooltip : MonoBehaviour
 	
 	void hide_tooltip()
 	{
-		gameObject.SetActive(false);
-		
 		HOTween.Kill(panel);
-		HOTween.To(panel, 0.15f, "alpha", 0f);
+		HOTween.To(panel, 0.15f, new TweenParms().Prop("alpha", 0f).OnComplete(() => gameObject.SetActive(false)));
 	}
 
 	public static void show(TooltipTarget target)
