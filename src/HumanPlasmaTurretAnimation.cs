@@ -12,6 +12,8 @@ public class HumanPlasmaTurretAnimation : BuildingAnimation
 	
 	public override void play_attack(float rate)
 	{
+		if (chached_animation["attack"] == null)
+			return;
 		chached_animation.Play("attack");
 		chached_animation["attack"].speed = rate * _attack_anim_length;
 	}
