@@ -20,7 +20,7 @@ public class TrapInfo : ChargableGunBuildingInfo
 
         int charges                     = Mathf.Max(0, (building) ? ((int)building.output) : 0);
         if(dialog.has_upgrade){
-            charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges), base_class.capacity, next_level_baseclass.capacity, 0, max_level_baseclass.capacity, (float)max_level_baseclass.capacity, "icon_charges");
+            charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges), base_class.capacity, next_level_baseclass.capacity, 0, charges, (float)max_level_baseclass.capacity, "icon_charges");
         }else{
             charges_bar = dialog.setup_bar(null, LanguageManager.get_key("building_info_dialog_charges_number", charges), base_class.capacity, 0, 0, charges, base_class.capacity, "icon_charges");
         }
