@@ -121,7 +121,7 @@ public static class Commands
             var bc = GameData.Class(S(o["class"]));
             float rate = GameData.Get<int>(bc, "output_perhour") / 3600f, elapsed = -(float)Math.Ceiling(Left(c, o));
             float boost = (float)(N(o.GetValueOrDefault("extra_input")) - c.Tm);
-            boost = Math.Max(0, Math.Min(boost > 0 ? 86400 - boost : Math.Max(0, elapsed + boost), elapsed));
+            boost = Math.Max(0, Math.Min(boost > 0 ? 86400 - boost : Math.Max(0, Math.Min(86400, elapsed + boost)), elapsed));
             long fill = Math.Min(GameData.Get<int>(bc, "capacity"), (int)(elapsed * rate) + (int)(boost * rate)), count = Math.Max(0, c.Num("count"));
             float rest = fill - count;
             c.U["money"] = Math.Min(N(c.U["max_money"]), N(c.U["money"]) + count);
