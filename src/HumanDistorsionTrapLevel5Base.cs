@@ -67,7 +67,7 @@ public class HumanDistorsionTrapLevel5Base : HumanDistorsionTrapControllerBase
         data.Add("_use_effect_path", "Prefubs/Misc/Particles/large_explosion");
         data.Add("_preview_scale", 1.5f);
         data.Add("_chargable", true);
-        data.Add("_level", 1);
+        data.Add("_level", 5);
         data.Add("_stage_length", 604800);
         data.Add("_require_hg_level", 10);
         data.Add("_capacity", 1);
