@@ -138,6 +138,7 @@ public class Task3: TutorialTask
 
     void on_map_choose()
     {
+        attack_dialog.on_pve_select -= on_map_choose;
         TutorialManager.show_arrow_for(attack_dialog.attack.gameObject, 0f, 60f, -90f);
         TutorialManager.highlight_object(attack_dialog.attack.gameObject, new Rect(0, 0, 300, 300));
 
