@@ -44,7 +44,7 @@ namespace Statistics
                 0,
                 FriendsAppList.appFriends.Count,
                 string.Empty,
-                DORDAVIOSocApi.socApiUser.country,
+                DORDAVIOSocApi.socApiUser != null ? DORDAVIOSocApi.socApiUser.country : string.Empty,
                 Config.app_user.ab_group,
                 refNetwork,
                 launchTypeString);
