@@ -96,7 +96,7 @@ namespace socialapi
 		/// <summary>
 		/// Asks for up to 20 friend ids and appends each FriendsAppList.appFriends entry that
 		/// IndexOf does not find in the reply. The combined ids are then resolved to profiles
-		/// through getProfiles. The error handler is empty, so on failure the callback never runs.
+		/// through getProfiles. On failure the callback runs with an empty list.
 		/// </summary>
 		public void getAllFriends(SocApiUserListDelegate callback){
 			_api_connection.api("friends.get",new Hashtable{{"count",20}},delegate(object data){
@@ -110,13 +110,14 @@ namespace socialapi
 						ids.Add(friendId.ToString());
 					getProfiles(ids.ToArray(),callback);
 				},delegate(object data){
+					callback(new List<SocApiUser>());
 				}
 			);
 		}
 		/// <summary>
 		/// An empty id array returns an empty list at once, without a request. Otherwise the ids
-		/// are joined by commas, e.g. {"1","2"} becomes "1,2". Errors are only logged, so the
-		/// callback is skipped on failure.
+		/// are joined by commas, e.g. {"1","2"} becomes "1,2". Errors are logged, and the callback
+		/// gets an empty list.
 		/// </summary>
 		public void getProfiles(string[] uids, SocApiUserListDelegate callback){
 			if(uids.Length == 0){
@@ -126,7 +127,7 @@ namespace socialapi
 			
 			_api_connection.api("users.get",new Hashtable {{"uids",string.Join(",",uids)},{"fields","uid,first_name,last_name,photo_medium,sex,bdate"}}
 				,delegate(object data){fetchUserInfo(data as ArrayList,callback);},
-				delegate(object data){Debug.Log("error"+data);}
+				delegate(object data){Debug.Log("error"+data); callback(new List<SocApiUser>());}
 			);
 		}
 		
