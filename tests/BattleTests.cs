@@ -207,9 +207,34 @@ namespace Tests
                 Assert.Equal(18, ItemsManager.count_by_id(1));
             }
             finally { GameFixture.StopGame(); }
+            // Now in a clan and under a shield, with a clan mate's attack in the log.
+            lock (GameFixture.Server.Lock)
+            {
+                var s = GameFixture.Server.State;
+                var p = s.Player("d4");
+                State.User(p)["clan_id"] = 1L;
+                State.M(s.Clan(1)["members"])["d4"] = State.D("post", "member", "request", 0L, "troops_send", 0L,
+                    "troops_recieved", 0L, "donate_data", "", "defeat_time", null);
+                State.M(p["times"])["shield_end"] = State.Now + 3600;
+                State.L(p["attack_list"]).Add(State.D("id", s.NextId(), "user_id", "1000002", "destroyed", 30L, "stars", 0L, "stolen_money", 200L,
+                    "rating", -10L, "units", "1:5", "replay", "", "revenged", 0L, "flag", 1L, "success", 0L, "end_time", (long)State.Now - 60,
+                    "opponent", s.Card(s.Player("1000002"))));
+            }
             // After a restart the hint is not shown again: its flag is the server's.
             player = Start("d4");
-            try { Assert.True((Config.app_user.tutorial_flag & SharedConfig.training_attack_tutorial_flag) > 0, "training hint seen"); }
+            try
+            {
+                Assert.True((Config.app_user.tutorial_flag & SharedConfig.training_attack_tutorial_flag) > 0, "training hint seen");
+                // The clan mate can't be revenged: the error shows, no attack starts.
+                P.Click(P.Find("bottom_right_panel/btn_log"));
+                Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains("InboxDialog")), "inbox");
+                player.Wait(0.5f);
+                P.Click(P.Find("InboxDialog(Clone)/tabs_btns[1]"));
+                P.Click(UnityEngine.Object.FindObjectsOfType<AttackListItem>().Single(i => i.attacker_name.text == "Major Vega" && i.btn_revenge.gameObject.activeSelf).btn_revenge.gameObject);
+                Assert.True(GameFixture.RunUntil(player, () => P.Screen().Contains(LanguageManager.get_key("error_cant_attack_user_same_clan")), 3), "same-clan error");
+                Assert.DoesNotContain("AlertDialog", P.Screen());
+                Assert.Equal(StageMode.MODE_BUILDER, Config.mode);
+            }
             finally { GameFixture.StopGame(); }
         }
 
