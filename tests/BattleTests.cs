@@ -161,6 +161,7 @@ namespace Tests
                 State.L(me["attack_list"]).Add(State.D("id", log_id, "user_id", "1000001", "destroyed", 40L, "stars", 0L, "stolen_money", 300L,
                     "rating", -10L, "units", "1:5", "replay", "", "revenged", 0L, "flag", 1L, "success", 0L, "end_time", (long)State.Now - 60,
                     "opponent", s.Card(s.Player("1000001"))));
+                State.User(me)["gold"] = 5L;   // just what a second training the same day costs (SharedConfig.extra_train_cost)
             }
             var player = Start("d4");
             try
@@ -205,6 +206,14 @@ namespace Tests
                 P.Click(P.Find("WinDialog(Clone)/ok_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_BUILDER && Config.current_user.user_id == "d4"), "back home");
                 Assert.Equal(18, ItemsManager.count_by_id(1));
+
+                // A second training the same day: exactly its cost in gold will do.
+                Config.scene.view_user("1000002");
+                Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_FRIEND_VIEW && Config.object_manager.buildings.Count > 1), "friend's base again");
+                P.Click(P.Find("attack_rb_panel/training_btn"));
+                Assert.True(GameFixture.RunUntil(player, () => Config.mode == StageMode.MODE_FRIEND_TRAINING), "paid training");
+                Assert.True(GameFixture.RunUntil(player, () => !Config.scene.load_screen.gameObject.activeInHierarchy), "training base shown again");
+                Assert.Equal(0, (int)Config.app_user.gold);
             }
             finally { GameFixture.StopGame(); }
             // Now in a clan and under a shield, with a clan mate's attack in the log.
