@@ -240,6 +240,13 @@ namespace Tests
                 Host.Player.Click(Host.Player.Find("BuyInventoryDialog(Clone)/buy_btn"));
                 Assert.True(GameFixture.RunUntil(player, () => Host.Player.Screen().Contains("[dialog] UI Root/dialog_container/NoGoldDialog")), "no gold for slots");
                 Assert.Equal(20, (int)Config.app_user.inventory_size);
+                Host.Player.Click(Host.Player.Find("NoGoldDialog(Clone)/buy_btn")); // the full screen gold shop over the no space dialog
+                player.Wait(1);
+                Host.Player.Click(Host.Player.Find("back_btn"));
+                player.Wait(0.5f);
+                Assert.Contains("[dialog] UI Root/dialog_container/InventoryNoSpaceDialog", Host.Player.Screen());
+                Assert.False(Config.gui_manager.fullScreenBackground.activeSelf, "full screen background gone");
+                Assert.NotEqual(0, Config.field_camera.cam.cullingMask); // the field is drawn again
                 Config.gui_manager.close_all_dialogs();
                 ItemsManager.check_inventory_size(); // shown again, as on the next load
                 player.Wait(0.5f);
@@ -264,6 +271,7 @@ namespace Tests
                 Assert.Equal(1000, (long)Config.app_user.money);
                 Assert.True(GameFixture.RunUntil(player, () => Scrolls("eco6") == 20, 10), "dropped on the server");
                 Assert.Equal(5, ServerUser("eco6", "gold"));
+
             }
             finally { GameFixture.StopGame(); }
         }
