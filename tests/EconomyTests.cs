@@ -272,6 +272,14 @@ namespace Tests
                 Assert.True(GameFixture.RunUntil(player, () => Scrolls("eco6") == 20, 10), "dropped on the server");
                 Assert.Equal(5, ServerUser("eco6", "gold"));
 
+                // 20 slots, one tab of 12 cells: a scroll destroyed in the last cell, the next of the 19 left shows in it.
+                Host.Player.Click(Host.Player.Find("shop_panel/btn_inventory"));
+                player.Wait(1);
+                Host.Player.Click(Host.Player.Find("delete_btn"));
+                player.Wait(0.5f);
+                Host.Player.Click(Host.Player.Find("AlertDialog(Clone)/ok_btn"));
+                player.Wait(0.5f);
+                Assert.Equal(12, Host.Player.Screen().Split('\n').Count(l => l.Contains("InventoryWndItem/count: x1")));
             }
             finally { GameFixture.StopGame(); }
         }
