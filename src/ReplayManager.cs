@@ -1,445 +1,277 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 
-public class ReplayEvent {
-    public const sbyte TYPE_POSITION        = 1;
-    public const sbyte TYPE_SCALE           = 2;
-    public const sbyte TYPE_ROTATION        = 3;
-    public const sbyte TYPE_DESTROY         = 4;
-    public const sbyte TYPE_ANIMATION       = 5;
-    public const sbyte TYPE_CUSTOM          = 6;
-    public const sbyte TYPE_ATTACK_SOUND    = 7;
-    public const sbyte TYPE_DEPLOY_SOUND    = 9;
-    public const sbyte TYPE_SPAWN_BULLET    = 10;
-    public const sbyte TYPE_FLOAT_TEXT      = 11;
-    public const sbyte TYPE_HP_CHANGE       = 12;
-    public const sbyte TYPE_TELEPORT        = 13;
-    public const sbyte TYPE_DEPLOY          = 14;
-    public const sbyte TYPE_INIT            = 15;
-    public const sbyte TYPE_USE_SKILL       = 16;
-    // Names the object classes use for the same event types.
-    public const sbyte EVENT_ANIMATION = TYPE_ANIMATION, EVENT_DESTROY = TYPE_DESTROY, EVENT_EFFECT = TYPE_TELEPORT, TYPE_HP_EVENT = TYPE_HP_CHANGE, TYPE_DAMAGE_EVENT = TYPE_FLOAT_TEXT, TYPE_DEPLOY_EFFECT = TYPE_DEPLOY, TYPE_INSTALL_INFO = TYPE_INIT;
-    public static class ReplayEventType { public const sbyte USE_SKILL = TYPE_USE_SKILL; }
-    public static class Types { public const sbyte FloatText = TYPE_FLOAT_TEXT; }
+using System;
+using System.IO;
+using System.Collections;
+using Ionic.Zlib;
 
-    public sbyte type;
+public class ReplayManager  : MonoSingleton<ReplayManager>
+{
+    public const sbyte EV_SPAWN_BULLET = ReplayEvent.TYPE_SPAWN_BULLET;
+    public enum EventTypes { DIE = ReplayEvent.TYPE_DESTROY }
+    public string current_replay_filename;
 
-    public Vector3 value_v;
-    public Quaternion value_q;
-    public ReplayAnimationEvent value_anim;
-    public FloatTextEvent value_ftext;
-    public ReplayUseSkillEvent value_use_skill;
-    public string value_s;
-    public float value_f;
+    float _start_record_time = 0.0f;
 
-    public ReplayEvent(sbyte type, object value = null) {
-        this.type = type;
+    float _end_record_time = 0.0f;
 
-        switch (type) {
-            case TYPE_POSITION:
-            case TYPE_SCALE:
-            case TYPE_SPAWN_BULLET:
-            case TYPE_TELEPORT:
-                value_v = (Vector3) value;
-                break;
+    int _next_record_object_id = 0;
+    Hashtable _record_objects;
 
-            case TYPE_ROTATION:
-                value_q = (Quaternion) value;
-                break;
+    byte[] _current_replay;
+    byte[] _current_responce;
 
-            case TYPE_ANIMATION:
-                value_anim = (ReplayAnimationEvent) value;
-                break;
+    bool _recording = false;
 
-            case TYPE_FLOAT_TEXT:
-                value_ftext = (FloatTextEvent) value;
-                break;
-
-            case TYPE_USE_SKILL:
-                value_use_skill = (ReplayUseSkillEvent) value;
-                break;
-
-            case TYPE_CUSTOM:
-                value_s = (string) value;
-                break;
-
-            case TYPE_HP_CHANGE:
-                value_f = (float) value;
-                break;
-        }
+    public void start_record()
+    {
+        _start_record_time = Time.time;
+        _next_record_object_id = 0;
+        _recording = true;
+        _record_objects = new Hashtable();
+        Config.field.update_recordable_objects();
     }
 
-    public ReplayEvent() { }
-
-    public void write_binary(BinaryWriter writer) {
-        writer.Write(type);
-        if (type == TYPE_SCALE || type == TYPE_POSITION || type == TYPE_SPAWN_BULLET || type == TYPE_TELEPORT) {
-            writer.Write(value_v.x);
-            writer.Write(value_v.y);
-            writer.Write(value_v.z);
-        }
-        if (type == TYPE_ROTATION) {
-            writer.Write(value_q.x);
-            writer.Write(value_q.y);
-            writer.Write(value_q.z);
-            writer.Write(value_q.w);
-        }
-        if (type == TYPE_ANIMATION) {
-            writer.Write(value_anim.type);
-            writer.Write(value_anim.rate);
-        }
-        if (type == TYPE_FLOAT_TEXT) {
-            writer.Write(value_ftext.text);
-            writer.Write(value_ftext.color);
-        }
-        if (type == TYPE_CUSTOM) {
-            writer.Write(value_s);
-        }
-        if (type == TYPE_HP_CHANGE) {
-            writer.Write(value_f);
-        }
-        if (type == TYPE_USE_SKILL) {
-            writer.Write(value_use_skill.skill_id);
-            writer.Write(value_use_skill.targets.Count);
-            for (var c1 = 0; c1 < value_use_skill.targets.Count; c1++) {
-                writer.Write(value_use_skill.targets[c1].x);
-                writer.Write(value_use_skill.targets[c1].y);
-                writer.Write(value_use_skill.targets[c1].z);
-            }
-        }
+    public bool recording
+    {
+        get { return _recording; }
     }
+ 
+    public void register_object_replay(IReplayable obj)
+    {
+        if (!SharedConfig.replays)
+            return;
 
-    public void read_binary(BinaryReader reader) {
-        type = reader.ReadSByte();
-        switch (type) {
-            case TYPE_POSITION:
-            case TYPE_SCALE:
-            case TYPE_SPAWN_BULLET:
-            case TYPE_TELEPORT:
-                value_v = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
-                break;
+        if (!_recording)
+            return;
 
-            case TYPE_ROTATION:
-                value_q = new Quaternion(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
-                break;
+        ReplayObject replay = obj.start_record();
 
-            case TYPE_ANIMATION:
-                value_anim = new ReplayAnimationEvent(reader.ReadSByte(), reader.ReadSingle());
-                break;
-
-            case TYPE_FLOAT_TEXT:
-                value_ftext = new FloatTextEvent(reader.ReadString(), reader.ReadInt32());
-                break;
-            
-            case TYPE_CUSTOM:
-                value_s = reader.ReadString();
-                break;
-
-            case TYPE_HP_CHANGE:
-                value_f = reader.ReadSingle();
-                break;
-
-            case TYPE_USE_SKILL:
-                int skill_id = reader.ReadInt32();
-                int targets_count = reader.ReadInt32();
-                var targets = new List<Vector3>(targets_count);
-                for (var c1 = 0; c1 < targets_count; c1++) {
-                    targets.Add(new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle()));
-                }
-                value_use_skill = new ReplayUseSkillEvent(skill_id, targets);
-                break;
-        }
-    }
-}
-
-public struct ReplayAnimationEvent {
-    public const sbyte TYPE_WALK     = 1;
-    public const sbyte TYPE_ATTACK   = 2;
-    public const sbyte TYPE_IDLE     = 3;
-    public const sbyte TYPE_DIE      = 4;
-    public const sbyte TYPE_CAST     = 5;
-    public const sbyte TYPE_DEPLOY   = 6;
-    public const sbyte WALK = TYPE_WALK, ATTACK = TYPE_ATTACK, IDLE = TYPE_IDLE, DIE = TYPE_DIE, CAST = TYPE_CAST, DEPLOY = TYPE_DEPLOY;
-
-    public sbyte type;
-    public float rate;
-
-    public ReplayAnimationEvent(sbyte type, float rate = 1f)  {
-        this.type = type;
-        this.rate = rate;
-    }
-}
-
-public struct FloatTextEvent {
-    public string text;
-    public int color;
-
-    public FloatTextEvent(string text, int color) {
-        this.text = text;
-        this.color = color;
-    }
-}
-
-public struct ReplayUseSkillEvent {
-    public int skill_id;
-    public List<Vector3> targets;
-
-    public ReplayUseSkillEvent(int skill_id, List<Vector3> targets) {
-        this.skill_id = skill_id;
-        this.targets = targets;
-    }
-}
-
-public class ReplayFrame {
-    public float time;
-    public List<ReplayEvent> events;
-
-    public ReplayFrame() {
-        events = new List<ReplayEvent>();
-    }
-
-    public void add_event(sbyte event_type, object event_value = null) {
-        events.Add(new ReplayEvent(event_type, event_value));
-    }
-
-    public void add_event(ReplayEvent ev) {
-        events.Add(ev);
-    }
-
-    public void write_binary(BinaryWriter writer) {
-        writer.Write(time);
-        writer.Write(events.Count);
-        foreach (var e in events) {
-            e.write_binary(writer);
-        }
-    }
-
-    public void read_binary(BinaryReader reader) {
-        time = reader.ReadSingle();
-        int events_count = reader.ReadInt32();
-        events = new List<ReplayEvent>(events_count);
-        while (events_count > 0) {
-            events_count--;
-            var e = new ReplayEvent();
-            e.read_binary(reader);
-            events.Add(e);
-        }
-    }
-    public void apply_frame(IReplayable field_object) {
-        for (var c1 = 0; c1 < events.Count; c1++) {
-            field_object.play_event(events[c1]);
-        }
-    }
-}
-
-public class ReplayObject : MonoBehaviour {
-    #region Обязательно синхронизировать с ObjectTrackBehaviour и Evolve
-    public static float FPS = 10f;
-    #endregion
-
-    private float _timer;
-    private bool _playing;
-
-    private ReplayFrame _current_frame;
-
-    public int object_id;
-    public int player;
-    public string class_name;
-    public int level;
-    public float max_time = 0f;
-    private Transform[]         tracked_transforms;
-    string[]                    transform_pathes;
-    Vector3[]                   last_positions;
-    Vector3[]                   last_scales;
-    Quaternion[]                last_rotations;
-    List<ReplayFrame>           timeline;
-    private Transform _object;
-    private IReplayable _field_object;
-
-    private List<ReplayEvent> _events_to_add;
-
-    private Vector3 _next_pos = Vector3.zero;
-    private float _next_pos_delta;
-    private Quaternion _next_rot = Quaternion.identity;
-    private float _next_rot_delta;
-         
-    public ReplayObject() {
-        _events_to_add = new List<ReplayEvent>();
-    }
-
-	void Start () {
-        if (_playing) return;
-		timeline			= new List<ReplayFrame>();
-		
-		var initial_frame	= new ReplayFrame();
-		initial_frame.time	= MonoSingleton<ReplayManager>.Instance.get_current_time();
-		
-		tracked_transforms	= new Transform[1] { gameObject.transform };
-		last_positions		= new Vector3 	 [tracked_transforms.Length];
-		last_scales			= new Vector3 	 [tracked_transforms.Length];
-		last_rotations		= new Quaternion [tracked_transforms.Length];
-		transform_pathes	= new string	 [tracked_transforms.Length];
-		for (int i = 0; i < tracked_transforms.Length; i++) {
-			string path = ComponentEtension.GetPath(tracked_transforms[i]);
-			transform_pathes[i] = path;
-			
-			initial_frame.add_event(ReplayEvent.TYPE_POSITION, tracked_transforms[i].position);
-			initial_frame.add_event(ReplayEvent.TYPE_ROTATION, tracked_transforms[i].rotation);
-			
-			last_positions	[i] = tracked_transforms[i].position;
-			last_scales		[i] = tracked_transforms[i].localScale;
-			last_rotations	[i] = tracked_transforms[i].rotation;
-		}
-		timeline.Add(initial_frame);
-	}
-	
-    private bool object_not_null {
-        get {
-            return _field_object != null && !_field_object.Equals(null);
-        }
-    }
-
-    void FixedUpdate() {
-        if (_playing && object_not_null) {
-            if (_next_pos_delta > 0f) {
-                var delta = Mathf.Min(Time.deltaTime, _next_pos_delta);                
-                _field_object.replay_position = Vector3.Lerp(_field_object.replay_position, _next_pos, delta / _next_pos_delta);
-                _next_pos_delta -= Time.deltaTime;
-            }
-            if (_next_rot_delta > 0f) {
-                var delta = Mathf.Min(Time.deltaTime, _next_rot_delta);
-                _field_object.replay_rotation = Quaternion.Lerp(_field_object.replay_rotation, _next_rot, delta / _next_rot_delta);
-                _next_rot_delta -= Time.deltaTime;
-            }
-        }
-        var replay_time = MonoSingleton<ReplayManager>.Instance.get_current_time();
-        if (_playing) {
-            if (timeline.Count > 0 && replay_time >= timeline[0].time) {
-                _next_pos_delta = 0f;
-                _current_frame = timeline[0];
-                timeline.RemoveAt(0);
-                if (!_object) {
-                    create_object(_current_frame);
-                    return;
-                }
-                if (object_not_null) {
-                    _current_frame.apply_frame(_field_object);
-                }
-            }
-            for (var c1 = 0; c1 < timeline.Count; c1++) {
-                if (timeline[c1].time > replay_time + 2f / FPS) break;
-                var pos_found = false;
-                var rot_found = false;
-                for (var c2 = 0; c2 < timeline[c1].events.Count; c2++) {
-                    if (!pos_found && timeline[c1].events[c2].type == ReplayEvent.TYPE_POSITION) {
-                        _next_pos = timeline[c1].events[c2].value_v;
-                        _next_pos_delta = timeline[c1].time - replay_time;
-                        pos_found = true;
-                    }
-                    if (!rot_found && timeline[c1].events[c2].type == ReplayEvent.TYPE_ROTATION) {
-                        _next_rot = timeline[c1].events[c2].value_q;
-                        _next_rot_delta = timeline[c1].time - replay_time;
-                        rot_found = true;
-                    }
-                }
-                if (pos_found && rot_found) break;
-            }
-        }
-        else {
-            if (replay_time >= _timer) {
-                track();
-                _timer = replay_time + 1f/FPS;
-            }
-        }
-    }
-
-    public void add_event(ReplayEvent ev) {
-        _events_to_add.Add(ev);
-    }
-
-    void on_destroy() {
-        var destroy_frame	= new ReplayFrame();
-        destroy_frame.time	= MonoSingleton<ReplayManager>.Instance.get_current_time();
-        destroy_frame.add_event(ReplayEvent.TYPE_DESTROY);
+        if (replay == null)
+            return;
         
-        for (var c1 = 0; c1 < _events_to_add.Count; c1++) {
-            destroy_frame.add_event(_events_to_add[c1]);
-        }
-        _events_to_add.Clear();
-        timeline.Add(destroy_frame);
-        max_time = destroy_frame.time;
+        _next_record_object_id ++;
+        replay.object_id = _next_record_object_id;
+
+        _record_objects[_next_record_object_id] = replay;
     }
 
-    void track() {
-        var frame = new ReplayFrame();
+    public float get_current_time()
+    {
+		return Time.time - _start_record_time;
+    }
+
+    public byte[] get_replay()
+    {
+        if (!SharedConfig.replays)
+            return null;
+
+        if (!_recording)
+            return null;
+
+        _recording = false;
+
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter binary_writer = new BinaryWriter(stream);
+
+        //system
+        binary_writer.Write(SharedConfig.replay_version);
+        binary_writer.Write(Config.app_user.name);
+        binary_writer.Write(Config.current_user.name);
+        binary_writer.Write((int)Config.app_user.color);
+        binary_writer.Write((int)Config.current_user.color);
         
-        frame.time = MonoSingleton<ReplayManager>.Instance.get_current_time();
+        //actual data
+        binary_writer.Write(_record_objects.Values.Count);
+        float max_time = 0.0f;
+        foreach (ReplayObject replay in _record_objects.Values)
+        {
+            replay.write_binary(binary_writer);
+            max_time = Mathf.Max(max_time, replay.max_time);
+        }
+
+        if (max_time < 1.0f)
+            return null;
+
+        byte[] result = this.Zip(stream);
+        binary_writer.Close();
+        return result;
+    }
+    
+    public void reload_current_replay()
+    {
+        if (_current_replay != null)
+            read_binary(_current_replay);
+    }
+
+    public void load_replay(string filename)
+    {
+        current_replay_filename = filename;
+        Config.scene.load_screen.close();
+        StartCoroutine(load_network_replay(filename));
+    }
+
+    public void load_replay(AttackListItemBase attack_log_item)
+    {
+        load_replay(attack_log_item.ReplayFilename);
+    }
+
+    System.Collections.IEnumerator load_network_replay(string filename)
+    {
+        yield return new WaitForSeconds(1f);
+        string url = null;
+        if (filename.StartsWith("http://") || filename.StartsWith("https://"))
+        {
+            url = filename;
+        }
+        else
+        {
+            url = SharedConfig.replay_url + filename + ".rpl";
+        }
+        Debug.Log(url);
+        WWW r = new WWW(url);
+        while (!r.isDone)
+        {
+            yield return new WaitForSeconds(0.05f);
+        }
+
+        if (!string.IsNullOrEmpty(r.error))
+        {
+            bad_replay();
+            Debug.Log(r.error);
+            r.Dispose();
+            yield break;
+        }
+
+        _current_responce = r.bytes;
+        r.Dispose();
+
+        Invoke("parse_response", 0.0f);
+        yield return 0;
+    }
+
+    void parse_response()
+    {
+        try
+        {
+            _current_replay = UnZip(_current_responce);
+            reload_current_replay();
+        }
+        catch (Exception ex)
+        {
+            Debug.Log(ex.Message);
+            bad_replay();
+            _current_replay = null;
+        }
+    }
+
+    void bad_replay()
+    {
+        Hashtable args = new Hashtable();
+        args.Add("title", LanguageManager.get_key("replay_version_error_title"));
+        args.Add("text", LanguageManager.get_key("replay_version_error_text"));
+        args.Add("on_ok", new SimpleDelegate(return_home));
+        args.Add("no_close", true);
+        AlertDialog.show_dialog(args);
+    }
+
+    public int seconds_left
+    {
+        get { return Mathf.CeilToInt(_end_record_time - Time.time); }
+    }
+
+    void read_binary(byte[] data)
+    {
+        Config.mode = StageMode.MODE_REPLAY;
         
-        for (int i = 0; i < tracked_transforms.Length; i++) {
-            if (last_positions[i] != tracked_transforms[i].position) {
-                frame.add_event(ReplayEvent.TYPE_POSITION, tracked_transforms[i].position);
-                last_positions[i] = tracked_transforms[i].position;
+        Config.field.clear_field();
+        DestructionManager.reset();
+
+        _start_record_time = Time.time;
+
+        Stream stream = new MemoryStream(data);
+        BinaryReader binary_reader = new BinaryReader(stream);
+        //system
+        int version = binary_reader.ReadInt32();
+
+        if (version != SharedConfig.replay_version)
+        {
+            bad_replay();
+            return;
+        }
+
+        binary_reader.ReadString();//user_name
+        binary_reader.ReadString();//opponent_name
+        int user_color = binary_reader.ReadInt32();
+        int opponent_color = binary_reader.ReadInt32();
+        
+        MaterialsManager.apply_player_color(1, opponent_color);
+        MaterialsManager.apply_player_color(0, user_color);
+        //actual data
+        int replays_count = binary_reader.ReadInt32();
+        float max_time = 0.0f;
+        while (replays_count > 0)
+        {
+            --replays_count;
+            GameObject replay_object = new GameObject("ReplayObject");
+            ParentManager.set_objects_parent(replay_object.transform);
+            ReplayObject replay = replay_object.AddComponent<ReplayObject>();
+            replay.read_binary(binary_reader);
+            replay.play();
+            max_time = Mathf.Max(max_time, replay.max_time);
+        }
+
+        _end_record_time = Time.time + max_time;
+
+        Config.mode = StageMode.MODE_REPLAY;
+
+        Config.gui_manager.replay_panel.on_replay_start();
+        Config.scene.load_screen.open();
+    }
+
+    void return_home()
+    {
+        Config.scene.return_home();
+    }
+
+    #region compression
+
+    private byte[] Zip(Stream input)
+    {
+        MemoryStream output = new MemoryStream();
+        input.Seek(0, SeekOrigin.Begin);
+        using (GZipStream stream = new GZipStream(output, CompressionMode.Compress))
+        {
+            byte[] b = new byte[input.Length];
+            input.Position = 0;
+            input.Read(b, 0, (int)input.Length);
+            stream.Write(b, 0, b.Length);
+        }
+        return output.ToArray();
+    }
+
+    private byte[] UnZip(Stream output)
+    {
+        MemoryStream ms = new MemoryStream();
+        output.Seek(0, SeekOrigin.Begin);
+        using (GZipStream stream = new GZipStream(output, CompressionMode.Decompress))
+        {
+            byte[] b = new byte[1024];
+            int count = 0;
+            while ((count = stream.Read(b, 0, b.Length)) > 0)
+            {
+                ms.Write(b, 0, count);
             }
-            
-            if (last_rotations[i] != tracked_transforms[i].rotation) {
-                frame.add_event(ReplayEvent.TYPE_ROTATION, tracked_transforms[i].rotation);
-                last_rotations[i] = tracked_transforms[i].rotation;
-            }
         }
-
-        for (var c1 = 0; c1 < _events_to_add.Count; c1++) {
-            frame.add_event(_events_to_add[c1]);
-        }
-        _events_to_add.Clear();
-        if (frame.events.Count > 0) {
-            timeline.Add(frame);
-            max_time = frame.time;
-        }
+        return ms.ToArray();
     }
 
-    public void write_binary(BinaryWriter writer) {
-        writer.Write(player);
-        writer.Write(class_name);
-        writer.Write(level);
-        writer.Write(timeline.Count);
-        foreach (var frame in timeline) {
-            frame.write_binary(writer);
-        }
+
+    private byte[] UnZip(byte[] data)
+    {
+        MemoryStream iput = new MemoryStream(data);
+        return this.UnZip(iput);
     }
 
-    public void read_binary(BinaryReader reader) {
-        player = reader.ReadInt32();
-        class_name = reader.ReadString();
-        level = reader.ReadInt32();
-        int timeline_count = reader.ReadInt32();
-        timeline = new List<ReplayFrame>(timeline_count);
-        while (timeline_count > 0) {
-            timeline_count--;
-            var f = new ReplayFrame();
-            f.read_binary(reader);
-            timeline.Add(f);
-            max_time = Mathf.Max(max_time, f.time);
-        }
-    }
-
-    private void create_object(ReplayFrame frame) {
-        _object = transform;
-        var position = Vector3.zero;
-        if (frame.events.Count == 2) {
-            var pos_ev = frame.events[0];
-            position = pos_ev.value_v;
-        }
-
-        Baseclass base_class = ObjectBase.class_baseclass_from_name(class_name);
-        _field_object = base_class.get_new_instance();
-        (_field_object as ObjectBase).player = player;
-        _field_object.replay_inital_position = position;
-        _field_object.replay_mode(this);
-    }
-
-    public void play() {
-        _playing = true;
-    }
+    #endregion compression
 }
