@@ -7,7 +7,7 @@ using static GameServer.State;
 
 namespace Tests
 {
-    /// <summary>The army jobs: train units (C1), research and skills (C2), heroes (C3), the base's defence (C4).</summary>
+    /// <summary>The army jobs: train units, research and skills, heroes, the base's defence.</summary>
     [Collection("game")]
     public class ArmyTests
     {
