@@ -90,7 +90,7 @@ namespace Host
                 new Pathfinding.GridGraph { name = "walls" } };
             roots.Add(astar);
             var field = Make("Field", null, "UnityEngine.BoxCollider", "Field");
-            field.layer = 8;
+            field.layer = Config.FIELD_LAYER;
             field.GetComponent<BoxCollider>().size = new Vector3(1, 0, 1);   // a flat plane: Field scales it over the field
             roots.Add(field);
             Set(field, "Field", "highlight_cell", Make("highlight_cell", null, "HighlightCell").GetComponent(T("HighlightCell")));   // the scene's build-spot marker, hidden until the tutorial shows it
