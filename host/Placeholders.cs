@@ -10,7 +10,7 @@ namespace Host
         /// <summary>An inactive placeholder object named <paramref name="name"/> carrying the game component <paramref name="component"/>.</summary>
         public static GameObject Make(string name, string component)
         {
-            var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scene/" + name));
+            var go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scene/" + name));
             go.name = name;
             go.SetActive(false);
             go.GetComponent(AppDomain.CurrentDomain.Load("Game").GetType(component, true));

@@ -42,7 +42,7 @@ public static class Army
         q.RemoveAll(x => x[1] <= 0);
         o["extra_input"] = string.Join(",", q.Select(x => x[0] + ":" + x[1]));
         if (!restart) return;
-        o["end_time"] = q.Count == 0 ? 0L : (long)GameData.Get<int>(GameData.Call<object>("Shoppables", "get_by_id", (int)q[0][0]), "stage_length");
+        o["end_time"] = q.Count == 0 ? 0L : GameData.Get<int>(GameData.Call<object>("Shoppables", "get_by_id", (int)q[0][0]), "stage_length");
         o["end_time_at"] = tm;
     }
 

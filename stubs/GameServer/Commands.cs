@@ -509,7 +509,7 @@ public static class Commands
         if (!(x is Map m)) return x;
         var r = new Map(m);
         if (r.Remove("time_at", out var at)) r["time"] = Math.Max(0, (long)(F(r["time"]) - (Now - F(at))));
-        return (object)r;
+        return r;
     }).ToList();
 
     static void Login(Ctx c)
