@@ -833,8 +833,8 @@ public static class Commands
         if (type == 7 && c.S.ClanOf(c.P) == null && c.S.Clan(N(m["data"])) is Map cl) Join(c.S, c.P, cl, "member", 0);
         if (type == 6 && sender != null && c.S.ClanOf(c.P) is Map mycl)
         {
-            var mm = M(M(mycl["members"]).GetValueOrDefault(S(m["sender_id"])));
-            if (mm != null) { mm["request"] = 0L; sender["dirty"] = true; c.S.AddInbox(sender, c.P, 12, S(mycl["name"]), S(mycl["id"])); }
+            var member = M(M(mycl["members"]).GetValueOrDefault(S(m["sender_id"])));
+            if (member != null) { member["request"] = 0L; sender["dirty"] = true; c.S.AddInbox(sender, c.P, 12, S(mycl["name"]), S(mycl["id"])); }
         }
     }
 
