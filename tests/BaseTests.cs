@@ -89,6 +89,19 @@ namespace Tests
                 lock (GameFixture.Server.Lock) Assert.DoesNotContain(GameFixture.Server.State.Records.Select(GameServer.State.M), r => (string)r["what"] == "client_error" && r["error"].ToString().StartsWith("exp error"));
             }
             finally { GameFixture.StopGame(); }
+            // On a phone the shop offers a free spot near the screen's centre: with the view dragged onto the HQ, one beside it, and it builds.
+            SharedConfig.social_network = "mobile";
+            player = Start("b1m");
+            try
+            {
+                player.Drag(Cell(10.5f, 10.5f), Cell(12.5f, 12.5f));
+                Assert.Equal(new Vector2(22, 22), Config.field.get_current_center_coords());
+                Buy(player, "button_resources", "HumanExtractorBuildsite");
+                Host.Player.Click(Host.Player.Find("accept"));
+                Assert.True(GameFixture.RunUntil(player, () => Objects().Any(o => o.base_class.item_name == "HumanExtractorBuildsite" && o.id > 0)), "built beside the HQ");
+                Assert.Equal(700, (int)Config.app_user.money);
+            }
+            finally { SharedConfig.social_network = "no"; GameFixture.StopGame(); }
         }
 
         [Fact]
