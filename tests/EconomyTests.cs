@@ -46,6 +46,17 @@ namespace Tests
 
         static void Menu(Host.Player player, string button) { Host.Player.Click(Host.Player.Find("ObjectMenu/" + button)); player.Wait(0.3f); }
 
+        /// <summary>Opens the inventory from the shop panel and destroys the scroll of its newest cell, confirming the alert.</summary>
+        static void DestroyAScrollInTheInventory(Host.Player player)
+        {
+            Host.Player.Click(Host.Player.Find("shop_panel/btn_inventory"));
+            player.Wait(1);
+            Host.Player.Click(Host.Player.Find("delete_btn"));
+            player.Wait(0.5f);
+            Host.Player.Click(Host.Player.Find("AlertDialog(Clone)/ok_btn"));
+            player.Wait(0.5f);
+        }
+
         [Fact]
         public void Collect_and_boost_an_extractor()
         {
@@ -214,12 +225,7 @@ namespace Tests
                 Assert.Equal(300, (int)Config.app_user.gold);
                 Assert.DoesNotContain("InventoryNoSpaceDialog", Host.Player.Screen());
 
-                Host.Player.Click(Host.Player.Find("shop_panel/btn_inventory"));
-                player.Wait(1);
-                Host.Player.Click(Host.Player.Find("delete_btn"));
-                player.Wait(0.5f);
-                Host.Player.Click(Host.Player.Find("AlertDialog(Clone)/ok_btn"));
-                player.Wait(0.5f);
+                DestroyAScrollInTheInventory(player);
                 Assert.Equal(21, (int)ItemsManager.count_by_id(CourageScrollBase._base_class.class_id));
                 Assert.True(GameFixture.RunUntil(player, () => ServerUser("eco5", "inventory_size") == 25 && ServerUser("eco5", "gold") == 300 && Scrolls("eco5") == 21, 10), "reached the server");
             }
@@ -273,12 +279,7 @@ namespace Tests
                 Assert.Equal(5, ServerUser("eco6", "gold"));
 
                 // 20 slots, one tab of 12 cells: a scroll destroyed in the last cell, the next of the 19 left shows in it.
-                Host.Player.Click(Host.Player.Find("shop_panel/btn_inventory"));
-                player.Wait(1);
-                Host.Player.Click(Host.Player.Find("delete_btn"));
-                player.Wait(0.5f);
-                Host.Player.Click(Host.Player.Find("AlertDialog(Clone)/ok_btn"));
-                player.Wait(0.5f);
+                DestroyAScrollInTheInventory(player);
                 Assert.Equal(12, Host.Player.Screen().Split('\n').Count(l => l.Contains("InventoryWndItem/count: x1")));
             }
             finally { GameFixture.StopGame(); }
