@@ -241,7 +241,7 @@ public class QuestBase
                 {
                     if ( g.level <= level && get_counter(index) < g.count)
                     {
-                        set_counter(index, count);
+                        set_counter(index, inc_type == EVENT_TYPE_SET ? count : get_counter(index) + count);
 
                         if (can_complete)
                         {
@@ -468,7 +468,7 @@ public class QuestBase
             }
             );
 
-            add_event(goal.type, goal.target, count, goal.level);
+            add_event(goal.type, goal.target, count, goal.level, EVENT_TYPE_SET);
         }
     }
 
@@ -518,7 +518,7 @@ public class QuestBase
         }
 
         if (level != 0)
-            add_event(goal.type, goal.target, level, goal.level);
+            add_event(goal.type, goal.target, level, goal.level, EVENT_TYPE_SET);
     }
 
     private void update_upgrade_hero_requirements(QuestGoal goal)
@@ -538,7 +538,7 @@ public class QuestBase
         {
             if (item.baseclass.tag == goal.target)
             {
-                add_event(goal.type, goal.target, item.count, goal.level);
+                add_event(goal.type, goal.target, item.count, goal.level, EVENT_TYPE_SET);
             }
         }
     }

@@ -44,16 +44,19 @@ namespace Tests
             const string uid = "quest1";
             const long cleaner = 34; // achievement "remove 5 obstacles"; an earlier session left it at 4
             lock (Server.Lock) GameServer.State.L(ServerPlayer(uid)["quests"]).Add(GameServer.State.D("id", cleaner, "c1", 4L, "c2", 0L, "c3", 0L, "c4", 0L, "c5", 0L, "complited", 0L));
+            const long gunners = 184; // quest "train 2 level 4 gunners", taken earlier
+            lock (Server.Lock) Server.State.FieldObject(ServerPlayer(uid), "HumanExtractor", 24, 17);
+            lock (Server.Lock) GameServer.State.L(ServerPlayer(uid)["quests"]).Add(GameServer.State.D("id", gunners, "c1", 0L, "c2", 0L, "c3", 0L, "c4", 0L, "c5", 0L, "complited", 0L));
             long gold = 0;
             var player = GameFixture.StartGame(uid);
             try
             {
                 Loaded(player);
-                // The first build-branch quest is accepted and shown on the quest panel; its dialog shows the goal.
+                // The first build-branch quest is accepted and shown on the quest panel; its dialog shows the goal, one of two extractors built.
                 Assert.True(GameFixture.RunUntil(player, () => Shows("quest_panel/grid/BranchQuestItem(Clone)/arrow_name")), "quest on the panel");
                 Host.Player.Click(Host.Player.Find("BranchQuestItem(Clone)/button"));
                 player.Wait(0.5f);
-                Assert.Contains("QuestDialog(Clone)/counter_label: 0/2", Host.Player.Screen());
+                Assert.Contains("QuestDialog(Clone)/counter_label: 1/2", Host.Player.Screen());
                 Host.Player.Click(Host.Player.Find("QuestDialog(Clone)/close_btn"));
                 player.Wait(0.5f);
 
@@ -77,6 +80,7 @@ namespace Tests
                 Config.request_queue.flush(true);
                 Assert.True(GameFixture.RunUntil(player, () => ServerQuest(uid, cleaner) is Map q && GameServer.State.N(q["complited"]) == 2), "server: achievement rewarded");
                 Assert.NotNull(ServerQuest(uid, BuildBranch1QuestBase._base_class.class_id));
+                Assert.False(QuestManager.is_quest_complited(BuildBranch1QuestBase._base_class.class_id), "each server answer counts the one extractor again, not once more");
                 gold = Config.app_user.gold;
             }
             finally { GameFixture.StopGame(); }
@@ -87,6 +91,11 @@ namespace Tests
                 Loaded(player);
                 Assert.Equal(gold, (long)Config.app_user.gold);
                 Assert.True(QuestManager.is_quest_finished((int)cleaner));
+
+                // Two gunners trained one after the other, as the barracks reports each: the counter adds up and the quest completes.
+                QuestManager.add_event("produce", "unit8", 1, 4);
+                QuestManager.add_event("produce", "unit8", 1, 4);
+                Assert.True(GameFixture.RunUntil(player, () => QuestManager.is_quest_complited((int)gunners)), "two produced units complete a two-unit quest");
             }
             finally { GameFixture.StopGame(); }
         }

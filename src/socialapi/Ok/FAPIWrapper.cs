@@ -111,9 +111,10 @@ namespace socialapi.Ok
         {
             LoaderOk load = data as LoaderOk;
 			WWW content = load.Content;
-			if (!String.IsNullOrEmpty(content.error) && load.ErrorHandler != null) {
+			if (!String.IsNullOrEmpty(content.error)) {
                 Debug.Log(content.error);
-				load.ErrorHandler(content.error);
+				if (load.ErrorHandler != null)
+					load.ErrorHandler(content.error);
 			} else {
                 Debug.Log(content.text);
 				load.CompleteHandler(content.text);
